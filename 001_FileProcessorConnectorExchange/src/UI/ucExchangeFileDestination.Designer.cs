@@ -1,0 +1,285 @@
+namespace FileProcessor.Connector.Exchange.UI
+{
+    partial class ucExchangeFileDestination
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucExchangeFileDestination));
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.txtImpersonatedUserSMTPAddress = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.cmbExchangeFolder = new System.Windows.Forms.ComboBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtEmailAddress = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.txtAutodiscoverUrl = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtDomain = new System.Windows.Forms.TextBox();
+            this.lblDomain = new System.Windows.Forms.Label();
+            this.cmbExchangeVersion = new System.Windows.Forms.ComboBox();
+            this.lblExchangeVersion = new System.Windows.Forms.Label();
+            this.txtPassword = new System.Windows.Forms.TextBox();
+            this.txtUserName = new System.Windows.Forms.TextBox();
+            this.lblPassword = new System.Windows.Forms.Label();
+            this.lblUsername = new System.Windows.Forms.Label();
+            this.groupBoxAttachments = new System.Windows.Forms.GroupBox();
+            this.ucSearchFilterSettings1 = new ucSearchFilterSettings();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.chkGetAttachments = new System.Windows.Forms.CheckBox();
+            this.lblAttFilterRegex = new System.Windows.Forms.Label();
+            this.chkGetOnlyAttachments = new System.Windows.Forms.CheckBox();
+            this.txtAttachmentsFilter = new System.Windows.Forms.TextBox();
+            this.chkFilterAttachments = new System.Windows.Forms.CheckBox();
+            this.toolTipInfo = new System.Windows.Forms.ToolTip(this.components);
+            this.groupBox1.SuspendLayout();
+            this.groupBoxAttachments.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBox1
+            // 
+            resources.ApplyResources(this.groupBox1, "groupBox1");
+            this.groupBox1.Controls.Add(this.txtImpersonatedUserSMTPAddress);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.cmbExchangeFolder);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.txtEmailAddress);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.txtAutodiscoverUrl);
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.txtDomain);
+            this.groupBox1.Controls.Add(this.lblDomain);
+            this.groupBox1.Controls.Add(this.cmbExchangeVersion);
+            this.groupBox1.Controls.Add(this.lblExchangeVersion);
+            this.groupBox1.Controls.Add(this.txtPassword);
+            this.groupBox1.Controls.Add(this.txtUserName);
+            this.groupBox1.Controls.Add(this.lblPassword);
+            this.groupBox1.Controls.Add(this.lblUsername);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBox1, resources.GetString("groupBox1.ToolTip"));
+            // 
+            // txtImpersonatedUserSMTPAddress
+            // 
+            resources.ApplyResources(this.txtImpersonatedUserSMTPAddress, "txtImpersonatedUserSMTPAddress");
+            this.txtImpersonatedUserSMTPAddress.Name = "txtImpersonatedUserSMTPAddress";
+            this.toolTipInfo.SetToolTip(this.txtImpersonatedUserSMTPAddress, resources.GetString("txtImpersonatedUserSMTPAddress.ToolTip"));
+            // 
+            // label3
+            // 
+            resources.ApplyResources(this.label3, "label3");
+            this.label3.Name = "label3";
+            this.toolTipInfo.SetToolTip(this.label3, resources.GetString("label3.ToolTip"));
+            // 
+            // cmbExchangeFolder
+            // 
+            resources.ApplyResources(this.cmbExchangeFolder, "cmbExchangeFolder");
+            this.cmbExchangeFolder.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbExchangeFolder.FormattingEnabled = true;
+            this.cmbExchangeFolder.Name = "cmbExchangeFolder";
+            this.toolTipInfo.SetToolTip(this.cmbExchangeFolder, resources.GetString("cmbExchangeFolder.ToolTip"));
+            // 
+            // label2
+            // 
+            resources.ApplyResources(this.label2, "label2");
+            this.label2.Name = "label2";
+            this.toolTipInfo.SetToolTip(this.label2, resources.GetString("label2.ToolTip"));
+            // 
+            // txtEmailAddress
+            // 
+            resources.ApplyResources(this.txtEmailAddress, "txtEmailAddress");
+            this.txtEmailAddress.Name = "txtEmailAddress";
+            this.toolTipInfo.SetToolTip(this.txtEmailAddress, resources.GetString("txtEmailAddress.ToolTip"));
+            // 
+            // label4
+            // 
+            resources.ApplyResources(this.label4, "label4");
+            this.label4.Name = "label4";
+            this.toolTipInfo.SetToolTip(this.label4, resources.GetString("label4.ToolTip"));
+            // 
+            // txtAutodiscoverUrl
+            // 
+            resources.ApplyResources(this.txtAutodiscoverUrl, "txtAutodiscoverUrl");
+            this.txtAutodiscoverUrl.Name = "txtAutodiscoverUrl";
+            this.toolTipInfo.SetToolTip(this.txtAutodiscoverUrl, resources.GetString("txtAutodiscoverUrl.ToolTip"));
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.Name = "label1";
+            this.toolTipInfo.SetToolTip(this.label1, resources.GetString("label1.ToolTip"));
+            // 
+            // txtDomain
+            // 
+            resources.ApplyResources(this.txtDomain, "txtDomain");
+            this.txtDomain.Name = "txtDomain";
+            this.toolTipInfo.SetToolTip(this.txtDomain, resources.GetString("txtDomain.ToolTip"));
+            // 
+            // lblDomain
+            // 
+            resources.ApplyResources(this.lblDomain, "lblDomain");
+            this.lblDomain.Name = "lblDomain";
+            this.toolTipInfo.SetToolTip(this.lblDomain, resources.GetString("lblDomain.ToolTip"));
+            // 
+            // cmbExchangeVersion
+            // 
+            resources.ApplyResources(this.cmbExchangeVersion, "cmbExchangeVersion");
+            this.cmbExchangeVersion.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbExchangeVersion.FormattingEnabled = true;
+            this.cmbExchangeVersion.Name = "cmbExchangeVersion";
+            this.toolTipInfo.SetToolTip(this.cmbExchangeVersion, resources.GetString("cmbExchangeVersion.ToolTip"));
+            // 
+            // lblExchangeVersion
+            // 
+            resources.ApplyResources(this.lblExchangeVersion, "lblExchangeVersion");
+            this.lblExchangeVersion.Name = "lblExchangeVersion";
+            this.toolTipInfo.SetToolTip(this.lblExchangeVersion, resources.GetString("lblExchangeVersion.ToolTip"));
+            // 
+            // txtPassword
+            // 
+            resources.ApplyResources(this.txtPassword, "txtPassword");
+            this.txtPassword.Name = "txtPassword";
+            this.toolTipInfo.SetToolTip(this.txtPassword, resources.GetString("txtPassword.ToolTip"));
+            // 
+            // txtUserName
+            // 
+            resources.ApplyResources(this.txtUserName, "txtUserName");
+            this.txtUserName.Name = "txtUserName";
+            this.toolTipInfo.SetToolTip(this.txtUserName, resources.GetString("txtUserName.ToolTip"));
+            // 
+            // lblPassword
+            // 
+            resources.ApplyResources(this.lblPassword, "lblPassword");
+            this.lblPassword.Name = "lblPassword";
+            this.toolTipInfo.SetToolTip(this.lblPassword, resources.GetString("lblPassword.ToolTip"));
+            // 
+            // lblUsername
+            // 
+            resources.ApplyResources(this.lblUsername, "lblUsername");
+            this.lblUsername.Name = "lblUsername";
+            this.toolTipInfo.SetToolTip(this.lblUsername, resources.GetString("lblUsername.ToolTip"));
+            // 
+            // groupBoxAttachments
+            // 
+            resources.ApplyResources(this.groupBoxAttachments, "groupBoxAttachments");
+            this.groupBoxAttachments.Controls.Add(this.ucSearchFilterSettings1);
+            this.groupBoxAttachments.Name = "groupBoxAttachments";
+            this.groupBoxAttachments.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxAttachments, resources.GetString("groupBoxAttachments.ToolTip"));
+            // 
+            // ucSearchFilterSettings1
+            // 
+            resources.ApplyResources(this.ucSearchFilterSettings1, "ucSearchFilterSettings1");
+            this.ucSearchFilterSettings1.Name = "ucSearchFilterSettings1";
+            this.toolTipInfo.SetToolTip(this.ucSearchFilterSettings1, resources.GetString("ucSearchFilterSettings1.ToolTip"));
+            // 
+            // groupBox2
+            // 
+            resources.ApplyResources(this.groupBox2, "groupBox2");
+            this.groupBox2.Controls.Add(this.chkGetAttachments);
+            this.groupBox2.Controls.Add(this.lblAttFilterRegex);
+            this.groupBox2.Controls.Add(this.chkGetOnlyAttachments);
+            this.groupBox2.Controls.Add(this.txtAttachmentsFilter);
+            this.groupBox2.Controls.Add(this.chkFilterAttachments);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBox2, resources.GetString("groupBox2.ToolTip"));
+            // 
+            // chkGetAttachments
+            // 
+            resources.ApplyResources(this.chkGetAttachments, "chkGetAttachments");
+            this.chkGetAttachments.Name = "chkGetAttachments";
+            this.toolTipInfo.SetToolTip(this.chkGetAttachments, resources.GetString("chkGetAttachments.ToolTip"));
+            this.chkGetAttachments.UseVisualStyleBackColor = true;
+            this.chkGetAttachments.CheckedChanged += new System.EventHandler(this.chkPrintAttachments_CheckedChanged);
+            // 
+            // lblAttFilterRegex
+            // 
+            resources.ApplyResources(this.lblAttFilterRegex, "lblAttFilterRegex");
+            this.lblAttFilterRegex.Name = "lblAttFilterRegex";
+            this.toolTipInfo.SetToolTip(this.lblAttFilterRegex, resources.GetString("lblAttFilterRegex.ToolTip"));
+            // 
+            // chkGetOnlyAttachments
+            // 
+            resources.ApplyResources(this.chkGetOnlyAttachments, "chkGetOnlyAttachments");
+            this.chkGetOnlyAttachments.Name = "chkGetOnlyAttachments";
+            this.toolTipInfo.SetToolTip(this.chkGetOnlyAttachments, resources.GetString("chkGetOnlyAttachments.ToolTip"));
+            this.chkGetOnlyAttachments.UseVisualStyleBackColor = true;
+            // 
+            // txtAttachmentsFilter
+            // 
+            resources.ApplyResources(this.txtAttachmentsFilter, "txtAttachmentsFilter");
+            this.txtAttachmentsFilter.Name = "txtAttachmentsFilter";
+            this.toolTipInfo.SetToolTip(this.txtAttachmentsFilter, resources.GetString("txtAttachmentsFilter.ToolTip"));
+            // 
+            // chkFilterAttachments
+            // 
+            resources.ApplyResources(this.chkFilterAttachments, "chkFilterAttachments");
+            this.chkFilterAttachments.Name = "chkFilterAttachments";
+            this.toolTipInfo.SetToolTip(this.chkFilterAttachments, resources.GetString("chkFilterAttachments.ToolTip"));
+            this.chkFilterAttachments.UseVisualStyleBackColor = true;
+            // 
+            // toolTipInfo
+            // 
+            this.toolTipInfo.IsBalloon = true;
+            this.toolTipInfo.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
+            this.toolTipInfo.ToolTipTitle = "Info";
+            // 
+            // ucExchangeFileDestination
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.groupBoxAttachments);
+            this.Name = "ucExchangeFileDestination";
+            this.Title = "Microsoft Exchange Options";
+            this.toolTipInfo.SetToolTip(this, resources.GetString("$this.ToolTip"));
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBoxAttachments.ResumeLayout(false);
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.ComboBox cmbExchangeVersion;
+        private System.Windows.Forms.Label lblExchangeVersion;
+        private System.Windows.Forms.TextBox txtPassword;
+        private System.Windows.Forms.TextBox txtUserName;
+        private System.Windows.Forms.Label lblPassword;
+        private System.Windows.Forms.Label lblUsername;
+        private System.Windows.Forms.GroupBox groupBoxAttachments;
+        private System.Windows.Forms.TextBox txtDomain;
+        private System.Windows.Forms.Label lblDomain;
+        private System.Windows.Forms.TextBox txtAutodiscoverUrl;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox txtEmailAddress;
+        private System.Windows.Forms.Label label4;
+        private ucSearchFilterSettings ucSearchFilterSettings1;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.Label lblAttFilterRegex;
+        private System.Windows.Forms.CheckBox chkGetOnlyAttachments;
+        private System.Windows.Forms.TextBox txtAttachmentsFilter;
+        private System.Windows.Forms.CheckBox chkFilterAttachments;
+        private System.Windows.Forms.CheckBox chkGetAttachments;
+        private System.Windows.Forms.ComboBox cmbExchangeFolder;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.ToolTip toolTipInfo;
+        private System.Windows.Forms.TextBox txtImpersonatedUserSMTPAddress;
+        private System.Windows.Forms.Label label3;
+    }
+}
