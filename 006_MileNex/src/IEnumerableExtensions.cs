@@ -50,6 +50,18 @@ namespace MileNex {
             return -1;
         }
 
+        public static void AddIfNotNull<T>(this ICollection<T> collection, T item) where T : class {
+            if (item != null)
+                collection.Add(item);
+        }
+
+        /// <summary>
+        /// Adds the key, or overwrites the value it already has.
+        /// </summary>
+        public static void AddOrSet<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value) {
+            dictionary[key] = value;
+        }
+
         #region FindCombinations
 
         /// <summary>

@@ -390,8 +390,8 @@ namespace MileNex
         }
 
         /// <summary>
-        /// The wininet state is tried first. The HTTP probe runs only when it reports no
-        /// connection, and any exception counts as no connection.
+        /// The wininet state is tried first. The HTTP probe runs when it reports no connection or
+        /// cannot be asked (no wininet, as on Mono).
         /// </summary>
         public static bool HasInternet()
         {
@@ -400,12 +400,12 @@ namespace MileNex
             try
             {
                 conn = InternetGetConnectedState(out desc, 0);
-                if (!conn)
-                {
-                    conn = HasInternet2();
-                }
             }
             catch { }
+            if (!conn)
+            {
+                conn = HasInternet2();
+            }
 
             return conn;
         }

@@ -56,9 +56,21 @@ namespace DorroTia
         /// </summary>
         CreateNewFileName,
         /// <summary>
+        /// Same as <see cref="CreateNewFileName"/>
+        /// </summary>
+        CreateNewFile = CreateNewFileName,
+        /// <summary>
+        /// Same as <see cref="CreateNewFileName"/>
+        /// </summary>
+        NewRandomname = CreateNewFileName,
+        /// <summary>
         /// Overwrite the existing file
         /// </summary>
         OverwriteFile,
+        /// <summary>
+        /// Same as <see cref="OverwriteFile"/>
+        /// </summary>
+        Overwrite = OverwriteFile,
         /// <summary>
         /// Skip the file and don't overwrite existing file, don't throw exception.
         /// Note: This option will ignore <see cref="IDestConnector.SilentMode"/>.
@@ -619,7 +631,25 @@ namespace DorroTia
             /// <summary>
             /// Version supported as a hosting agent
             /// </summary>
-            Exchange2013
+            Exchange2013,
+
+            /// <summary>
+            /// Exchange 2013 SP1
+            /// </summary>
+            Exchange2013_SP1
+        }
+
+        /// <summary>
+        /// The mailbox folders a location can read, as Exchange names them
+        /// </summary>
+        public enum ExchangeWellKnownFolderName
+        {
+            Inbox,
+            SentItems,
+            DeletedItems,
+            Drafts,
+            JunkEmail,
+            Outbox
         }
 
         /// <summary>

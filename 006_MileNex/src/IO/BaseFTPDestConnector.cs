@@ -1,4 +1,5 @@
 using System;
+using DorroTia;
 using System.Runtime.Serialization;
 
 namespace MileNex.IO

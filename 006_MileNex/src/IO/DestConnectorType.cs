@@ -1,6 +1,6 @@
 using MileNex;
 
-namespace  MileNex.IO
+namespace DorroTia
 {
     /// <summary>
     /// The numbers start at 1, so a default value of 0 matches no connector.
@@ -9,13 +9,16 @@ namespace  MileNex.IO
     {
         LocalOrNetwork = 1,
         Web = 2,
-        FTP = 3,        
+        FTP = 3,
+        PartnerDLL,
+        SkyDrive,
+        Exchange,
     }
      /// <summary>
      /// Gives file metadata without opening the file contents.
      /// </summary>
      public interface  IBasicFileProvider
     {
-        MileNex.IO.BasicFileInfo GetFileInfo();
+        IBasicFileInfo GetFileInfo();
     }            
 }

@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using MileNex.Serialization;
+using DorroTia;
 
 namespace MileNex.IO
 {
@@ -153,9 +154,9 @@ namespace MileNex.IO
         /// Each entry costs one or two more round trips (lock probe, size, timestamp). A size that
         /// cannot be read is stored as -1 and a missing timestamp as null.
         /// </summary>
-        protected override List<BasicFileInfo> InnerGetFiles(bool onlyCompleteFiles)
+        protected override List<IBasicFileInfo> InnerGetFiles(bool onlyCompleteFiles)
         {
-            List<BasicFileInfo> ret = new List<BasicFileInfo>();
+            List<IBasicFileInfo> ret = new List<IBasicFileInfo>();
 
             FtpWebRequest request = CreateFTPWebRequest(String.Empty, WebRequestMethods.Ftp.ListDirectory);
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();

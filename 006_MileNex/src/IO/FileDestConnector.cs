@@ -1,3 +1,5 @@
+using DorroTia;
+
 namespace MileNex.IO {
 
     /// <summary>
@@ -143,9 +145,9 @@ namespace MileNex.IO {
             return true;
         }
 
-        protected override System.Collections.Generic.List<BasicFileInfo> InnerGetFiles(bool onlyCompleteFiles) {
+        protected override System.Collections.Generic.List<IBasicFileInfo> InnerGetFiles(bool onlyCompleteFiles) {
 
-            var listFiles = new System.Collections.Generic.List<BasicFileInfo>();
+            var listFiles = new System.Collections.Generic.List<IBasicFileInfo>();
             System.IO.DirectoryInfo dirInfo = new System.IO.DirectoryInfo(GetFullPath());
 
             foreach (var information in dirInfo.GetFiles()) {

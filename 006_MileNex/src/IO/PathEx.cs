@@ -331,9 +331,9 @@ namespace MileNex.IO
             if (Directory.Exists(path))
                 return;
 
-            // A path with no backslash is rejected, because the parent folder is needed for the
+            // A path with no directory separator is rejected, because the parent folder is needed for the
             // permission demand.
-            int ind = path.LastIndexOf('\\');
+            int ind = path.LastIndexOf(Path.DirectorySeparatorChar);
             if (ind == -1)
                 throw new InvalidOperationException();
 

@@ -1,4 +1,5 @@
 using System;
+using DorroTia;
 using System.IO;
 using System.Net;
 using System.Security;
@@ -120,7 +121,7 @@ namespace MileNex.IO
             return true; 
         }
 
-        protected override List<BasicFileInfo> InnerGetFiles(bool onlyCompleteFiles)
+        protected override List<IBasicFileInfo> InnerGetFiles(bool onlyCompleteFiles)
         {
             throw new NotSupportedException();
         }

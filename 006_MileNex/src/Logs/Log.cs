@@ -13,7 +13,6 @@ using System.Xml.Serialization;
 
 using MileNex.Serialization;
 using MileNex.IO;
-using MileNex.Enums;
 
 namespace MileNex.Logs
 {

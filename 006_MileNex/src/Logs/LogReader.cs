@@ -28,7 +28,7 @@ namespace MileNex.Logs
 			{
 				text=sr.ReadToEnd();
 			}
-			rtn.List.AddRange(ParseText(text));
+			foreach(LogEntry entry in ParseText(text)) rtn.List.Add(entry);
 			return rtn;
 		}
 		public static bool IsValidLogFile(String path)

@@ -11,7 +11,13 @@ namespace MileNex.Logs
         Info,
         Warning,
         Error,
-        Success
+        Success,
+        // Other names the callers use for the same stored values.
+        Information = Info,
+        MSGInformation = Info,
+        MSGWarning = Warning,
+        MSGError = Error,
+        Text = Success
     }    
 
     /// <summary>

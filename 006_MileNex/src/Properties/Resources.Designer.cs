@@ -129,7 +129,7 @@ namespace MileNex.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Couldn&apos;t connect to server..
+        ///   Looks up a localized string similar to Couldn&apos;t connect to server. {0}.
         /// </summary>
         internal static string Err_CouldntConnect {
             get {

@@ -14,11 +14,11 @@ namespace MileNex.Utils
     public class GenericVirtualFile : IVirtualFile
     {
         //parameters & defaults
-        private String _FileName;
+        private string _FileName;
         private byte[] _FileContent;
         private DateTime _WriteTime;
 
-        public GenericVirtualFile(String fileName, Object serializableObj)
+        public GenericVirtualFile(string fileName, Object serializableObj)
             : this(fileName, SerializationHelpers.SerializeToBytes(serializableObj))
         {
         }
@@ -26,19 +26,19 @@ namespace MileNex.Utils
         /// <summary>
         /// A default write time makes the descriptor use the time the data is requested.
         /// </summary>
-        public GenericVirtualFile(String fileName, byte[] fileContent)
+        public GenericVirtualFile(string fileName, byte[] fileContent)
             : this(fileName, fileContent, default(DateTime))
         {
         }
 
-        public GenericVirtualFile(String fileName, byte[] fileContent, DateTime writeTime)
+        public GenericVirtualFile(string fileName, byte[] fileContent, DateTime writeTime)
         {
             this._FileName = fileName;
             this._FileContent = fileContent;
             this._WriteTime = writeTime;
         }
 
-        public String FileName { get { return _FileName; } }
+        public string FileName { get { return _FileName; } }
         /// <summary>
         /// The content must not be null. Both FileSize and GetFileContent depend on it.
         /// </summary>

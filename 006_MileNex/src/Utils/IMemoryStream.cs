@@ -27,7 +27,7 @@ namespace MileNex.Utils
         /// <summary>
         /// Uses ASCII encoding, so characters outside ASCII are written as '?'.
         /// </summary>
-        public void Write(String s)
+        public void Write(string s)
         {
             ASCIIEncoding encoding = new ASCIIEncoding();
             Byte[] bytes = encoding.GetBytes(s);

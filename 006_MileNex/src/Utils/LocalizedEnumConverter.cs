@@ -29,11 +29,11 @@ namespace MileNex.Utils
         Assembly _OwnAssembly;
 
         static Dictionary<Type, TypeConverter> _KnownConverters = new Dictionary<Type, TypeConverter>();
-        private static String GetNamespace(System.Type type)
+        private static string GetNamespace(System.Type type)
         {
             // Uses the title of the type's assembly, not its namespace, and returns an empty
             // string for a null type.
-            return type != null ? type.Assembly.GetAttribute<AssemblyTitleAttribute>().Title : String.Empty;
+            return type != null ? type.Assembly.GetAttribute<AssemblyTitleAttribute>().Title : string.Empty;
         }
         public LocalizedEnumConverter(Type type)
             : base(type)
@@ -182,19 +182,19 @@ namespace MileNex.Utils
         /// <summary>
         /// Caches resourcemanagers for assemblies
         /// </summary>
-        private static Dictionary<String, ResourceManager> _CachedResourcesManagers = new Dictionary<string, ResourceManager>();
+        private static Dictionary<string, ResourceManager> _CachedResourcesManagers = new Dictionary<string, ResourceManager>();
 
-        public static String GetString(object value)
+        public static string GetString(object value)
         {
             return GetString(value, CultureInfo.CurrentUICulture);
         }
 
-        public static String GetString(object value, CultureInfo culture)
+        public static string GetString(object value, CultureInfo culture)
         {
             return InternalGetString(value, culture, false);
         }
 
-        private static String InternalGetString(object value, CultureInfo culture, bool nullIfNotFound)
+        private static string InternalGetString(object value, CultureInfo culture, bool nullIfNotFound)
         {
             string _loc = null;
             Type enumType = value.GetType();
@@ -208,7 +208,7 @@ namespace MileNex.Utils
                 {
                     // Resources are looked up as "<title>.Properties.Resources" in the enum's
                     // assembly. Each manager is cached per title.
-                    String _resourceName = String.Format("{0}.Properties.Resources", _ns);
+                    string _resourceName = string.Format("{0}.Properties.Resources", _ns);
                     _mgr = new ResourceManager(_resourceName, Assembly.GetAssembly(enumType));
                     _CachedResourcesManagers.Add(_ns, _mgr);
                 }

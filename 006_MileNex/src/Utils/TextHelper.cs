@@ -5,5 +5,5 @@ namespace MileNex.Utils
     /// <summary>
     /// Called with text that has been read.
     /// </summary>
-    public delegate void StringReadEventHandler(String text);
+    public delegate void StringReadEventHandler(string text);
 }

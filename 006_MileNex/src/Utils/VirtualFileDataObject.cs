@@ -20,11 +20,11 @@ namespace MileNex.Utils
 
         private class NativeMethods
         {
-            public const String CFSTR_PREFERREDDROPEFFECT = "Preferred DropEffect";
-            public const String CFSTR_PERFORMEDDROPEFFECT = "Performed DropEffect";
-            public const String CFSTR_FILEDESCRIPTORW = "FileGroupDescriptorW";
-            public const String CFSTR_FILECONTENTS = "FileContents";
-            public const String CFSTR_ShellIDListArray = "Shell IDList Array";
+            public const string CFSTR_PREFERREDDROPEFFECT = "Preferred DropEffect";
+            public const string CFSTR_PERFORMEDDROPEFFECT = "Performed DropEffect";
+            public const string CFSTR_FILEDESCRIPTORW = "FileGroupDescriptorW";
+            public const string CFSTR_FILECONTENTS = "FileContents";
+            public const string CFSTR_ShellIDListArray = "Shell IDList Array";
 
             public const int FD_CLSID = 0x0001;
             public const int FD_SIZEPOINT = 0x0002;
@@ -137,13 +137,13 @@ namespace MileNex.Utils
         /// </summary>
         public override object GetData(string format, bool autoConvert)
         {
-            if ((String.Compare(format, NativeMethods.CFSTR_FILEDESCRIPTORW, StringComparison.OrdinalIgnoreCase) == 0) && (_VirtualFiles != null))
+            if ((string.Compare(format, NativeMethods.CFSTR_FILEDESCRIPTORW, StringComparison.OrdinalIgnoreCase) == 0) && (_VirtualFiles != null))
                 //get file descriptor data
                 base.SetData(NativeMethods.CFSTR_FILEDESCRIPTORW, GetFileDescriptor(_VirtualFiles));
-            else if ((String.Compare(format, NativeMethods.CFSTR_FILECONTENTS, StringComparison.OrdinalIgnoreCase) == 0))
+            else if ((string.Compare(format, NativeMethods.CFSTR_FILECONTENTS, StringComparison.OrdinalIgnoreCase) == 0))
                 //get file contents data (the lindex of the FORMATETC structure specifies the index of the file).
                 base.SetData(NativeMethods.CFSTR_FILECONTENTS, GetFileContents(_VirtualFiles, _lindex));
-            else if ((String.Compare(format, NativeMethods.CFSTR_PERFORMEDDROPEFFECT, StringComparison.OrdinalIgnoreCase) == 0))
+            else if ((string.Compare(format, NativeMethods.CFSTR_PERFORMEDDROPEFFECT, StringComparison.OrdinalIgnoreCase) == 0))
             {
             }
             return base.GetData(format, autoConvert);

@@ -1,5 +1,4 @@
 using System.Security.AccessControl;
-using MileNex.ThirdParty.Microsoft.Windows;
 using wordI = Microsoft.Office.Interop.Word;
 using MileNex.IO;
 

@@ -97,4 +97,50 @@ namespace Microsoft.Office.Interop.Excel
             set;
         }
     }
+
+    /// <summary>
+    /// Excel application object; all members used come from _Application.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("000208D5-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
+    public interface Application : _Application
+    {
+    }
+
+    /// <summary>
+    /// Excel workbook, declared only with its Sheets collection.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("000208DA-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
+    public interface Workbook
+    {
+        Sheets Sheets
+        {
+            [global::System.Runtime.InteropServices.DispIdAttribute(485)]
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
+    }
+
+    /// <summary>
+    /// Excel worksheet, declared only with its Name.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("000208D8-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
+    public interface Worksheet
+    {
+        string Name
+        {
+            [global::System.Runtime.InteropServices.DispIdAttribute(110)]
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+            [global::System.Runtime.InteropServices.DispIdAttribute(110)]
+            [param: global::System.Runtime.InteropServices.InAttribute()]
+            [param: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+            set;
+        }
+    }
 }

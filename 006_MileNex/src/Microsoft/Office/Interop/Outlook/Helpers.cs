@@ -383,4 +383,24 @@ namespace Microsoft.Office.Interop.Outlook
             set;
         }
     }
+
+    /// <summary>
+    /// Outlook application object; all members used come from _Application.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("00063001-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
+    public interface Application : _Application
+    {
+    }
+
+    /// <summary>
+    /// An Outlook attachment, as Attachments.Add returns it. No member is called.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImportAttribute()]
+    [global::System.Runtime.InteropServices.GuidAttribute("00063007-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
+    public interface Attachment
+    {
+    }
 }

@@ -132,4 +132,40 @@ namespace Microsoft.Office.Interop.Word
             get;
         }
     }
+
+    /// <summary>
+    /// Word application object; new Application() creates Word through ApplicationClass.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImport()]
+    [global::System.Runtime.InteropServices.Guid("00020970-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifier()]
+    [global::System.Runtime.InteropServices.CoClass(typeof(ApplicationClass))]
+    public interface Application : _Application
+    {
+    }
+
+    /// <summary>
+    /// Word's COM class (Word.Application).
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImport()]
+    [global::System.Runtime.InteropServices.Guid("000209FF-0000-0000-C000-000000000046")]
+    public class ApplicationClass
+    {
+    }
+
+    /// <summary>
+    /// A Word document, declared only with its Styles.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImport()]
+    [global::System.Runtime.InteropServices.Guid("0002096B-0000-0000-C000-000000000046")]
+    [global::System.Runtime.InteropServices.TypeIdentifier()]
+    public interface Document
+    {
+        Styles Styles
+        {
+            [global::System.Runtime.InteropServices.DispId(22)]
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
+    }
 }

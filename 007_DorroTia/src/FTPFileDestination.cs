@@ -1,0 +1,61 @@
+using System;
+using System.Net;
+using System.Runtime.Serialization;
+using MileNex.IO;
+
+namespace DorroTia
+{
+    /// <summary>
+    /// A folder on an FTP server: DestinationURL holds the server, RemotePath the folder.
+    /// </summary>
+    [Serializable]
+    public class FTPFileDestination : WebFileDestination
+    {
+        /// <summary>
+        /// Use the FtpWebRequest connector (FTPDestConnector) rather than the classic one.
+        /// </summary>
+        public static bool OnlyUseNetFTP { get; set; }
+
+        public FTPFileDestination()
+        {
+            Protocol = "ftp";
+        }
+
+        public FTPFileDestination(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public string RemotePath { get; set; }
+
+        public bool ActiveMode { get; set; }
+
+        public IWebProxy Proxy { get; set; }
+
+        public override string DestinationTypeID
+        {
+            get { return DestConnectorType.FTP.ToString(); }
+        }
+
+        protected override DestConnector InternalCreateConnector()
+        {
+            if (OnlyUseNetFTP)
+                return new FTPDestConnector(this);
+            return new ClassicFTPDestConnector(this);
+        }
+
+        protected override LocationIdentifier InternalGetLocationIdentifier(IFileID file)
+        {
+            var b = new UriBuilder(GetBaseUri());
+            b.Path = "/" + (RemotePath ?? string.Empty).Trim('/');
+            if (file != null)
+                b.Path = b.Path.TrimEnd('/') + "/" + file.Name;
+            return new LocationIdentifier(b.Uri.AbsoluteUri, b.Uri.ToString());
+        }
+
+        public override string GetFriendlyFullPath()
+        {
+            return GetLocationIdentifier().ToString();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+#!/bin/bash
+# Builds the solution and runs every test under Mono (with Xvfb for the windows).
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build JallaVo.slnx
+cd bin/tests
+xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll
