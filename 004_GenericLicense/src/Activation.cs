@@ -281,7 +281,7 @@ namespace GenericLicense
             {
                 if(number.Empty && CanGoInTrial && !IsActivated)
                 {
-                    TempActivationHandler.SetActivationPeriod(DateTime.Now, TrialPeriod, number, activationName, null, false);
+                    TempActivationHandler.TrySetActivationPeriod(DateTime.Now, TrialPeriod, number, activationName, null, false);
                     return true;
                 }
                 IKeyData kd = (IKeyData)m_KeyHandler.CreateParser().Parse(number);
@@ -346,7 +346,7 @@ namespace GenericLicense
             object oBiosVersion;
             using (RegistryKey regSystemPath = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\system"))
             {
-                oBiosVersion = regSystemPath.GetValue("SystemBiosVersion");
+                oBiosVersion = regSystemPath == null ? null : regSystemPath.GetValue("SystemBiosVersion");
             }
             if (oBiosVersion == null) return 0;
 

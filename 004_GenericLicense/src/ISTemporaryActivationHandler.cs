@@ -70,7 +70,14 @@ namespace GenericLicense
 
 			mutexSecurity.AddAccessRule(mutexRule);
 
-			_InterProcMutex.SetAccessControl(mutexSecurity);
+			try
+			{
+				_InterProcMutex.SetAccessControl(mutexSecurity);
+			}
+			catch (PlatformNotSupportedException)
+			{
+				// Mono has no access control on named mutexes; the mutex still locks
+			}
 		}
 
 		public ISTemporaryActivationHandler(SerializationInfo info, StreamingContext context) :

@@ -1,0 +1,84 @@
+using System;
+using System.IO.IsolatedStorage;
+using System.Security.Policy;
+using GenericLicense;
+using Xunit;
+
+namespace Tests
+{
+    public class LicenceTests : IDisposable
+    {
+        class Settings : ITempActivationSettings
+        {
+            public bool AllowLocalSaveOnGlobalSaveError { get { return false; } }
+            public bool PrefereGlobalActivationKey { get { return false; } }
+        }
+
+        class TestActivation : Activation<BaseKeyData>
+        {
+            public TestActivation(string progName)
+                : base((IKeyHandler<BaseKeyData>)AllSupportedPrograms.Instance[ProgramName.FileProcessor].KeyHandler,
+                       new ISTemporaryActivationHandler(progName, new Settings())) { }
+        }
+
+        const string m_Name = "JallaVoTest";
+
+        // Each test starts with no stored trial (the tests of a class run one after another)
+        public LicenceTests() { Dispose(); }
+
+        public void Dispose()
+        {
+            IsolatedStorageFile.GetStore(IsolatedStorageScope.Machine | IsolatedStorageScope.Assembly, null,
+                new Url("http://www." + m_Name + ".be")).Remove();
+        }
+
+        [Fact]
+        public void TrialStartsOnFirstUseAndSurvivesNewInstance()
+        {
+            TestActivation first = new TestActivation(m_Name);
+            long remaining = first.RemainingTimeInTicks;
+            Assert.True(first.InTrial && first.IsActivationActive && !first.IsActivated);
+            Assert.InRange(remaining, TimeSpan.FromDays(29.9).Ticks, Activation<BaseKeyData>.TrialPeriod.Ticks);
+
+            TestActivation second = new TestActivation(m_Name);
+            Assert.True(second.InTrial);
+            Assert.Equal(first.TempActivationHandler.TempActivation.Start, second.TempActivationHandler.TempActivation.Start);
+            Assert.True(second.RemainingTimeInTicks < remaining);
+        }
+
+        [Fact]
+        public void TrialPastItsLengthIsExpiredAndCannotRestart()
+        {
+            new TestActivation(m_Name).TempActivationHandler.SetActivationPeriod(DateTime.Now.AddDays(-31),
+                Activation<BaseKeyData>.TrialPeriod, SerialNumber.Null, null, null, false);
+
+            TestActivation activation = new TestActivation(m_Name);
+            Assert.True(activation.InTrial);
+            Assert.False(activation.IsActivationActive);
+
+            activation.SetActivationNumber(SerialNumber.Null, null);
+            Assert.False(new TestActivation(m_Name).IsActivationActive);
+        }
+
+        [Fact]
+        public void MadeUpNumberDoesNotActivate()
+        {
+            TestActivation activation = new TestActivation(m_Name);
+            bool accepted = false;
+            try { accepted = activation.SetActivationNumber(new SerialNumber("ABCDEFGHIJKLMNOPQRSTUVWXYZ012345"), "JallaVo"); }
+            catch (Exception) { }
+            Assert.False(accepted);
+            Assert.False(activation.IsActivated);
+            Assert.False(new TestActivation(m_Name).IsActivated);
+        }
+
+        [Theory]
+        [InlineData("not a key!")]
+        [InlineData("QUJD")]
+        public void ParserRefusesMalformedNumber(string number)
+        {
+            IKeyParser parser = AllSupportedPrograms.Instance[ProgramName.FileProcessor].KeyHandler.CreateParser();
+            Assert.ThrowsAny<Exception>(() => parser.Parse(new SerialNumber(number)));
+        }
+    }
+}
