@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MileNex;
+using MileNex.IO;
 using MileNex.Logs;
 using JallaVo.Logic;
 using JallaVo.Logic.Scheduling;
@@ -53,7 +54,7 @@ namespace JallaVo
 
                 UsageNotifier.Instance.StartNotifying();
 
-                FileProcessor fp = new FileProcessor();
+                Logic.FileProcessor fp = new Logic.FileProcessor();
                 fp.FilesProcessed += new EventHandler<FilesProcessedEventArgs>(FileProcessor_FilesProcessed);
 
                 Scheduler scheduler = new Scheduler();

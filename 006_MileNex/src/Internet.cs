@@ -359,7 +359,8 @@ namespace MileNex
 
         /// <summary>
         /// The result is cached after the first attempt, success or failure, so later calls never
-        /// retry during the process lifetime.
+        /// retry during the process lifetime. JALLAVO_INTERNET_PROBE_URL, when set, replaces the
+        /// probed address (for a host where only that address can be reached).
         /// </summary>
         private static bool HasInternet2()
         {
@@ -369,7 +370,7 @@ namespace MileNex
             bool result = true;
             try
             {
-                HttpWebRequest reqFP = (HttpWebRequest)WebRequest.Create("http://www.microsoft.com");
+                HttpWebRequest reqFP = (HttpWebRequest)WebRequest.Create(Environment.GetEnvironmentVariable("JALLAVO_INTERNET_PROBE_URL") ?? "http://www.microsoft.com");
                 HttpWebResponse rspFP = (HttpWebResponse)reqFP.GetResponse();
                 reqFP.Abort();
 

@@ -47,9 +47,9 @@ namespace DorroTia
         protected override LocationIdentifier InternalGetLocationIdentifier(IFileID file)
         {
             var b = new UriBuilder(GetBaseUri());
-            b.Path = "/" + (RemotePath ?? string.Empty).Trim('/');
-            if (file != null)
-                b.Path = b.Path.TrimEnd('/') + "/" + file.Name;
+            // The folder keeps its closing "/": FTP servers list ".../in" as "in/a.txt" names.
+            string dir = (RemotePath ?? string.Empty).Trim('/');
+            b.Path = "/" + (dir.Length > 0 ? dir + "/" : string.Empty) + (file != null ? file.Name : string.Empty);
             return new LocationIdentifier(b.Uri.AbsoluteUri, b.Uri.ToString());
         }
 

@@ -21,6 +21,7 @@ namespace FileProcessor.Connector.Exchange.UI
         public ucSearchFilterPartCollectionSettings()
         {
             InitializeComponent();
+            this.cmbLogicalOperator.SelectedIndexChanged += ucSearchFilterPartSettings.WriteBoundSelection;
 
             Init();
         }

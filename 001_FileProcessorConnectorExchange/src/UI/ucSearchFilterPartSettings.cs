@@ -25,6 +25,8 @@ namespace FileProcessor.Connector.Exchange.UI
             // The preview label exists only after InitializeComponent, so the update must follow
             // it.
             InitializeComponent();
+            this.cmbFilterProperty.SelectedIndexChanged += WriteBoundSelection;
+            this.cmbFilterType.SelectedIndexChanged += WriteBoundSelection;
 
             //Update the helper text
             if(!this.IsRealDesignerMode())
@@ -55,11 +57,9 @@ namespace FileProcessor.Connector.Exchange.UI
 
             _PartToShow = partToShow;
 
-            if (this.cmbFilterType.Items != null)
-                this.cmbFilterType.Items.Clear();
-
-            if (this.cmbFilterProperty.Items != null)
-                this.cmbFilterProperty.Items.Clear();
+            // Clearing DataSource empties the lists; Items.Clear throws once a DataSource is set.
+            this.cmbFilterType.DataSource = null;
+            this.cmbFilterProperty.DataSource = null;
 
             //Set the sources
             this.cmbFilterProperty.DataSource = Enum.GetValues(typeof(ExchangeSearchFilterProperty));
@@ -68,7 +68,7 @@ namespace FileProcessor.Connector.Exchange.UI
             if (_PartToShow != null && SearchFilterHelper.SearchFilterPartPropertyTypeMapper.ContainsKey(_PartToShow.SearchFilterProperty))
             {
                 // The filter types offered depend on the property, and are looked up only here. If
-                // the part is null or its property is unmapped, the previous list stays.
+                // the part is null or its property is unmapped, the list stays empty.
                 this.cmbFilterType.DataSource = SearchFilterHelper.SearchFilterPartPropertyTypeMapper[_PartToShow.SearchFilterProperty];
             }
 
@@ -79,6 +79,15 @@ namespace FileProcessor.Connector.Exchange.UI
             // no cancel step.
             this.txtFilterText.DataBindings.Add("Text", _PartToShow, "Operand", false, DataSourceUpdateMode.OnPropertyChanged);
             this.chkNotInverse.DataBindings.Add("Checked", _PartToShow, "Not", false, DataSourceUpdateMode.OnPropertyChanged);
+        }
+        /// <summary>
+        /// SelectedItem has no change event for its binding to follow, and Mono doesn't write it
+        /// back on validation either, so each new selection is written to the bound item at once.
+        /// </summary>
+        internal static void WriteBoundSelection(object sender, EventArgs e)
+        {
+            foreach (Binding binding in ((Control)sender).DataBindings)
+                binding.WriteValue();
         }
         private void chkNotInverse_CheckedChanged(object sender, EventArgs e)
         {

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.ComponentModel.Composition;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.ComponentModel.Composition.Hosting;
 using System.Text;
 using System.ComponentModel.Composition.Primitives;
@@ -72,8 +73,8 @@ namespace JallaVo.Connectors
         }
 
         /// <summary>
-        /// Collects the plugins built into this assembly and those in the Connectors folder below
-        /// the working directory.
+        /// Collects the plugins built into this assembly and those in the Connectors folder beside
+        /// the executable.
         /// </summary>
         private void DiscoverConnectorPlugins()
         {
@@ -90,9 +91,13 @@ namespace JallaVo.Connectors
                 {
                     var catalog = new AggregateCatalog();
                     catalog.Catalogs.Add(new AssemblyCatalog(Assembly.GetExecutingAssembly()));
-                    // The path is relative, so it follows the current working directory, not the
-                    // executable's folder.
-                    catalog.Catalogs.Add(new DirectoryCatalog(@".\Connectors"));
+                    // The plug-in folder sits beside the executable; without it only the built-in
+                    // connectors are offered.
+                    string pluginFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Connectors");
+                    if (Directory.Exists(pluginFolder))
+                    {
+                        catalog.Catalogs.Add(new DirectoryCatalog(pluginFolder));
+                    }
                     var container
                         = new CompositionContainer(catalog);
 

@@ -99,6 +99,18 @@ namespace JallaVo.Localization {
             }
         }
         
+        internal static string Res_Err_AlreadyExists {
+            get {
+                return ResourceManager.GetString("Res_Err_AlreadyExists", resourceCulture);
+            }
+        }
+        
+        internal static string Res_Err_CantBeEmpty {
+            get {
+                return ResourceManager.GetString("Res_Err_CantBeEmpty", resourceCulture);
+            }
+        }
+        
         internal static string Res_Err_CouldnotSetLanguage {
             get {
                 return ResourceManager.GetString("Res_Err_CouldnotSetLanguage", resourceCulture);
@@ -177,6 +189,12 @@ namespace JallaVo.Localization {
             }
         }
         
+        internal static string RES_ERR_NoIEInstalled {
+            get {
+                return ResourceManager.GetString("RES_ERR_NoIEInstalled", resourceCulture);
+            }
+        }
+        
         internal static string RES_ERR_NoInternetConnection {
             get {
                 return ResourceManager.GetString("RES_ERR_NoInternetConnection", resourceCulture);
@@ -228,6 +246,12 @@ namespace JallaVo.Localization {
         internal static string Res_ExitProgram {
             get {
                 return ResourceManager.GetString("Res_ExitProgram", resourceCulture);
+            }
+        }
+        
+        internal static string Res_FileNameNotValid {
+            get {
+                return ResourceManager.GetString("Res_FileNameNotValid", resourceCulture);
             }
         }
         

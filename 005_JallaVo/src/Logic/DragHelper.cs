@@ -12,31 +12,67 @@ namespace JallaVo.Logic{
 
 		#region Win32 Functions
 
-        // Standard Win32 functions to do the drag/move operations of an imagelist
+        // Standard Win32 functions to do the drag/move operations of an imagelist.
+        // Where comctl32 is missing (Mono on Linux) they do nothing and the node is dragged
+        // without an image: BeginDrag then reports success so the drag still starts.
+        private static bool s_HasComctl32 = true;
+
+        [DllImport("comctl32.dll", EntryPoint = "InitCommonControls")] private static extern bool NativeInitCommonControls();
+        public static bool InitCommonControls()
+        {
+            try { return NativeInitCommonControls(); }
+            catch (DllNotFoundException) { s_HasComctl32 = false; }
+            catch (EntryPointNotFoundException) { s_HasComctl32 = false; }
+            return false;
+        }
+
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_BeginDrag(HIMAGELIST himlTrack, int iTrack, int dxHotspot, int dyHotspot);
-        [DllImport("comctl32.dll")] public static extern bool InitCommonControls();
-        [DllImport("comctl32.dll")]
-        public static extern bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot);
+        [DllImport("comctl32.dll", EntryPoint = "ImageList_BeginDrag")]
+        private static extern bool NativeBeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot);
+        public static bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot)
+        {
+            return !s_HasComctl32 || NativeBeginDrag(himlTrack, iTrack, dxHotspot, dyHotspot);
+        }
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragMove(int x, int y);
-        [DllImport("comctl32.dll")]
-        public static extern bool ImageList_DragMove(int x, int y);
+        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragMove")]
+        private static extern bool NativeDragMove(int x, int y);
+        public static bool ImageList_DragMove(int x, int y)
+        {
+            return s_HasComctl32 && NativeDragMove(x, y);
+        }
 
         // EXTERN_DLL_EXPORT void WINAPI ImageList_EndDrag();
-        [DllImport("comctl32.dll")]
-        public static extern void ImageList_EndDrag();
+        [DllImport("comctl32.dll", EntryPoint = "ImageList_EndDrag")]
+        private static extern void NativeEndDrag();
+        public static void ImageList_EndDrag()
+        {
+            if (s_HasComctl32) NativeEndDrag();
+        }
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragEnter(HWND hwndLock, int x, int y);
-        [DllImport("comctl32.dll")]
-        public static extern bool ImageList_DragEnter(IntPtr hwndLock, int x, int y);
+        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragEnter")]
+        private static extern bool NativeDragEnter(IntPtr hwndLock, int x, int y);
+        public static bool ImageList_DragEnter(IntPtr hwndLock, int x, int y)
+        {
+            return s_HasComctl32 && NativeDragEnter(hwndLock, x, y);
+        }
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragLeave(HWND hwndLock);
-        [DllImport("comctl32.dll")]
-        public static extern bool ImageList_DragLeave(IntPtr hwndLock);
+        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragLeave")]
+        private static extern bool NativeDragLeave(IntPtr hwndLock);
+        public static bool ImageList_DragLeave(IntPtr hwndLock)
+        {
+            return s_HasComctl32 && NativeDragLeave(hwndLock);
+        }
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragShowNolock(BOOL fShow);
-        [DllImport("comctl32.dll")]
-        public static extern bool ImageList_DragShowNolock(bool fShow);
+        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragShowNolock")]
+        private static extern bool NativeDragShowNolock(bool fShow);
+        public static bool ImageList_DragShowNolock(bool fShow)
+        {
+            return s_HasComctl32 && NativeDragShowNolock(fShow);
+        }
 
 		#endregion
 

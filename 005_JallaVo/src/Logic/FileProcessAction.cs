@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DorroTia.Plugins;
 using DorroTia;
 using System.IO;
 using System.ComponentModel;
@@ -9,11 +8,7 @@ using System.Drawing.Design;
 using System.Security.Principal;
 using System.Runtime.Serialization;
 using MileNex.Serialization;
-using MileNex.Diagnostics;
 using MileNex.Logs;
-using MileNex.Collections;
-using DorroTia.Web;
-using MileNex.Net;
 using MileNex;
 
 namespace JallaVo.Logic

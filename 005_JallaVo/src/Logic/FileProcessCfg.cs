@@ -45,14 +45,14 @@ namespace JallaVo.Logic
             if (t != null)
             {
                 PostAction.Clear();
-                PostAction.Add(t);
+                PostAction.Add(new PostProcess(t));
             }
 
             t = wrapper.GetValue<PostProcessAction>("FailedPostAction");
             if (t != null)
             {
                 FailedPostAction.Clear();
-                FailedPostAction.Add(t);
+                FailedPostAction.Add(new PostProcess(t));
             }
         }
 

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using JallaVo.Logic.Scheduling;
-using DorroTia.Plugins;
 using System.IO;
 using MileNex;
 using MileNex.IO;
 using MileNex.Logs;
 using DorroTia;
 using FileProcessor.Infrastructure;
-using MileNex.Diagnostics;
 namespace JallaVo.Logic
 {
 public class FilesProcessedEventArgs : EventArgs
@@ -56,7 +54,7 @@ public class FileProcessor : ISchedulable
 
     private OperationObserver OO
     {
-        get { return m_OO; }
+        get { return OperationObserver; }
     }
 
     public FileProcessCfg Cfg

@@ -1,5 +1,4 @@
 using System.Net;
-using JallaVo.Data;
 using JallaVo.ProgRegistration;
 
 namespace JallaVo.Logic

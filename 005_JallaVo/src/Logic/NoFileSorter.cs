@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Security.Principal;
 using System.Security.Permissions;
 namespace JallaVo.Logic
@@ -17,6 +18,9 @@ namespace JallaVo.Logic
 
         public NoFileSorter() {
             SortOrder = Logic.SortOrder.None;
+        }
+
+        public NoFileSorter(SerializationInfo info, StreamingContext context) : base(info, context) {
         }
 
         #endregion

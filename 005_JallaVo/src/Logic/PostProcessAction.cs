@@ -34,7 +34,7 @@ namespace JallaVo.Logic
                         return "Move Action";
                     case PostProcessActionType.DeleteFile:
                         return "Delete Action";
-                    case PostProcessActionType.None:
+                    case PostProcessActionType.Nothing:
                     default:
                         return "Nothing";
                 }

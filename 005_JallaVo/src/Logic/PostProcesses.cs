@@ -5,6 +5,7 @@ using System.Text;
 using System.Runtime.Serialization;
 using System.Collections;
 using System.Xml.Serialization;
+using MileNex.Collections;
 using MileNex.Serialization;
 using DorroTia;
 namespace JallaVo.Logic

@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Runtime.Serialization;
 using MileNex.Interop;
-using MileNex.Logging;
 using MileNex.Serialization;
 using MileNex.Utils;
 
@@ -254,7 +253,7 @@ namespace JallaVo.Logic
             catch { }
 
             var printers = PrinterSettingsEx.InstalledPrinters();
-            for (var i = 0; i < printers.Count && String.IsNullOrEmpty(PrinterName); i++)
+            for (var i = 0; i < printers.Count && string.IsNullOrEmpty(PrinterName); i++)
             {
                 try
                 {

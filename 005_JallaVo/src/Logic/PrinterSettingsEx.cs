@@ -8,6 +8,7 @@ using System.Linq;
 using System.Management;
 using System.Runtime.InteropServices;
 
+using MileNex.Collections;
 using MileNex.Interop;
 
 namespace JallaVo.Logic
@@ -53,19 +54,18 @@ namespace JallaVo.Logic
         }
 
         /// <summary>
-        /// The explicit offsets assume 4-byte pointers: Flags at 0, the name pointer at 4, the Size
-        /// at 8 and the rectangle at 16.
+        /// Sequential, so the name pointer is aligned for the process: with 4-byte pointers Flags is
+        /// at 0, the name pointer at 4, the Size at 8 and the rectangle at 16. (Fixed offsets made
+        /// the type unloadable in a 64-bit process, and with it every type lookup of the assembly.)
         /// </summary>
-        [StructLayout(LayoutKind.Explicit, CharSet = CharSet.Unicode)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         private struct FORM_INFO_1
         {
-            [FieldOffset(0), MarshalAs(UnmanagedType.I4)]
+            [MarshalAs(UnmanagedType.I4)]
             public uint Flags;
-            [FieldOffset(4), MarshalAs(UnmanagedType.LPStr)]
+            [MarshalAs(UnmanagedType.LPStr)]
             public string pName;
-            [FieldOffset(8)]
             public Size Size;
-            [FieldOffset(16)]
             public Rectangle ImageableArea;
         }
 

@@ -220,7 +220,11 @@ namespace JallaVo.Logic {
                 }
                 var setNew = FilePath;
                 var oldPath = Path.Combine(path, noExt + ".old");
-                File.Replace(newPath, setNew, oldPath);
+                // The first save has no file to replace yet.
+                if (File.Exists(setNew))
+                    File.Replace(newPath, setNew, oldPath);
+                else
+                    File.Move(newPath, setNew);
                 MainLogFile.Instance.WriteMessage("Configuration saved");
             } catch (Exception ex) {
                 ExceptionHandler.LogException(ex);

@@ -361,34 +361,33 @@ namespace JallaVo.Logic
             int lineNr = 0;
 
             float textHeight = 0;
-            float x = e.MarginBounds.Left, y = e.MarginBounds.Top;
+            RectangleF bounds = TextPrinter.UsePoints(e);
+            float x = bounds.Left, y = bounds.Top;
 
-            int linesPerPage = (int)(e.MarginBounds.Height / m_PrintFont.GetHeight(e.Graphics));
+            int linesPerPage = (int)(bounds.Height / m_PrintFont.GetHeight(e.Graphics));
 
             if (m_CurLine == 0)
             {
                 string stringToPrint = string.Format("{0} Registration", GlobalVariables.ProgramName);
-                Font font = new Font(m_PrintFont.FontFamily, 16, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Pixel);
-                SizeF stringSize = e.Graphics.MeasureString(stringToPrint, font, e.MarginBounds.Width, StringFormat.GenericDefault);
-                e.Graphics.DrawString(stringToPrint, font, Brushes.Black, new RectangleF(x, y, stringSize.Width, stringSize.Height), StringFormat.GenericDefault);
+                Font font = new Font(m_PrintFont.FontFamily, 12, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point);
+                SizeF stringSize = e.Graphics.MeasureString(stringToPrint, font, (int)bounds.Width, StringFormat.GenericDefault);
+                e.Graphics.DrawString(stringToPrint, font, Brushes.Black, new RectangleF(x, y, stringSize.Width, stringSize.Height), TextPrinter.DrawFormat);
                 // After the title, one body-font line height is added as a gap.
                 y += (textHeight = stringSize.Height + m_PrintFont.GetHeight(e.Graphics));
             }
 
-            // The bound compares y with the margin height, not the margin bottom, so the usable
-            // area is shortened by the top margin.
-            while (y < e.MarginBounds.Height && m_Strings.Length > m_CurLine)
+            // A line that would cross the bottom margin is moved to the next page.
+            while (m_Strings.Length > m_CurLine)
             {
                 string stringToPrint = m_Strings[m_CurLine];
-                SizeF stringSize = e.Graphics.MeasureString(stringToPrint, m_PrintFont, e.MarginBounds.Width, StringFormat.GenericDefault);
+                SizeF stringSize = e.Graphics.MeasureString(stringToPrint, m_PrintFont, (int)bounds.Width, StringFormat.GenericDefault);
 
                 float rowTextHeight = y + stringSize.Height;
-                // A line that would cross the limit is not drawn, but it is still counted below,
-                // so it is skipped rather than moved to the next page.
-                if (rowTextHeight < e.MarginBounds.Height)
+                if (rowTextHeight > bounds.Bottom && y > bounds.Top)
                 {
-                    e.Graphics.DrawString(m_Strings[m_CurLine], m_PrintFont, Brushes.Black, new RectangleF(x, y, stringSize.Width, stringSize.Height), StringFormat.GenericDefault);
+                    break;
                 }
+                e.Graphics.DrawString(m_Strings[m_CurLine], m_PrintFont, Brushes.Black, new RectangleF(x, y, stringSize.Width, stringSize.Height), TextPrinter.DrawFormat);
                 y += textHeight = stringSize.Height;
                 lineNr += 1;
                 m_CurLine += 1;

@@ -12,6 +12,23 @@ namespace JallaVo.Logic
     {
         private static Font DefaultPrintFont = new Font("Arial", 10);
 
+        /// <summary>
+        /// The lines are drawn in rectangles measured to fit them, so they need no clipping; and
+        /// with clipping, Mono's printer graphics draw nothing outside the page's top-left corner.
+        /// </summary>
+        internal static readonly StringFormat DrawFormat = new StringFormat(StringFormat.GenericDefault) { FormatFlags = StringFormatFlags.NoClip };
+
+        /// <summary>
+        /// Switches the page to points and returns the margin bounds (hundredths of an inch) in
+        /// points: Mono measures and places text in points whatever the page unit.
+        /// </summary>
+        internal static RectangleF UsePoints(PrintPageEventArgs e)
+        {
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            Rectangle m = e.MarginBounds;
+            return new RectangleF(m.X * 0.72f, m.Y * 0.72f, m.Width * 0.72f, m.Height * 0.72f);
+        }
+
         #region Fields (2) 
 
         private int m_CurLine = 0;
@@ -84,25 +101,22 @@ namespace JallaVo.Logic
 
         private void Doc_PrintPage(object sender, PrintPageEventArgs e)
         {
-            int lineNr = 0;
-            float textHeight = 0;
-            float x = e.MarginBounds.Left, y = e.MarginBounds.Top;
-            int linesPerPage = (int)(e.MarginBounds.Height / TextFont.GetHeight(e.Graphics));
+            RectangleF bounds = UsePoints(e);
+            float x = bounds.Left, y = bounds.Top;
 
-            // As in the registration printout, the limit is the margin height, not the bottom, and
-            // a line that does not fit is skipped, not carried over.
-            while (y < e.MarginBounds.Height && m_Lines.Length > m_CurLine)
+            // A line that does not fit above the bottom margin is carried over to the next page
+            // (a line taller than a whole page is drawn anyway, so printing always goes on).
+            while (m_Lines.Length > m_CurLine)
             {
                 string stringToPrint = m_Lines[m_CurLine];
-                SizeF stringSize = e.Graphics.MeasureString(stringToPrint, TextFont, e.MarginBounds.Width, StringFormat.GenericDefault);
+                SizeF stringSize = e.Graphics.MeasureString(stringToPrint, TextFont, (int)bounds.Width, StringFormat.GenericDefault);
 
-                float rowTextHeight = y + stringSize.Height;
-                if (rowTextHeight < e.MarginBounds.Height)
+                if (y + stringSize.Height > bounds.Bottom && y > bounds.Top)
                 {
-                    e.Graphics.DrawString(m_Lines[m_CurLine], TextFont, Brushes.Black, new RectangleF(x, y, stringSize.Width, stringSize.Height), StringFormat.GenericDefault);
+                    break;
                 }
-                y += textHeight = stringSize.Height;
-                lineNr += 1;
+                e.Graphics.DrawString(m_Lines[m_CurLine], TextFont, Brushes.Black, new RectangleF(x, y, stringSize.Width, stringSize.Height), DrawFormat);
+                y += stringSize.Height;
                 m_CurLine += 1;
             }
 

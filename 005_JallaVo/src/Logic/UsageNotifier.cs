@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
-using JallaVo.Data;
 using JallaVo.ProgRegistration;
-using JallaVo.Workers;
 using MileNex;
 
 namespace JallaVo.Logic

@@ -31,9 +31,9 @@ namespace JallaVo.ProgRegistration {
         
         private bool useDefaultCredentialsSetExplicitly;
 
-        /// <remarks/>
+        /// <remarks>JALLAVO_WEBSERVICE_URL, when set, replaces the service's address (for a stand-in of it).</remarks>
         public WebService() {
-            this.Url = "http://registration.vendor.example/webservice.asmx";
+            this.Url = System.Environment.GetEnvironmentVariable("JALLAVO_WEBSERVICE_URL") ?? "http://registration.vendor.example/webservice.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MileNex;
 using JallaVo.Logic;
 using JallaVo.Logic.EmailValidation;
-using JallaVo.Logic.Interfaces;
 
 namespace JallaVo.UI
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using JallaVo.Logic;
-using WinkingUI;
 using SerializationHelpers = MileNex.Serialization.SerializationHelpers;
 
 namespace JallaVo.UI

@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using MileNex;
+using Logs = MileNex.Logs;
 using JallaVo.Logic;
 using JallaVo.Logic.Scheduling;
 using JallaVo.Properties;

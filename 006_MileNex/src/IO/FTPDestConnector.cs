@@ -164,9 +164,9 @@ namespace MileNex.IO
             String result = reader.ReadToEnd();
             response.Close();
 
-            // Splits on Environment.NewLine, which is CRLF on Windows and matches the usual FTP
-            // listing line ending.
-            string[] list = result.Split(new String[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            // FTP listing lines end in CRLF (some servers send LF alone), whatever the local
+            // Environment.NewLine.
+            string[] list = result.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string entry in list)
             {
                 if (onlyCompleteFiles && IsFileLocked(entry))

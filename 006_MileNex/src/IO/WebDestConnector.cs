@@ -127,8 +127,8 @@ namespace MileNex.IO
         }
 
         /// <summary>
-        /// Repeats after each credential prompt until creating the request raises no
-        /// SecurityException; throws if the user gives no credentials.
+        /// Repeats after each credential prompt until a request to the location is not refused
+        /// with 401; throws if the user gives no credentials.
         /// </summary>
         private void TryToConnect()
         {
@@ -143,8 +143,20 @@ namespace MileNex.IO
                     needToRequeryCredentials = false;
 
                     WebRequest webRequest = WebRequest.Create(GetUri());
-                    // Only creating the request is tested; it is aborted without being sent.
-                    webRequest.Abort();
+                    if (FileDst.HasCredentials())
+                        webRequest.Credentials = FileDst.CreateCredential();
+                    // Only a refused login (401) asks for credentials; any other reply or failure
+                    // is left to the file operations.
+                    try
+                    {
+                        webRequest.GetResponse().Close();
+                    }
+                    catch (WebException ex)
+                    {
+                        HttpWebResponse httpResponse = ex.Response as HttpWebResponse;
+                        if (httpResponse != null && httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                            throw new SecurityException(ex.Message, ex);
+                    }
                 }
                 catch (SecurityException)
                 {

@@ -18,10 +18,10 @@ namespace FileProcessor.Connector.Exchange.Logic.Filters
         private string _Operand;
 
         /// <summary>
-        /// Only the property and comparison appear in the title; Not and Operand don't.
+        /// Made of all four values, e.g. NOT Subject: ContainsSubstring "invoice".
         /// Enum.GetName gives null for an undefined value, which formats as empty text.
         /// </summary>
-        public string DisplayTitle { get { return string.Format("{0}: {1}", Enum.GetName(typeof(ExchangeSearchFilterProperty), SearchFilterProperty), Enum.GetName(typeof(ExchangeSearchFilterType), SearchFilterType)); } }
+        public string DisplayTitle { get { return string.Format("{0}{1}: {2} \"{3}\"", Not ? "NOT " : "", Enum.GetName(typeof(ExchangeSearchFilterProperty), SearchFilterProperty), Enum.GetName(typeof(ExchangeSearchFilterType), SearchFilterType), Operand); } }
         public bool Not
         {
             get { return _Not; }
@@ -33,6 +33,7 @@ namespace FileProcessor.Connector.Exchange.Logic.Filters
                 {
                     _Not = value;
                     NotifyPropertyChanged("Not");
+                    NotifyPropertyChanged("DisplayTitle");
                 }
             }
         }
@@ -74,6 +75,7 @@ namespace FileProcessor.Connector.Exchange.Logic.Filters
                 {
                     _Operand = value;
                     NotifyPropertyChanged("Operand");
+                    NotifyPropertyChanged("DisplayTitle");
                 }
             }
         }

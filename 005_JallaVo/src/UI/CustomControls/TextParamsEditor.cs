@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using MileNex.Interop;
 using MileNex.IO;
 using MileNex.Logs;
-using MileNex.Win;
 
 using JallaVo.Logic;
 using JallaVo.UI.WorkspaceManager;

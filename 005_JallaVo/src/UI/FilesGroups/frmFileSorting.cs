@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using MileNex;
 using JallaVo.Logic;
+using SortOrder = JallaVo.Logic.SortOrder;
 
 namespace JallaVo.UI.FilesGroups
 {

@@ -85,7 +85,8 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 throw new CouldNotConnectException();
 
             // Passing true to CheckConnected on the session is how the connection is checked.
-            _SkyDriveHelper.Session.CheckConnected(true);
+            if (!_SkyDriveHelper.Session.CheckConnected(true))
+                throw new CouldNotConnectException();
         }
 
         /// <summary>

@@ -89,6 +89,11 @@ namespace FileProcessor.Connector.SkyDrive.Logic
             catch { }
             return base.InternalGetLocationIdentifier(file);
         }
+
+        public override string GetFriendlyFullPath()
+        {
+            return string.Format("{0}:{1}", DestinationTypeID, FolderName);
+        }
         #endregion
 
     }

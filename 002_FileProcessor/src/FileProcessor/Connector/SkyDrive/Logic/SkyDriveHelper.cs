@@ -261,7 +261,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         }
 
         /// <summary>
-        /// Returns true for a null file, a blank ID or any exception. Returns false only when a
+        /// Returns true for a null file or a blank ID. Returns false when the request fails or a
         /// response arrives with a status other than 200 or 204.
         /// </summary>
         public bool DeleteFile(SkyDriveFile file)
@@ -282,7 +282,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
             }
             catch { }
 
-            return true;
+            return false;
         }
 
         public bool MoveFile(SkyDriveFile file, string destinationFolderID)

@@ -76,7 +76,22 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         /// <summary>
         /// Ends with a slash, so callers append object IDs directly.
         /// </summary>
-        public readonly string LiveAPIUrl = @"https://apis.live.net/v5.0/";
+        public readonly string LiveAPIUrl = StandInUrl(@"https://apis.live.net/v5.0/", "https://apis.live.net", "JALLAVO_SKYDRIVE_URL");
+
+        /// <summary>
+        /// The service's addresses are fixed; the environment variables JALLAVO_LIVE_LOGIN_URL and
+        /// JALLAVO_SKYDRIVE_URL, when set, replace their bases (for a stand-in of the service).
+        /// </summary>
+        static string StandInUrl(string url, string fixedBase, string variable)
+        {
+            var standIn = Environment.GetEnvironmentVariable(variable);
+            return string.IsNullOrEmpty(standIn) ? url : url.Replace(fixedBase, standIn.TrimEnd('/'));
+        }
+
+        static string LoginUrl(string url)
+        {
+            return StandInUrl(url, "https://login.live.com", "JALLAVO_LIVE_LOGIN_URL");
+        }
 
         public WLiveSession(string appName, IWLiveSessionStore store)
         {
@@ -93,12 +108,12 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         public Uri GetSignInUri(string scope = null)
         {
             // A null scope leaves the scope parameter empty.
-            return new Uri(string.Format(SignInUrl, AppName, scope));
+            return new Uri(LoginUrl(string.Format(SignInUrl, AppName, scope)));
         }
 
         public Uri GetSignOutUri()
         {
-            return new Uri(string.Format(SignOutUrl, AppName));
+            return new Uri(LoginUrl(string.Format(SignOutUrl, AppName)));
         }
 
         public string GetFullUrl(WLiveResource? resource, string xtraPart = null, string filter = null, string forUser = null)
@@ -182,8 +197,8 @@ namespace FileProcessor.Connector.SkyDrive.Logic
             if (!bConnected & autoReconnect)
             {
                 var resParams = ExtractQueryParams(
-                    MakePostRequest("https://login.live.com/oauth20_token.srf",
-                    string.Format(RefreshTokenForm, AppName, ClientSecret, SessionInfo.RefreshToken.ToPlain())));
+                    MakePostRequest(LoginUrl("https://login.live.com/oauth20_token.srf"),
+                    LoginUrl(string.Format(RefreshTokenForm, AppName, ClientSecret, SessionInfo.RefreshToken.ToPlain()))));
                 if (resParams != null)
                 {
                     // Both tokens must come back. The refresh token is replaced too.
@@ -212,7 +227,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         {
             if (string.IsNullOrWhiteSpace(signInResponse))
                 return;
-            if (!signInResponse.StartsWith("https://login.live.com/oauth20_desktop.srf",
+            if (!signInResponse.StartsWith(LoginUrl("https://login.live.com/oauth20_desktop.srf"),
                 StringComparison.InvariantCultureIgnoreCase))
                 return;
             new Action<string>(DoConnect).BeginInvoke(signInResponse, null, null);
@@ -240,9 +255,9 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 // fails.
                 _Store.AuthorizationCode = resParams["code"].ToSecure(true);
                 var resNewParams = ExtractQueryParams(
-                    MakePostRequest("https://login.live.com/oauth20_token.srf",
-                    string.Format(GetAccessTokenForm, AppName,
-                    _Store.AuthorizationCode.ToPlain(), ClientSecret)));
+                    MakePostRequest(LoginUrl("https://login.live.com/oauth20_token.srf"),
+                    LoginUrl(string.Format(GetAccessTokenForm, AppName,
+                    _Store.AuthorizationCode.ToPlain(), ClientSecret))));
                 // If the reply has neither tokens nor an error_description, the result is
                 // Connected false with no Error.
                 if (resNewParams.ContainsKey("access_token") && resNewParams.ContainsKey("refresh_token"))
