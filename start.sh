@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 bash stubs/printer/cups.sh
+bash stubs/printing/register-ie.sh bin
 WS_DATA="${JALLAVO_WEBSERVICE_DATA:-$HOME/.local/share/JallaVo-websvc}"
 if [ -z "$JALLAVO_WEBSERVICE_URL" ]; then
     python3 stubs/websvc/websvc.py "$WS_DATA" --port 8731 > /dev/null 2>&1 &

@@ -135,7 +135,7 @@ namespace GenericLicense
 					store.Close();
 			}
 
-			if (TempActivation == null)
+			if (allTempActivations.Count == 0)
 			{
 				// no temp. activations present
 				// check the entire machine if it was transfered from older version of software

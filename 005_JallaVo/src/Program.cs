@@ -127,9 +127,9 @@ namespace JallaVo
 
             if (FPActivation.Instance.IsActivated == true && FPActivation.Instance.IsInTrialOrTempActivated == false) {
                 activationOK = true;
-            } else if (FPActivation.Instance.IsInTrialOrTempActivated == true && FPActivation.Instance.RemainingTimeInTicks <= 0) {
-                //Activation is expired
-                if (FPActivation.Instance.InTrial == true) {
+            } else if (FPActivation.Instance.IsActivationActive == false) {
+                //Activation is expired, or not activated and no trial (e.g. the stored number fails the check)
+                if (FPActivation.Instance.IsTemporaryActivated == false) {
                     using (ActivationFrm frmActivate = new ActivationFrm()) {
                         frmActivate.ShowDialog();
                     }

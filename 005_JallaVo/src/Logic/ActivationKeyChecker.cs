@@ -37,6 +37,11 @@ namespace JallaVo.Logic
             bool activated = false;
             try
             {
+                // As FPActivation.Revoke: no Internet or no service gives the registrator's reason.
+                string reason;
+                if (!Registrator.CanRegisterThroughWebservice(out reason))
+                    throw new Exception(reason);
+
                 lock (m_Lock)
                 {
                     if (m_WebService == null)

@@ -12,67 +12,31 @@ namespace JallaVo.Logic{
 
 		#region Win32 Functions
 
-        // Standard Win32 functions to do the drag/move operations of an imagelist.
-        // Where comctl32 is missing (Mono on Linux) they do nothing and the node is dragged
-        // without an image: BeginDrag then reports success so the drag still starts.
-        private static bool s_HasComctl32 = true;
-
-        [DllImport("comctl32.dll", EntryPoint = "InitCommonControls")] private static extern bool NativeInitCommonControls();
-        public static bool InitCommonControls()
-        {
-            try { return NativeInitCommonControls(); }
-            catch (DllNotFoundException) { s_HasComctl32 = false; }
-            catch (EntryPointNotFoundException) { s_HasComctl32 = false; }
-            return false;
-        }
-
+        // Standard Win32 functions to do the drag/move operations of an imagelist
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_BeginDrag(HIMAGELIST himlTrack, int iTrack, int dxHotspot, int dyHotspot);
-        [DllImport("comctl32.dll", EntryPoint = "ImageList_BeginDrag")]
-        private static extern bool NativeBeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot);
-        public static bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot)
-        {
-            return !s_HasComctl32 || NativeBeginDrag(himlTrack, iTrack, dxHotspot, dyHotspot);
-        }
+        [DllImport("comctl32.dll")] public static extern bool InitCommonControls();
+        [DllImport("comctl32.dll")]
+        public static extern bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot);
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragMove(int x, int y);
-        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragMove")]
-        private static extern bool NativeDragMove(int x, int y);
-        public static bool ImageList_DragMove(int x, int y)
-        {
-            return s_HasComctl32 && NativeDragMove(x, y);
-        }
+        [DllImport("comctl32.dll")]
+        public static extern bool ImageList_DragMove(int x, int y);
 
         // EXTERN_DLL_EXPORT void WINAPI ImageList_EndDrag();
-        [DllImport("comctl32.dll", EntryPoint = "ImageList_EndDrag")]
-        private static extern void NativeEndDrag();
-        public static void ImageList_EndDrag()
-        {
-            if (s_HasComctl32) NativeEndDrag();
-        }
+        [DllImport("comctl32.dll")]
+        public static extern void ImageList_EndDrag();
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragEnter(HWND hwndLock, int x, int y);
-        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragEnter")]
-        private static extern bool NativeDragEnter(IntPtr hwndLock, int x, int y);
-        public static bool ImageList_DragEnter(IntPtr hwndLock, int x, int y)
-        {
-            return s_HasComctl32 && NativeDragEnter(hwndLock, x, y);
-        }
+        [DllImport("comctl32.dll")]
+        public static extern bool ImageList_DragEnter(IntPtr hwndLock, int x, int y);
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragLeave(HWND hwndLock);
-        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragLeave")]
-        private static extern bool NativeDragLeave(IntPtr hwndLock);
-        public static bool ImageList_DragLeave(IntPtr hwndLock)
-        {
-            return s_HasComctl32 && NativeDragLeave(hwndLock);
-        }
+        [DllImport("comctl32.dll")]
+        public static extern bool ImageList_DragLeave(IntPtr hwndLock);
 
         // EXTERN_DLL_EXPORT BOOL WINAPI ImageList_DragShowNolock(BOOL fShow);
-        [DllImport("comctl32.dll", EntryPoint = "ImageList_DragShowNolock")]
-        private static extern bool NativeDragShowNolock(bool fShow);
-        public static bool ImageList_DragShowNolock(bool fShow)
-        {
-            return s_HasComctl32 && NativeDragShowNolock(fShow);
-        }
+        [DllImport("comctl32.dll")]
+        public static extern bool ImageList_DragShowNolock(bool fShow);
 
 		#endregion
 
@@ -98,6 +62,8 @@ namespace JallaVo.Logic{
 		private TreeNode m_TempNode = null;
         private ImageList m_ImgLst;
         private Timer m_ScrollTmr;
+		// False where comctl32 is missing (Mono): nodes are then dragged without the drag image.
+		private static readonly bool s_DragImage;
 
 		/// <summary>
 		/// Runs once per process before any instance, so the common controls are loaded before the
@@ -105,7 +71,7 @@ namespace JallaVo.Logic{
 		/// </summary>
 		static DragHelper()
 		{
-			InitCommonControls();
+			try { InitCommonControls(); s_DragImage = true; } catch (DllNotFoundException) { }
 		}
 
 		/// <summary>
@@ -202,13 +168,13 @@ namespace JallaVo.Logic{
 			int dragy = cp.Y - m_DragNode.Bounds.Top;
 
 			// Begin dragging image
-			if (ImageList_BeginDrag(m_ImgLst.Handle, 0, dragx, dragy))
+			if (!s_DragImage || ImageList_BeginDrag(m_ImgLst.Handle, 0, dragx, dragy))
             {
 				// Begin dragging
                 this.TreeView.DoDragDrop(bmp, DragDropEffects.Move);
 
                 // End dragging image
-                ImageList_EndDrag();
+                if (s_DragImage) ImageList_EndDrag();
             }
 		}
 
@@ -223,7 +189,7 @@ namespace JallaVo.Logic{
 			System.Drawing.Point formP = TreeView.PointToClient(new Point(e.X, e.Y));
 
             // show the drag image
-			ImageList_DragMove(formP.X - TreeView.Left, formP.Y - TreeView.Top);
+			if (s_DragImage) ImageList_DragMove(formP.X - TreeView.Left, formP.Y - TreeView.Top);
 
 			// get the node we're hovering over
             TreeNode node = TreeView.GetNodeAt(this.TreeView.PointToClient(new Point(e.X, e.Y)));
@@ -238,13 +204,13 @@ namespace JallaVo.Logic{
                 if (m_TempNode != node)
                 {
                     // hide the drag image for a tick
-                    ImageList_DragShowNolock(false);
+                    if (s_DragImage) ImageList_DragShowNolock(false);
 
                     // adjust the current node and ensure it's visible
                     this.TreeView.SelectedNode = node;
 
                     // show the drag image again
-                    ImageList_DragShowNolock(true);
+                    if (s_DragImage) ImageList_DragShowNolock(true);
 
                     // save it for next time
                     m_TempNode = node;
@@ -275,7 +241,7 @@ namespace JallaVo.Logic{
 		private void TreeView_DragDrop(object sender, DragEventArgs e)
 		{
 			// hide the drag image
-			ImageList_DragLeave(TreeView.Handle);
+			if (s_DragImage) ImageList_DragLeave(TreeView.Handle);
 
 			// get the node we're hovering over
 			TreeNode node = TreeView.GetNodeAt(this.TreeView.PointToClient(new Point(e.X, e.Y)));
@@ -298,7 +264,7 @@ namespace JallaVo.Logic{
 		{
 			// Compute the position of the drag image, convert to the client coordinates
             // of the treeview and show the drag image
-            ImageList_DragEnter(TreeView.Handle, e.X - TreeView.Left, e.Y - TreeView.Top);
+            if (s_DragImage) ImageList_DragEnter(TreeView.Handle, e.X - TreeView.Left, e.Y - TreeView.Top);
 
             // reset the scroll timer
             m_ScrollTmr.Enabled = true;
@@ -307,7 +273,7 @@ namespace JallaVo.Logic{
 		private void TreeView_DragLeave(object sender, EventArgs e)
 		{
 			// hide the drag image
-			ImageList_DragLeave(TreeView.Handle);
+			if (s_DragImage) ImageList_DragLeave(TreeView.Handle);
 
 			// disable the scroll timer
 			m_ScrollTmr.Enabled = false;
@@ -349,10 +315,10 @@ namespace JallaVo.Logic{
 				{
 					node = node.PrevVisibleNode;
 					// refresh the image
-					ImageList_DragShowNolock(false);
+					if (s_DragImage) ImageList_DragShowNolock(false);
 					node.EnsureVisible();
 					TreeView.Refresh();
-					ImageList_DragShowNolock(true);
+					if (s_DragImage) ImageList_DragShowNolock(true);
 				}
 			}
 			else
@@ -364,10 +330,10 @@ namespace JallaVo.Logic{
 					{
 						node = node.NextVisibleNode;
 						// refresh the image
-						ImageList_DragShowNolock(false);
+						if (s_DragImage) ImageList_DragShowNolock(false);
 						node.EnsureVisible();
 						TreeView.Refresh();
-						ImageList_DragShowNolock(true);
+						if (s_DragImage) ImageList_DragShowNolock(true);
 					}
 				}
 			}

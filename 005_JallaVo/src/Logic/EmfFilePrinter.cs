@@ -71,7 +71,17 @@ namespace JallaVo.Logic
                 // bounds, with the top-left anchored at the page origin.
                 newDim.Size = emf.Size.ScaleTo(e.PageBounds.Size);
 
-                e.Graphics.DrawImage(emf, newDim, 0, 0, emf.Width, emf.Height, GraphicsUnit.Pixel);
+                // Played onto a bitmap of the drawn size first: Mono can't play a metafile onto
+                // printer graphics.
+                using (Bitmap bmp = new Bitmap(newDim.Width, newDim.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(Color.White);
+                        g.DrawImage(emf, 0, 0, bmp.Width, bmp.Height);
+                    }
+                    e.Graphics.DrawImage(bmp, newDim, 0, 0, bmp.Width, bmp.Height, GraphicsUnit.Pixel);
+                }
             }
 
             e.HasMorePages = false;

@@ -29,7 +29,7 @@ public class FileProcessAction : ISerializable
         // ".png;;.jpg" or a trailing separator, are skipped instead of rejected.
         foreach (string curr in (value ?? string.Empty).Split(new char[] { ',', ';' }))
         {
-            if (string.IsNullOrEmpty(curr) || value.Trim().Length <= 0)
+            if (string.IsNullOrEmpty(curr) || curr.Trim().Length <= 0)
             {
                 continue;
             }
@@ -117,7 +117,7 @@ public class FileProcessAction : ISerializable
     private bool MustFileBePrintedSelf(string file)
     {
         string ext = Path.GetExtension(file);
-        return FileExtsToPrintSelf.Split(';', ',').Any(x => string.Equals(x, ext, StringComparison.CurrentCultureIgnoreCase));
+        return FileExtsToPrintSelf.Split(';', ',').Any(x => string.Equals(x.Trim(), ext, StringComparison.CurrentCultureIgnoreCase));
     }
 
     public bool ExecuteAction(PrinterConfig ptrCfg, string filePath)

@@ -85,10 +85,11 @@ namespace JallaVo.Logic
                 if (dicIds[key].Count
                     == Count)
                 {
-                    var groupFiles = dicFiles[key];
+                    // The sorters compare IBasicFileProvider items, so the set is sorted as GroupedFile.
+                    var groupFiles = dicFiles[key].Select(f => new GroupedFile(f, key)).ToList();
                     theSorter.Sort(groupFiles);
 
-                    foundFiles.AddRange(groupFiles);
+                    foundFiles.AddRange(groupFiles.Select(g => g.FileInfo));
                 }
             }
 

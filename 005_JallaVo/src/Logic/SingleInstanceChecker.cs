@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 
 namespace JallaVo.Logic
@@ -38,6 +39,7 @@ namespace JallaVo.Logic
     public class SingleInstanceChecker : IDisposable
     { 
         private Mutex _mutex = null;
+        private FileStream _LockFile = null;
         private string _InstanceName;
         private string _MutextName;
         private bool _Global;
@@ -95,6 +97,7 @@ namespace JallaVo.Logic
             try
             {
                 _mutex = new Mutex(true, _MutextName, out created);
+                created = created && LockInstanceFile();
             }
             catch { }
             if (!created)
@@ -114,6 +117,40 @@ namespace JallaVo.Logic
                 _mutex.ReleaseMutex();
                 _mutex.Close();
                 _mutex = null;
+            }
+            if (_LockFile != null)
+            {
+                _LockFile.Close();
+                _LockFile = null;
+            }
+        }
+
+        /// <summary>
+        /// Mono does not share named mutexes between processes, so there a lock on a file named
+        /// after the instance stands in for the mutex: in the user's data folder, or with "Global\"
+        /// in the temp folder. False when another process holds it or the file can't be locked.
+        /// </summary>
+        private bool LockInstanceFile()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return true;
+            }
+            try
+            {
+                string folder = _Global ? Path.GetTempPath() : Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+                _LockFile = new FileStream(Path.Combine(folder, _InstanceName + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                _LockFile.Lock(0, 1);
+                return true;
+            }
+            catch
+            {
+                if (_LockFile != null)
+                {
+                    _LockFile.Close();
+                    _LockFile = null;
+                }
+                return false;
             }
         }
 

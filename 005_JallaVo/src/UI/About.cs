@@ -51,7 +51,8 @@ namespace JallaVo.UI
             this.ShowSingleInfo("Product", this.ProductName);
             this.ShowSingleInfo("Version", this.ProductVersion);
             this.ShowSingleInfo("Copyright", executingAssembly.GetAttribute<AssemblyCopyrightAttribute>().Copyright);
-            this.ShowSingleInfo("Company", this.CompanyName);
+            // Mono's Control.CompanyName is a fixed text, so the company is read from the assembly.
+            this.ShowSingleInfo("Company", GlobalVariables.CompanyName);
             this.ShowSingleInfo("Website", "www.northwind.example");
             // A null title with a null value writes an empty line, which separates the sections.
             this.ShowSingleInfo(null, null);

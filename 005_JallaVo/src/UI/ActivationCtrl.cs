@@ -68,13 +68,6 @@ namespace JallaVo.UI
             this.lblState.Text = state;
 
             this.btnRevoke.Enabled = act.IsActivated;
-            CheckActivateButton();
-        }
-
-        private void CheckActivateButton()
-        {
-            // An empty key is never passed on: for the licence it would mean "start the trial".
-            this.btnActivate.Enabled = (this.txtKey.Text.Trim().Length > 0);
         }
 
         private void ShowMessage(string msg, bool ok)
@@ -94,13 +87,14 @@ namespace JallaVo.UI
                 ShowState();
         }
 
-        private void txtKey_TextChanged(object sender, EventArgs e)
-        {
-            CheckActivateButton();
-        }
-
         private void btnActivate_Click(object sender, EventArgs e)
         {
+            // An empty key is never passed on: for the licence it would mean "start the trial".
+            if (this.txtKey.Text.Trim().Length == 0)
+            {
+                ShowMessage(ResLocator.GetResStr("Res_Err_MustBeFilledIn"), false);
+                return;
+            }
             try
             {
                 bool ok = FPActivation.Instance.SetActivationNumber(new SerialNumber(this.txtKey.Text), this.txtName.Text.Trim())
@@ -110,7 +104,7 @@ namespace JallaVo.UI
             catch (Exception ex)
             {
                 ExceptionHandler.LogException(ex);
-                ShowMessage(ex.Message, false);
+                ShowMessage(ResLocator.GetResStr("Res_RegKeyInValid") + Environment.NewLine + ex.Message, false);
             }
         }
 
@@ -245,7 +239,6 @@ namespace JallaVo.UI
             this.txtKey.Name = "txtKey";
             this.txtKey.Size = new Size(317, 20);
             this.txtKey.TabIndex = 1;
-            this.txtKey.TextChanged += new EventHandler(this.txtKey_TextChanged);
             // 
             // btnActivate
             // 

@@ -35,8 +35,8 @@ namespace JallaVo.UI
             Text = string.Format(Text, Application.ProductName);
 
             btnActivate.Text = string.Format(btnActivate.Text, Application.ProductName);
-            // TimeSpan.Days truncates, so 1.9 days left shows as 1.
-            lblRemainingTime.Text = string.Format(lblRemainingTime.Text, new System.TimeSpan(Logic.FPActivation.Instance.RemainingTimeInTicks).Days, Application.ProductName);
+            // Started days count as whole days, so a new 30-day trial shows 30.
+            lblRemainingTime.Text = string.Format(lblRemainingTime.Text, Math.Ceiling(new System.TimeSpan(Logic.FPActivation.Instance.RemainingTimeInTicks).TotalDays), Application.ProductName);
 
             m_CountDownTmr = new Timer();
             m_CountDownTmr.Interval = 1000;

@@ -57,7 +57,7 @@ namespace JallaVo.UI
             {
                 // Placeholder order differs from frmActivationReminder: product name is {0} and
                 // days are {1}.
-                lblRemainingTime.Text = string.Format(RemainingFormat, this.ProductName, new System.TimeSpan(a_Act.RemainingTimeInTicks).Days);
+                lblRemainingTime.Text = string.Format(RemainingFormat, this.ProductName, Math.Ceiling(new System.TimeSpan(a_Act.RemainingTimeInTicks).TotalDays));
                 lblRemainingTime.Visible = true;
             }
             else

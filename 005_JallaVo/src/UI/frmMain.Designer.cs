@@ -65,6 +65,9 @@ namespace JallaVo.UI {
 			if( disposing && (components != null) ) {
 				FPActivation.Instance.ActivatedVersionChanged -= Instance_ActivatedVersionChanged;
 				components.Dispose();
+				// Mono's NotifyIcon does not join the container it is given, and its finalizer
+				// fails once the X connection is gone.
+				notifyIcon.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -259,6 +259,7 @@ namespace JallaVo.UI {
 				base.OnFormClosing( e );
 
 				if( actionOnClose == ActionOnCloseMain.MinimizeForm ) {
+					_MinimizedOnClose = true;
 					WindowState = FormWindowState.Minimized;
 				} else if( actionOnClose == ActionOnCloseMain.HideForm ) {
 					Hide();
@@ -281,6 +282,28 @@ namespace JallaVo.UI {
 				ProgramSettings.Instance.SaveWindowSettingsMainWdw(this);
 			}
 			base.OnVisibleChanged(e);
+		}
+
+		/// <summary>
+		/// Mono's X11 driver minimizes without a WM_SYSCOMMAND, so a minimize by the user is turned
+		/// into the same hide here: the window is restored first and hidden once it is normal again.
+		/// A minimize asked for by ActionOnClose stays a minimize.
+		/// </summary>
+		bool _HideWhenRestored, _MinimizedOnClose;
+		protected override void OnResize( EventArgs e ) {
+			base.OnResize( e );
+			if( WindowState == FormWindowState.Minimized ) {
+				if( !_MinimizedOnClose ) {
+					_HideWhenRestored = true;
+					WindowState = FormWindowState.Normal;
+				}
+			} else {
+				_MinimizedOnClose = false;
+				if( _HideWhenRestored ) {
+					_HideWhenRestored = false;
+					Hide();
+				}
+			}
 		}
 
 		const int WM_SYSCOMMAND = 0x0112;
@@ -515,9 +538,9 @@ namespace JallaVo.UI {
 				if( string.IsNullOrEmpty( fn ) || !File.Exists( fn ) ) { return; }
 
 				// The "/select" switch opens Explorer with the log file highlighted. Forward
-				// slashes are turned into backslashes, and the path is quoted so spaces in it
-				// survive.
-				string args = "/e, /select, \"" + fn.Replace('/', '\\') + "\"";
+				// slashes are turned into the system's separator (backslashes on Windows), and the
+				// path is quoted so spaces in it survive.
+				string args = "/e, /select, \"" + fn.Replace('/', Path.DirectorySeparatorChar) + "\"";
 				ProcessStartInfo info = new ProcessStartInfo {
 					FileName = "explorer",
 					Arguments = args

@@ -284,6 +284,7 @@ namespace JallaVo.UI
             // 
             resources.ApplyResources(this.lnklblResetExtsToPrintSelf, "lnklblResetExtsToPrintSelf");
             this.lnklblResetExtsToPrintSelf.Name = "lnklblResetExtsToPrintSelf";
+            this.lnklblResetExtsToPrintSelf.CausesValidation = false;
             this.lnklblResetExtsToPrintSelf.TabStop = true;
             this.lnklblResetExtsToPrintSelf.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnklblResetExtsToPrintSelf_LinkClicked);
             // 

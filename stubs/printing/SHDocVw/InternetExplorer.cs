@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Net;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
 namespace SHDocVw
@@ -35,6 +36,9 @@ namespace SHDocVw
 
     public class InternetExplorer
     {
+        [DllImport("libcups")]
+        private static extern IntPtr cupsGetDefault();
+
         private HTMLDocument _Document;
 
         public event DWebBrowserEvents2_NavigateComplete2EventHandler NavigateComplete2;
@@ -75,6 +79,8 @@ namespace SHDocVw
                 using (PrintDocument doc = new PrintDocument())
                 {
                     doc.PrintController = new StandardPrintController();
+                    // The default printer as it is now (Mono's PrintDocument keeps the one it found first).
+                    doc.PrinterSettings.PrinterName = Marshal.PtrToStringAnsi(cupsGetDefault());
                     doc.DocumentName = _Document.Title;
                     doc.PrintPage += (s, e) =>
                     {

@@ -113,9 +113,9 @@ namespace JallaVo.Logic.Scheduling
 						if (!m_FixedExecutionTime.IsValid())
 							info = " (no times set)";
 						else if (m_FixedExecutionTime.End.HasValue)
-							info = string.Format(" (next: {0:ddd HH:mm} - {1:HH:mm})", m_FixedExecutionTime.Start, m_FixedExecutionTime.End);
+							info = string.Format(" (next: {0:ddd} {0:g} - {1:t})", m_FixedExecutionTime.Start, m_FixedExecutionTime.End);
 						else
-							info = string.Format(" (next: {0:ddd HH:mm})", m_FixedExecutionTime.Start);
+							info = string.Format(" (next: {0:ddd} {0:g})", m_FixedExecutionTime.Start);
 						break;
 					default:
 						info = string.Empty;

@@ -23,9 +23,6 @@ namespace JallaVo.UI.CustomControls
     /// </summary>
     public class TextParamsEditor: UserControl
 	{
-		private const uint MouseEventLeftDown = 0x0002;
-		private const uint MouseEventLeftUp = 0x0004;
-
 		/// <summary>
 		/// When true, every change is checked so that the text with all placeholders removed is
 		/// still a valid file name.
@@ -365,7 +362,8 @@ namespace JallaVo.UI.CustomControls
 
 			ParamSearchResult result = ParamSearchResult.Empty;
 
-			int lineIdx = TextEditor.GetLineFromCharIndex(charIndex);
+			// Counted from the text, as Mono's GetLineFromCharIndex is one-based.
+			int lineIdx = TextEditor.Text.Substring(0, charIndex).Split('\n').Length - 1;
 			if (lineIdx < 0 || lineIdx >= TextEditor.Lines.Length)
 			{
 				return result;
@@ -557,10 +555,12 @@ namespace JallaVo.UI.CustomControls
 						m_ActiveCmnu = TextEditor.ContextMenuStrip;
 						TextEditor.ContextMenuStrip = contextMnuSelectedParam;
 					}
-					// The synthetic left click moves the caret to the pointer, so MouseUp selects
-					// the placeholder there before the swapped menu opens.
-					User32.mouse_event(MouseEventLeftDown, (UInt32)Cursor.Position.X, (UInt32)Cursor.Position.Y, 0, UIntPtr.Zero);
-					User32.mouse_event(MouseEventLeftUp, (UInt32)Cursor.Position.X, (UInt32)Cursor.Position.Y, 0, UIntPtr.Zero);
+					// Mono's TextBox keeps a built-in ContextMenu, which is shown before any strip.
+					TextEditor.ContextMenu = null;
+					// The caret moves to the pointer and the placeholder there is selected before
+					// the swapped menu opens.
+					TextEditor.Select(TextEditor.GetCharIndexFromPosition(e.Location), 0);
+					SelectWholeParam();
 				}
 			}
 		}
