@@ -1,8 +1,10 @@
 #!/bin/bash
 # Starts JallaVo (bin/JallaVo.exe, built by test.sh) with the stand-ins it needs on this machine:
-# the CUPS printer and the registration web service. Under Xvfb when there is no display.
+# the CUPS printer and the registration web service. Under an Xvfb of its own when there is no display.
 set -e
 cd "$(dirname "$0")"
+# stubs/bin: stand-ins for the Windows programs cmd.exe (restart) and explorer (Help > Show log file)
+export PATH="$PWD/stubs/bin:$PATH"
 bash stubs/printer/cups.sh
 bash stubs/printing/register-ie.sh bin
 WS_DATA="${JALLAVO_WEBSERVICE_DATA:-$HOME/.local/share/JallaVo-websvc}"
@@ -13,6 +15,10 @@ if [ -z "$JALLAVO_WEBSERVICE_URL" ]; then
 fi
 export JALLAVO_INTERNET_PROBE_URL="${JALLAVO_INTERNET_PROBE_URL:-$JALLAVO_WEBSERVICE_URL}"
 if [ -z "$DISPLAY" ]; then
-    exec xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/JallaVo.exe
+    # An Xvfb of its own that outlives the program, so that a restart (Edit > Language) finds it
+    n=99; while [ -e /tmp/.X11-unix/X$n ]; do n=$((n - 1)); done
+    Xvfb :$n -screen 0 1280x1024x24 > /dev/null 2>&1 &
+    export DISPLAY=:$n
+    sleep 1
 fi
 exec mono bin/JallaVo.exe

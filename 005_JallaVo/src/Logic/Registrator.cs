@@ -478,9 +478,8 @@ namespace JallaVo.Logic
             System.IO.FileStream fileStream = null;
             try
             {
-                // OpenOrCreate does not truncate. Overwriting a longer existing file leaves its
-                // old trailing bytes after the new data.
-                fileStream = new System.IO.FileStream(file, System.IO.FileMode.OpenOrCreate);
+                // Create truncates an existing file, so no old bytes trail the new data.
+                fileStream = new System.IO.FileStream(file, System.IO.FileMode.Create);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = 
                     new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Serialize(fileStream, registration);

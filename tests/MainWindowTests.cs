@@ -1,0 +1,134 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using JallaVo.Logic;
+using JallaVo.Logic.Scheduling;
+using JallaVo.UI;
+using MileNex;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The main window's rules: languages, the title, the kept settings and the close actions.
+    /// The settings file goes to a folder of its own while these tests run.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        static readonly FieldInfo m_FilePath = typeof(ProgramSettings).GetField("FilePath", BindingFlags.NonPublic | BindingFlags.Static);
+        readonly string m_OldPath = (string)m_FilePath.GetValue(null);
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        readonly string m_Cfg;
+        readonly ActionOnCloseMain m_OldAction = ProgramSettings.Instance.ActionOnClose;
+
+        public MainWindowTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+            m_Cfg = Path.Combine(m_Dir, "settings.cfg");
+            m_FilePath.SetValue(null, m_Cfg);
+        }
+
+        public void Dispose()
+        {
+            m_FilePath.SetValue(null, m_OldPath);
+            ProgramSettings.Instance.ActionOnClose = m_OldAction;
+            Directory.Delete(m_Dir, true);
+        }
+
+        static frmMain NewMainWindow()
+        {
+            GlobalVariables.Init();
+            var fp = new JallaVo.Logic.FileProcessor();
+            return new frmMain(fp, new Scheduler { Schedulable = fp });
+        }
+
+        [Fact]
+        public void EnglishComesFirstAndOnlyShippedLanguagesCount()
+        {
+            Assert.Equal("en", SupportedCultures.GetSupportedCultures()[0].Name);
+            Assert.Equal("en", SupportedCultures.GetCulture("EN").Name);
+            // A folder with another library's satellite (bin/tests/fr) is no language of the program
+            Assert.False(SupportedCultures.IsCultureInstalled("fr"));
+
+            var settings = new CultureSettings { Language = "en" };
+            settings.Language = "fr";
+            Assert.Equal("en", settings.Language);
+        }
+
+        [Fact]
+        public void TitleShowsTheTrialTimeLeftInTheChosenLanguage()
+        {
+            CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("nl");
+            try
+            {
+                Assert.Equal("1 maand, 2 weken en 1 dag", DateStrings.FormatTimeSpan(TimeSpan.FromDays(45)));
+                using (frmMain frm = NewMainWindow())
+                {
+                    Assert.True(FPActivation.Instance.InTrial);
+                    string left = DateStrings.FormatTimeSpan(new TimeSpan(FPActivation.Instance.RemainingTimeInTicks));
+                    Assert.Equal("JallaVo (proefversie, nog " + left + ")", frm.Text);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = ui;
+            }
+        }
+
+        [Fact]
+        public void SettingsComeBackFromTheFileOrItsNewAndOldCopies()
+        {
+            ProgramSettings s = ProgramSettings.LoadSettings();
+            Assert.True(s.NewCreated);
+            s.MainWindowBounds = new Rectangle(10, 20, 300, 200);
+            s.SchedulerCfg.ScheduleType = ScheduleType.Manual;
+            s.ProcessCfg.Action.WaitPeriodAfterAction = 7;
+            s.ActionOnClose = ActionOnCloseMain.HideForm;
+            s.Save();
+            Assert.False(File.Exists(m_Cfg + ".new") || File.Exists(m_Cfg + ".old"));
+            s.ActionOnClose = ActionOnCloseMain.MinimizeForm;
+            s.Save();
+
+            ProgramSettings back = ProgramSettings.LoadSettings();
+            Assert.False(back.NewCreated);
+            Assert.Equal(new Rectangle(10, 20, 300, 200), back.MainWindowBounds);
+            Assert.Equal(ScheduleType.Manual, back.SchedulerCfg.ScheduleType);
+            Assert.Equal(7, back.ProcessCfg.Action.WaitPeriodAfterAction);
+            Assert.Equal(ActionOnCloseMain.MinimizeForm, back.ActionOnClose);
+
+            // A save that stopped half way (settings.cfg already moved to .old): the old copy counts
+            File.Move(m_Cfg, m_Cfg + ".new");
+            Assert.Equal(ActionOnCloseMain.HideForm, ProgramSettings.LoadSettings().ActionOnClose);
+            // Only the new copy is left: it is taken and put back in place
+            File.Delete(m_Cfg + ".old");
+            Assert.Equal(ActionOnCloseMain.MinimizeForm, ProgramSettings.LoadSettings().ActionOnClose);
+            Assert.True(File.Exists(m_Cfg));
+        }
+
+        [Theory]
+        [InlineData(ActionOnCloseMain.ExitProgram)]
+        [InlineData(ActionOnCloseMain.MinimizeForm)]
+        [InlineData(ActionOnCloseMain.HideForm)]
+        public void ClosingTheWindowFollowsActionOnClose(ActionOnCloseMain action)
+        {
+            ProgramSettings.Instance.ActionOnClose = action;
+            using (frmMain frm = NewMainWindow())
+            {
+                frm.Show();
+                Application.DoEvents();
+                frm.Close();
+                Application.DoEvents();
+                Assert.Equal(action == ActionOnCloseMain.ExitProgram, frm.IsDisposed);
+                // (with no window manager, as here, a minimized window stays as it is)
+                Assert.Equal(action == ActionOnCloseMain.MinimizeForm, frm.Visible);
+                // the window's place is saved on every close
+                Assert.Equal(frm.Bounds.Size, ProgramSettings.LoadSettings().MainWindowBounds.Size);
+            }
+        }
+    }
+}
