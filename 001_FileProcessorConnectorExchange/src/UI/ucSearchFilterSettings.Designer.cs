@@ -50,7 +50,7 @@ namespace FileProcessor.Connector.Exchange.UI
             // 
             // pnlSettings
             // 
-            this.pnlSettings.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.pnlSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.pnlSettings.Controls.Add(this.ucPartCollectionSettings);
             this.pnlSettings.Controls.Add(this.ucPartSettings);
             this.pnlSettings.Location = new System.Drawing.Point(146, 0);

@@ -19,6 +19,8 @@ namespace FileProcessor.Connector.SkyDrive.UI
     public class ucSkyDriveFileDestination : ucBaseFileDestinationCtrl
     {
         private SkyDriveHelper _Helper;
+        // The chosen folder; Mono's TreeView forgets its selected node once the dialog has closed.
+        private IFolder _Folder;
 
         private Label lblAddress;
         private TextBox txtAddress;
@@ -63,7 +65,7 @@ namespace FileProcessor.Connector.SkyDrive.UI
         public override void Save()
         {
             base.Save();
-            IFolder folder = (this.tvFolders.SelectedNode == null) ? null : this.tvFolders.SelectedNode.Tag as IFolder;
+            IFolder folder = _Folder ?? ((this.tvFolders.SelectedNode == null) ? null : this.tvFolders.SelectedNode.Tag as IFolder);
             if (SkyDriveFileDst == null || folder == null)
                 return;
             SkyDriveFileDst.FolderId = folder.ID;
@@ -76,6 +78,7 @@ namespace FileProcessor.Connector.SkyDrive.UI
         private void ShowAccount(bool connected)
         {
             this.tvFolders.Nodes.Clear();
+            _Folder = null;
             this.lblQuota.Text = string.Empty;
             this.btnSignOut.Enabled = connected;
             this.lblStatus.Text = connected ? "Signed in as " + _Helper.Session.UserInfo.name : "Not signed in";
@@ -234,6 +237,7 @@ namespace FileProcessor.Connector.SkyDrive.UI
             this.tvFolders.Size = new Size(384, 160);
             this.tvFolders.TabIndex = 3;
             this.tvFolders.BeforeExpand += new TreeViewCancelEventHandler(this.tvFolders_BeforeExpand);
+            this.tvFolders.AfterSelect += (s, e) => _Folder = e.Node.Tag as IFolder;
             this.lblQuota.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.lblQuota.Location = new Point(8, 270);
             this.lblQuota.Size = new Size(384, 15);
