@@ -95,6 +95,8 @@ namespace Tests
         [InlineData(true)]
         public void ExpiredTrialShowsActivationAndRefusesTheStart(bool storedNumber)
         {
+            Store().Remove();
+            SetStore(new ISTemporaryActivationHandler(m_Name, ProgramSettings.Instance));
             Handler.SetActivationPeriod(DateTime.Now.AddDays(-31), Activation<BaseKeyData>.TrialPeriod, SerialNumber.Null, null, null, false);
             if (storedNumber)
                 Handler.SetActivationForInfinitePeriod(new SerialNumber("QUJDREVGR0hJSktMTU5PUA=="), "Acme", 0, false);

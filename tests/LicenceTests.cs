@@ -49,15 +49,28 @@ namespace Tests
         [Fact]
         public void TrialPastItsLengthIsExpiredAndCannotRestart()
         {
-            new TestActivation(m_Name).TempActivationHandler.SetActivationPeriod(DateTime.Now.AddDays(-31),
-                Activation<BaseKeyData>.TrialPeriod, SerialNumber.Null, null, null, false);
+            var store = new ISTemporaryActivationHandler(m_Name, new Settings());
+            store.Initialize();
+            store.SetActivationPeriod(DateTime.Now.AddDays(-31), Activation<BaseKeyData>.TrialPeriod, SerialNumber.Null, null, null, false);
+            DateTime start = store.TempActivation.Start;
 
             TestActivation activation = new TestActivation(m_Name);
             Assert.True(activation.InTrial);
             Assert.False(activation.IsActivationActive);
 
+            // A recorded number keeps its first start, whether its period is set again or the empty number is entered
+            activation.TempActivationHandler.SetActivationPeriod(DateTime.Now, Activation<BaseKeyData>.TrialPeriod, SerialNumber.Null, null, null, false);
             activation.SetActivationNumber(SerialNumber.Null, null);
-            Assert.False(new TestActivation(m_Name).IsActivationActive);
+            activation = new TestActivation(m_Name);
+            Assert.False(activation.IsActivationActive);
+            Assert.Equal(start, activation.TempActivationHandler.TempActivation.Start);
+
+            // A number never recorded gets its period and becomes the active one
+            SerialNumber key = new SerialNumber("QUJDREVGR0hJSktMTU5PUA==");
+            activation.TempActivationHandler.SetActivationPeriod(DateTime.Now, TimeSpan.FromDays(10), key, "Acme", 0, false);
+            TemporaryActivation period = new TestActivation(m_Name).TempActivationHandler.TempActivation;
+            Assert.Equal(key, period.ActivationNumber);
+            Assert.InRange(period.RemainingTicks, TimeSpan.FromDays(9.9).Ticks, TimeSpan.FromDays(10).Ticks);
         }
 
         [Fact]

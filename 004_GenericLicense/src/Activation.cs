@@ -281,7 +281,7 @@ namespace GenericLicense
             {
                 if(number.Empty && CanGoInTrial && !IsActivated)
                 {
-                    TempActivationHandler.TrySetActivationPeriod(DateTime.Now, TrialPeriod, number, activationName, null, false);
+                    TempActivationHandler.SetActivationPeriod(DateTime.Now, TrialPeriod, number, activationName, null, false);
                     return true;
                 }
                 IKeyData kd = (IKeyData)m_KeyHandler.CreateParser().Parse(number);

@@ -121,13 +121,15 @@ namespace GenericLicense
 		}
 
 		/// <summary>
-		/// Sets (or sets again) the period of the activation number and makes it the active one
+		/// Makes the activation number the active one. A number never recorded gets the period;
+		/// a recorded one keeps its first start and length.
 		/// </summary>
 		public void SetActivationPeriod(DateTime start, TimeSpan length, SerialNumber number, string name, int? hardwareId, bool hasVisitOption)
 		{
-			if (allTempActivations.ContainsActivationNr(number))
-				allTempActivations.RemoveActivationNr(number);
-			TrySetActivationPeriod(start, length, number, name, hardwareId, hasVisitOption);
+			if (!allTempActivations.ContainsActivationNr(number))
+				allTempActivations.Add(new TemporaryActivation(number, start, length));
+			SetActiveActivation(number, name, hardwareId, hasVisitOption);
+			Save();
 		}
 
 		/// <summary>
@@ -135,11 +137,8 @@ namespace GenericLicense
 		/// </summary>
 		public void TrySetActivationPeriod(DateTime start, TimeSpan length, SerialNumber number, string name, int? hardwareId, bool hasVisitOption)
 		{
-			if (allTempActivations.ContainsActivationNr(number))
-				return;
-			allTempActivations.Add(new TemporaryActivation(number, start, length));
-			SetActiveActivation(number, name, hardwareId, hasVisitOption);
-			Save();
+			if (!allTempActivations.ContainsActivationNr(number))
+				SetActivationPeriod(start, length, number, name, hardwareId, hasVisitOption);
 		}
 
 		/// <summary>
