@@ -186,13 +186,24 @@ namespace Tests
                 ((ComboBox)find("cmbFilterProperty")).SelectedItem = ExchangeSearchFilterProperty.Body;
                 Application.DoEvents();
                 Assert.Equal(2, ((ComboBox)find("cmbFilterType")).Items.Count);
+                // a second part keeps its own values, and the first part its own
+                ((Button)find("btnAddPart")).PerformClick();
+                find("txtFilterText").Text = "E-Report";
+                ((CheckBox)find("chkNotInverse")).Checked = true;
+                var tree = (TreeView)find("tvFilters");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Assert.Equal("invoice", find("txtFilterText").Text);
+                Assert.False(((CheckBox)find("chkNotInverse")).Checked);
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Assert.Equal("E-Report", find("txtFilterText").Text);
                 ((ComboBox)find("cmbExchangeFolder")).SelectedItem = ExchangeWellKnownFolderName.JunkEmail;
                 ((FileProcessor.Infrastructure.SharedContracts.IBaseFileDestinationCtrl)ctrl).Save();
             }
             Assert.Equal(ExchangeWellKnownFolderName.JunkEmail, dst.ExchangeFolder);
             var col = dst.SearchFilterPartCollections.Single();
             Assert.Equal(ExchangeSearchFilterLogicalOperator.Or, col.LogicalOperator);
-            Assert.Equal("Body: ContainsSubstring \"invoice\"", col.SearchFilterParts.Single().DisplayTitle);
+            Assert.Equal(new[] { "Body: ContainsSubstring \"invoice\"", "NOT Subject: ContainsSubstring \"E-Report\"" },
+                col.SearchFilterParts.Select(p => p.DisplayTitle));
         }
     }
 }

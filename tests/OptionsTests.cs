@@ -5,8 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DorroTia;
+using JallaVo.Connectors;
 using JallaVo.Logic;
 using JallaVo.UI;
+using JallaVo.UI.FileDestinationOptions;
 using MileNex.Serialization;
 using Xunit;
 
@@ -151,6 +153,32 @@ namespace Tests
                 Assert.Equal("The value can't be empty.", Error(regex.Parent.Parent, regex));
                 Assert.True(regex.Focused);
             }
+
+            // a location whose options can't be saved says why and stays as it was
+            var exchange = ConnectorManager.Instance.DestConnectorPlugins.Single(p => p.Metadata.DestConnectorType == "Exchange").Value;
+            var dst = (FileDestination)exchange.CreateNewDestination();
+            var shown = new List<string>();
+            using (var frm = new Form())
+            using (var timer = new Timer { Interval = 300 })
+            {
+                var changer = new FileDestinationChanger { FileDestination = dst };
+                frm.Controls.Add(changer);
+                frm.Show();
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (top is frmFileDestinationOptions && shown.Count == 0)
+                    {
+                        Find<TextBox>(top, "txtAutodiscoverUrl").Text = "not a url";
+                        Find<Button>(top, "btnOK").PerformClick();
+                    }
+                    else if (top != null) { shown.Add(top.GetType().Name); top.Close(); }
+                };
+                timer.Start();
+                Find<Button>(changer, "btnChange").PerformClick();
+                Assert.Same(dst, changer.FileDestination);
+            }
+            Assert.Equal(new[] { "MessageBoxForm" }, shown);
         }
     }
 }

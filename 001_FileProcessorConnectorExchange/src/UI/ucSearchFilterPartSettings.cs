@@ -27,6 +27,8 @@ namespace FileProcessor.Connector.Exchange.UI
             InitializeComponent();
             this.cmbFilterProperty.SelectedIndexChanged += WriteBoundSelection;
             this.cmbFilterType.SelectedIndexChanged += WriteBoundSelection;
+            this.txtFilterText.TextChanged += WriteBoundSelection;
+            this.chkNotInverse.CheckedChanged += WriteBoundSelection;
 
             //Update the helper text
             if(!this.IsRealDesignerMode())
@@ -75,14 +77,15 @@ namespace FileProcessor.Connector.Exchange.UI
             //Bindings
             this.cmbFilterProperty.DataBindings.Add("SelectedItem", _PartToShow, "SearchFilterProperty", false, DataSourceUpdateMode.OnPropertyChanged);
             this.cmbFilterType.DataBindings.Add("SelectedItem", _PartToShow, "SearchFilterType", false, DataSourceUpdateMode.OnPropertyChanged);
-            // OnPropertyChanged writes every keystroke or selection straight into the part, with
-            // no cancel step.
-            this.txtFilterText.DataBindings.Add("Text", _PartToShow, "Operand", false, DataSourceUpdateMode.OnPropertyChanged);
-            this.chkNotInverse.DataBindings.Add("Checked", _PartToShow, "Not", false, DataSourceUpdateMode.OnPropertyChanged);
+            // Every keystroke or click is written straight into the part, with no cancel step, by
+            // WriteBoundSelection: under Mono a cleared binding still writes its own changes.
+            this.txtFilterText.DataBindings.Add("Text", _PartToShow, "Operand", false, DataSourceUpdateMode.Never);
+            this.chkNotInverse.DataBindings.Add("Checked", _PartToShow, "Not", false, DataSourceUpdateMode.Never);
         }
         /// <summary>
         /// SelectedItem has no change event for its binding to follow, and Mono doesn't write it
-        /// back on validation either, so each new selection is written to the bound item at once.
+        /// back on validation either, so each new selection (or text, or check) is written to the
+        /// bound item at once.
         /// </summary>
         internal static void WriteBoundSelection(object sender, EventArgs e)
         {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DorroTia;
 using FileProcessor.Infrastructure.SharedContracts;
 using JallaVo.Connectors;
+using JallaVo.Logic;
 using MileNex;
 
 using PluginEntry = System.Lazy<FileProcessor.Infrastructure.SharedContracts.IDestConnectorPlugin, FileProcessor.Infrastructure.SharedContracts.IDestConnectorPluginMetadata>;
@@ -220,7 +221,7 @@ namespace JallaVo.UI.FileDestinationOptions
 
         /// <summary>
         /// Opens the plug-in's options control on dst; on OK the saved destination becomes
-        /// FileDestination.
+        /// FileDestination. When the control can't save, its message is shown and FileDestination stays.
         /// </summary>
         private bool EditDestination(PluginEntry plugin, IFileDestination dst)
         {
@@ -231,7 +232,15 @@ namespace JallaVo.UI.FileDestinationOptions
                 if (frm.ShowDialog(this) != DialogResult.OK)
                     return false;
 
-                ctrl.Save();
+                try
+                {
+                    ctrl.Save();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, GlobalVariables.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 FileDestination = (FileDestination)ctrl.FileDestination;
                 return true;
             }
