@@ -59,23 +59,33 @@ namespace Tests
             Assert.Equal("en", settings.Language);
         }
 
-        [Fact]
-        public void TitleShowsTheTrialTimeLeftInTheChosenLanguage()
+        /// <summary>
+        /// The language set in the settings is applied at the start, before the main window is built.
+        /// </summary>
+        [Theory]
+        [InlineData("nl", "Be&werken", "JallaVo (proefversie, nog {0})")]
+        [InlineData("en", "&Edit", "JallaVo (trial version, {0} remaining)")]
+        public void MainWindowAndItsTitleShowTheChosenLanguage(string language, string editMenu, string title)
         {
             CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("nl");
+            string old = ProgramSettings.Instance.CultureSettings.Language;
+            ProgramSettings.Instance.CultureSettings.Language = language;
+            ProgramSettings.Instance.CultureSettings.ApplyCultureSettings();
             try
             {
-                Assert.Equal("1 maand, 2 weken en 1 dag", DateStrings.FormatTimeSpan(TimeSpan.FromDays(45)));
+                if (language == "nl")
+                    Assert.Equal("1 maand, 2 weken en 1 dag", DateStrings.FormatTimeSpan(TimeSpan.FromDays(45)));
                 using (frmMain frm = NewMainWindow())
                 {
                     Assert.True(FPActivation.Instance.InTrial);
                     string left = DateStrings.FormatTimeSpan(new TimeSpan(FPActivation.Instance.RemainingTimeInTicks));
-                    Assert.Equal("JallaVo (proefversie, nog " + left + ")", frm.Text);
+                    Assert.Equal(string.Format(title, left), frm.Text);
+                    Assert.Equal(editMenu, ((MenuStrip)frm.Controls.Find("menuStrip1", true)[0]).Items["mnuEdit"].Text);
                 }
             }
             finally
             {
+                ProgramSettings.Instance.CultureSettings.Language = old;
                 Thread.CurrentThread.CurrentUICulture = ui;
             }
         }
