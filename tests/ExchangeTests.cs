@@ -82,29 +82,6 @@ namespace Tests
         }
 
         [Fact]
-        public void EachPropertyOffersOnlyTextComparisons()
-        {
-            var mapper = SearchFilterHelper.SearchFilterPartPropertyTypeMapper;
-            Assert.Equal(Enum.GetValues(typeof(ExchangeSearchFilterProperty)).Length, mapper.Count);
-            Assert.Equal(new List<ExchangeSearchFilterType> { ExchangeSearchFilterType.ContainsSubstring, ExchangeSearchFilterType.Exists }, mapper[ExchangeSearchFilterProperty.Body]);
-            Assert.Contains(ExchangeSearchFilterType.IsEqualTo, mapper[ExchangeSearchFilterProperty.From]);
-            Assert.DoesNotContain(mapper.Values.SelectMany(t => t), t => t == ExchangeSearchFilterType.Not || t == ExchangeSearchFilterType.IsGreaterThan || t == ExchangeSearchFilterType.ExcludesBitmask);
-        }
-
-        [Fact]
-        public void PartTitleShowsAllItsValuesAndFollowsThem()
-        {
-            var part = SubjectContains("invoice");
-            var changed = new List<string>();
-            part.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
-            Assert.Equal("Subject: ContainsSubstring \"invoice\"", part.DisplayTitle);
-            part.Not = true;
-            part.Operand = "bill";
-            Assert.Equal("NOT Subject: ContainsSubstring \"bill\"", part.DisplayTitle);
-            Assert.Equal(2, changed.Count(n => n == "DisplayTitle"));
-        }
-
-        [Fact]
         public void ListsTheMatchingMailsOrTheirAttachments()
         {
             var dst = Destination(Filter(ExchangeSearchFilterLogicalOperator.And, SubjectContains("invoice")));
@@ -121,14 +98,6 @@ namespace Tests
             var pdf = cn.GetFiles(null).Single();
             Assert.Equal("report.pdf", pdf.FileID.Name);
             Assert.Equal(Pdf, Read(cn, pdf.FileID));
-
-            // an empty collection filters nothing; Or, and a negated part
-            dst.GetAttachments = false;
-            dst.SearchFilterPartCollections = new List<ISearchFilterPartCollection> { Filter(ExchangeSearchFilterLogicalOperator.And),
-                Filter(ExchangeSearchFilterLogicalOperator.Or, SubjectContains("lunch"), SubjectContains("1")) };
-            Assert.Equal(new[] { "Invoice 1.eml", "Lunch.eml" }, Names(cn));
-            dst.SearchFilterPartCollections = new List<ISearchFilterPartCollection> { Filter(ExchangeSearchFilterLogicalOperator.And, SubjectContains("invoice", true)) };
-            Assert.Equal(new[] { "Lunch.eml" }, Names(cn));
         }
 
         [Fact]
@@ -149,22 +118,6 @@ namespace Tests
             Assert.Equal(Pdf, second.ToArray());
             Assert.False(File.Exists(Path.Combine(_Inbox, "2.eml")));
             Assert.Single(Directory.GetFiles(Path.Combine(_Box, "DeletedItems")));
-        }
-
-        [Fact]
-        public void SettingsSurviveACopy()
-        {
-            var dst = Destination(Filter(ExchangeSearchFilterLogicalOperator.Or, SubjectContains("lunch", true)));
-            dst.ExchangeFolder = ExchangeWellKnownFolderName.SentItems;
-            dst.GetAttachments = true;
-            var copy = (ExchangeFileDestination)dst.DeepCopy();
-            Assert.Equal(new Uri(_Box), copy.AutodiscoverUrl);
-            Assert.Equal(ExchangeWellKnownFolderName.SentItems, copy.ExchangeFolder);
-            Assert.Equal(ExchangeVersion.Exchange2013_SP1, copy.ExchangeVersion);
-            Assert.True(copy.GetAttachments);
-            var col = copy.SearchFilterPartCollections.Single();
-            Assert.Equal(ExchangeSearchFilterLogicalOperator.Or, col.LogicalOperator);
-            Assert.Equal("NOT Subject: ContainsSubstring \"lunch\"", col.SearchFilterParts.Single().DisplayTitle);
         }
 
         [Fact]

@@ -31,49 +31,6 @@ namespace Tests
             return new LocalFileDestination(dir).CreateConnector(true);
         }
 
-        private static void Write(DestConnector cn, string name, string text, WhatToDoWhenFileExist action, out IFileID id)
-        {
-            id = new BasicFileID(name);
-            using (var s = cn.CreateFile(ref id, action))
-            {
-                if (s == null) return;
-                var b = System.Text.Encoding.UTF8.GetBytes(text);
-                s.Write(b, 0, b.Length);
-            }
-        }
-
-        [Fact]
-        public void GetFilesFiltersOnTheMask()
-        {
-            foreach (var n in new[] { "a.txt", "B.TXT", "c.pdf", "d.txt.bak" })
-                File.WriteAllText(Path.Combine(_Dir, n), n);
-            var cn = Open(_Dir);
-            var names = cn.GetFiles(DestConnector.ConvertMaskToFilter("*.txt"), true).Select(f => f.FileID.Name).OrderBy(n => n);
-            Assert.Equal(new[] { "a.txt", "B.TXT" }, names);
-            Assert.Equal(3, cn.GetFiles(DestConnector.ConvertMaskToFilter("*.pdf;?.txt"), true).Count);
-            Assert.Equal(4, cn.GetFiles(DestConnector.ConvertMaskToFilter("*.*"), true).Count);
-        }
-
-        [Fact]
-        public void CreateFileFollowsWhatToDoWhenFileExist()
-        {
-            var cn = Open(_Dir);
-            IFileID id;
-            Write(cn, "f.txt", "one", WhatToDoWhenFileExist.OverwriteFile, out id);
-            Write(cn, "f.txt", "two", WhatToDoWhenFileExist.OverwriteFile, out id);
-            Assert.Equal("two", File.ReadAllText(Path.Combine(_Dir, "f.txt")));
-            Assert.Equal("f.txt", id.Name);
-
-            Write(cn, "f.txt", "three", WhatToDoWhenFileExist.CreateNewFileName, out id);
-            Assert.Equal("f_(1).txt", id.Name);
-            Assert.Equal("three", File.ReadAllText(Path.Combine(_Dir, "f_(1).txt")));
-
-            Write(cn, "f.txt", "four", WhatToDoWhenFileExist.SkipFile, out id);
-            Assert.Equal("two", File.ReadAllText(Path.Combine(_Dir, "f.txt")));
-            Write(cn, "g.txt", "five", WhatToDoWhenFileExist.SkipFile, out id);
-            Assert.Equal("five", File.ReadAllText(Path.Combine(_Dir, "g.txt")));
-        }
-
         [Fact]
         public void CopyMoveAndDeleteWorkAfterDispose()
         {

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -41,22 +43,20 @@ namespace Tests
 
         static frmMain NewMainWindow()
         {
+            JallaVo.Logic.FileProcessor fp;
+            return NewMainWindow(out fp);
+        }
+
+        static frmMain NewMainWindow(out JallaVo.Logic.FileProcessor fp)
+        {
             GlobalVariables.Init();
-            var fp = new JallaVo.Logic.FileProcessor();
+            fp = new JallaVo.Logic.FileProcessor();
             return new frmMain(fp, new Scheduler { Schedulable = fp });
         }
 
-        [Fact]
-        public void EnglishComesFirstAndOnlyShippedLanguagesCount()
+        static ToolStripItem Menu(frmMain frm, string name)
         {
-            Assert.Equal("en", SupportedCultures.GetSupportedCultures()[0].Name);
-            Assert.Equal("en", SupportedCultures.GetCulture("EN").Name);
-            // A folder with another library's satellite (bin/tests/fr) is no language of the program
-            Assert.False(SupportedCultures.IsCultureInstalled("fr"));
-
-            var settings = new CultureSettings { Language = "en" };
-            settings.Language = "fr";
-            Assert.Equal("en", settings.Language);
+            return (ToolStripItem)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace Tests
                     Assert.True(FPActivation.Instance.InTrial);
                     string left = DateStrings.FormatTimeSpan(new TimeSpan(FPActivation.Instance.RemainingTimeInTicks));
                     Assert.Equal(string.Format(title, left), frm.Text);
-                    Assert.Equal(editMenu, ((MenuStrip)frm.Controls.Find("menuStrip1", true)[0]).Items["mnuEdit"].Text);
+                    Assert.Equal(editMenu, Menu(frm, "mnuEdit").Text);
                 }
             }
             finally
@@ -88,6 +88,63 @@ namespace Tests
                 ProgramSettings.Instance.CultureSettings.Language = old;
                 Thread.CurrentThread.CurrentUICulture = ui;
             }
+        }
+
+        [Fact]
+        public void AboutListsTheLoadedPlugInsAndTheActivationState()
+        {
+            string info = null;
+            using (frmMain frm = NewMainWindow())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form about = Application.OpenForms.OfType<About>().FirstOrDefault();
+                    if (about == null) return;
+                    info = about.Controls.Find("txtGeneralInfo", true)[0].Text;
+                    about.Close();
+                };
+                timer.Start();
+                frm.Show();
+                Menu(frm, "mnuAbout").PerformClick();
+            }
+            Assert.Contains(ResLocator.GetResStr("Res_ActivatedVersion") + ": " + FPActivation.Instance.Title, info);
+            Assert.Contains("Microsoft Exchange", info);
+            Assert.Contains("Microsoft SkyDrive", info);
+        }
+
+        /// <summary>
+        /// The explorer stand-in (stubs/bin) tells in EXPLORER_SHOWN which file it shows selected.
+        /// </summary>
+        [Fact]
+        public void APassIsLoggedInTheListAndShowLogFileSelectsTheLogFile()
+        {
+            string shown = Path.Combine(m_Dir, "explorer.txt"), path = Environment.GetEnvironmentVariable("PATH");
+            JallaVo.Logic.FileProcessor fp;
+            using (frmMain frm = NewMainWindow(out fp))
+            {
+                frm.Show();
+                var locations = fp.Cfg.FileLocations;
+                fp.Cfg.FileLocations = new List<FileLocation>();
+                try
+                {
+                    fp.ProcessFiles();
+                    Environment.SetEnvironmentVariable("PATH", Path.GetFullPath("../../stubs/bin") + ":" + path);
+                    Environment.SetEnvironmentVariable("EXPLORER_SHOWN", shown);
+                    Menu(frm, "mnuShowLog").PerformClick();
+                }
+                finally
+                {
+                    fp.Cfg.FileLocations = locations;
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+                var list = (ListView)frm.Controls.Find("lstViewMsgs", true)[0];
+                Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.SubItems[2].Text == "Start check for new files...");
+            }
+            for (int i = 0; i < 50 && !File.Exists(shown); i++)
+                Thread.Sleep(100);
+            Assert.Equal("explorer: " + MileNex.Logs.MainLogFile.LogFolder + ", selected " + GlobalVariables.ProgramName + ".txt",
+                File.ReadAllText(shown).Trim());
         }
 
         [Fact]

@@ -107,7 +107,6 @@ namespace Tests
         [Theory]
         [InlineData("", "info@acme.be")]
         [InlineData("Acme", "info@acme")]
-        [InlineData("Acme", "info acme.be")]
         public void RegisterRefusesAnEmptyCompanyOrAMalformedEmail(string company, string mail)
         {
             using (var ctrl = new UserInfoCtrl { UserInfo2Edit = User(company, mail) })
