@@ -63,9 +63,9 @@ namespace Tests
         /// The language set in the settings is applied at the start, before the main window is built.
         /// </summary>
         [Theory]
-        [InlineData("nl", "Be&werken", "JallaVo (proefversie, nog {0})")]
-        [InlineData("en", "&Edit", "JallaVo (trial version, {0} remaining)")]
-        public void MainWindowAndItsTitleShowTheChosenLanguage(string language, string editMenu, string title)
+        [InlineData("nl", "Be&werken", "JallaVo (proefversie, nog {0})", "Planning starten", "Automatisch, zodra er nieuwe bestanden binnenkomen")]
+        [InlineData("en", "&Edit", "JallaVo (trial version, {0} remaining)", "Start scheduling", "Automatic, as soon as new files arrive")]
+        public void MainWindowAndItsTitleShowTheChosenLanguage(string language, string editMenu, string title, string startButton, string schedule)
         {
             CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
             string old = ProgramSettings.Instance.CultureSettings.Language;
@@ -81,6 +81,8 @@ namespace Tests
                     string left = DateStrings.FormatTimeSpan(new TimeSpan(FPActivation.Instance.RemainingTimeInTicks));
                     Assert.Equal(string.Format(title, left), frm.Text);
                     Assert.Equal(editMenu, Menu(frm, "mnuEdit").Text);
+                    Assert.Equal(startButton, frm.Controls.Find("btnStartStop", true)[0].Text);
+                    Assert.StartsWith(schedule, frm.Controls.Find("txtScheduled", true)[0].Text);
                 }
             }
             finally
