@@ -151,7 +151,12 @@ namespace Tests
                 Assert.Equal("E-Report", find("txtFilterText").Text);
                 ((ComboBox)find("cmbExchangeFolder")).SelectedItem = ExchangeWellKnownFolderName.JunkEmail;
                 ((FileProcessor.Infrastructure.SharedContracts.IBaseFileDestinationCtrl)ctrl).Save();
+                // an address that isn't absolute stops Save before any field is written
+                find("txtUserName").Text = "bob";
+                find("txtAutodiscoverUrl").Text = "autodiscover.example.com";
+                Assert.Throws<UriFormatException>(() => ((FileProcessor.Infrastructure.SharedContracts.IBaseFileDestinationCtrl)ctrl).Save());
             }
+            Assert.Empty(dst.UserName);
             Assert.Equal(ExchangeWellKnownFolderName.JunkEmail, dst.ExchangeFolder);
             var col = dst.SearchFilterPartCollections.Single();
             Assert.Equal(ExchangeSearchFilterLogicalOperator.Or, col.LogicalOperator);

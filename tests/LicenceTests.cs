@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Security.Policy;
 using GenericLicense;
@@ -83,6 +84,13 @@ namespace Tests
             Assert.False(accepted);
             Assert.False(activation.IsActivated);
             Assert.False(new TestActivation(m_Name).IsActivated);
+        }
+
+        [Fact]
+        public void SameProgramIsFoundInASet()
+        {
+            var set = new HashSet<SupportedProgram> { AllSupportedPrograms.Instance[ProgramName.FileProcessor] };
+            Assert.True(set.Contains(new SupportedProgram(ProgramName.FileProcessor, "JallaVo")));
         }
 
         [Theory]

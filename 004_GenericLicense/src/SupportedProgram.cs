@@ -43,7 +43,7 @@ namespace GenericLicense
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Program.GetHashCode();
         }
     }
 }

@@ -38,10 +38,6 @@ namespace FileProcessor.Connector.Exchange.UI
                 // This cast throws if the destination is not an IExchangeFileDestination.
                 IExchangeFileDestination dest = (IExchangeFileDestination)base.FileDestination;
 
-                dest.UserName = txtUserName.Text;
-                dest.Password = txtPassword.Text;
-                dest.EmailAddress = txtEmailAddress.Text;
-                dest.Domain = txtDomain.Text;
                 // Blank or whitespace-only text is stored as null rather than as a Uri.
                 if (string.IsNullOrWhiteSpace(txtAutodiscoverUrl.Text))
                 {
@@ -49,10 +45,15 @@ namespace FileProcessor.Connector.Exchange.UI
                 }
                 else
                 {
-                    // Text that is not an absolute URI throws here, before the fields below are
-                    // written, so the destination is left partly updated.
+                    // Text that is not an absolute URI throws here, before any other field is
+                    // written, so the destination is left as it was.
                     dest.AutodiscoverUrl = new Uri(txtAutodiscoverUrl.Text);
                 }
+
+                dest.UserName = txtUserName.Text;
+                dest.Password = txtPassword.Text;
+                dest.EmailAddress = txtEmailAddress.Text;
+                dest.Domain = txtDomain.Text;
 
                 // An index of -1 means nothing is selected. The default is stored, so the field is
                 // never left unset.

@@ -34,7 +34,7 @@ namespace FileProcessor.Infrastructure.Logic
                 else
                 {
                     //Random filename...
-                    processedFilename = Convert.ToString(new Random(6).Next(1000000,9999999));
+                    processedFilename = Convert.ToString(new Random(Guid.NewGuid().GetHashCode()).Next(1000000,9999999));
                 }
 
             }
