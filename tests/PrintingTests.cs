@@ -84,6 +84,32 @@ namespace Tests
             Assert.Equal(new short[] { 1, 1 }, new[] { restored.dmOrientation, restored.dmCopies });
         }
 
+        [Fact]
+        public void ATextLongerThanAPageIsPrintedWithEveryLine()
+        {
+            string file = Path.Combine(_Dir, _Tag + ".txt");
+            string[] lines = Enumerable.Range(1, 150).Select(i => _Tag + " " + i).ToArray();
+            File.WriteAllLines(file, lines);
+            int lastJob = Jobs("").DefaultIfEmpty(0).Max();
+
+            Assert.True(new FileProcessAction { ActionType = FileProcessActionType.PrintTo, PrinterName = "PDF2", FileExtsToPrintSelf = ".txt" }.ExecuteAction(new PrinterConfig(), file));
+
+            Assert.Equal(lines, Regex.Matches(AssertPrinted("PDF2", lastJob, 4, true), _Tag + @" \d+").Cast<Match>().Select(m => m.Value));
+        }
+
+        [Fact]
+        public void TheTiffPrinterTakesAFileThatCannotBeOpenedAfterAnother()
+        {
+            var printer = new TiffFilePrinter();
+            string broken = Path.Combine(_Dir, "broken.tif");
+            File.WriteAllText(broken, "no image");
+            int lastJob = Jobs("").DefaultIfEmpty(0).Max();
+            printer.PrintTo("PDF2", Sample(".tif"));
+            AssertPrinted("PDF2", lastJob, 2, false);
+
+            Assert.Null(Record.Exception(() => printer.PrintTo("PDF2", broken)));
+        }
+
         /// <summary>The ids of the CUPS jobs of a queue (all queues for "").</summary>
         private static IEnumerable<int> Jobs(string queue)
         {
@@ -92,9 +118,9 @@ namespace Tests
 
         /// <summary>
         /// Waits for the output of a job that came after lastJob on the queue (Mono gives its jobs no title) with the
-        /// page count, each page showing the tag (text) or red.
+        /// page count, each page showing the tag (text) or red; returns its text.
         /// </summary>
-        private void AssertPrinted(string queue, int lastJob, int pages, bool text)
+        private string AssertPrinted(string queue, int lastJob, int pages, bool text)
         {
             string seen = string.Empty;
             for (int i = 0; i < 60; i++)
@@ -108,12 +134,14 @@ namespace Tests
                     if (m.Success && int.Parse(m.Groups[1].Value) == pages && Enumerable.Range(1, pages).All(page => text
                         ? Run("pdftotext", "-f " + page + " -l " + page + " \"" + pdf + "\" -").Contains(_Tag) : ShowsRed(pdf, page)))
                     {
+                        string printed = Run("pdftotext", "\"" + pdf + "\" -");
                         File.Delete(pdf);
-                        return;
+                        return printed;
                     }
                 }
             }
             Assert.Fail("no " + pages + "-page output on " + queue + ", seen:" + seen);
+            return null;
         }
 
         private static string Run(string exe, string args)

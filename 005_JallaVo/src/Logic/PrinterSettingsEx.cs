@@ -431,40 +431,50 @@ namespace JallaVo.Logic
                 // input array.
                 IntPtr ptrOut = Marshal.AllocCoTaskMem(needed);
                 IntPtr ptrInOut = Marshal.AllocCoTaskMem(needed);
-                // The current per-user settings are captured before anything is changed, so step 3
-                // can put them back. This must happen before the SetDevMode call below.
-                byte[] hDevModeArray = CreateDevModeForPrinter(printerName);
+                try
+                {
+                    // The current per-user settings are captured before anything is changed, so
+                    // step 3 can put them back. This must happen before the SetDevMode call below.
+                    byte[] hDevModeArray = CreateDevModeForPrinter(printerName);
 
-                //1.first modify using memcopy
-                SetDevMode(printerName, devmode);
+                    try
+                    {
+                        //1.first modify using memcopy
+                        SetDevMode(printerName, devmode);
 
-                //2.then let driver merge the devmode
-                DocumentProperties(
-                    IntPtr.Zero,
-                    hPrinter,
-                    printerName,
-                    ptrOut,
-                    ptrIn,
-                    14);
+                        //2.then let driver merge the devmode
+                        DocumentProperties(
+                            IntPtr.Zero,
+                            hPrinter,
+                            printerName,
+                            ptrOut,
+                            ptrIn,
+                            14);
+                    }
+                    finally
+                    {
+                        //3.Then restore back
+                        SetDevMode(printerName, hDevModeArray);
+                    }
 
-                //3.Then restore back
-                SetDevMode(printerName, hDevModeArray);
+                    //copy back to byte[]
+                    devmode = ConvertDevMode2ByteArr(ptrOut, needed);
+                }
+                finally
+                {
+                    //cleanup memory
+                    if (hPrinter != IntPtr.Zero)
+                        ClosePrinter(hPrinter);
 
-                //cleanup memory
-                if (hPrinter != IntPtr.Zero)
-                    ClosePrinter(hPrinter);
+                    //Destroy copied in-memory structures that must be manually destroyed, before freeing.
+                    Marshal.DestroyStructure(ptrIn, typeof(User32.DEVMODE));
+                    Marshal.DestroyStructure(ptrOut, typeof(User32.DEVMODE));
+                    Marshal.DestroyStructure(ptrInOut, typeof(User32.DEVMODE));
 
-                //copy back to byte[]
-                devmode = ConvertDevMode2ByteArr(ptrOut, needed);
-
-                //Destroy copied in-memory structures that must be manually destroyed, before freeing.
-                Marshal.DestroyStructure(ptrIn, typeof(User32.DEVMODE));
-                Marshal.DestroyStructure(ptrOut, typeof(User32.DEVMODE));
-                Marshal.DestroyStructure(ptrInOut, typeof(User32.DEVMODE));
-
-                Marshal.FreeCoTaskMem(ptrIn);
-                Marshal.FreeCoTaskMem(ptrOut);
-                Marshal.FreeCoTaskMem(ptrInOut);
+                    Marshal.FreeCoTaskMem(ptrIn);
+                    Marshal.FreeCoTaskMem(ptrOut);
+                    Marshal.FreeCoTaskMem(ptrInOut);
+                }
             }
 
             return devmode;
@@ -479,10 +489,16 @@ namespace JallaVo.Logic
         {
             //Convert to an in memory pointer.
             IntPtr ptr = ConvertByteArr2DevMode(devMode);
-            SetDevMode(printerName, ptr);
-            // Freed only after SetDevMode returns, because SetPrinter reads the DEVMODE through
-            // this pointer.
-            Marshal.FreeCoTaskMem(ptr);
+            try
+            {
+                SetDevMode(printerName, ptr);
+            }
+            finally
+            {
+                // Freed only after SetDevMode returns or throws, because SetPrinter reads the
+                // DEVMODE through this pointer.
+                Marshal.FreeCoTaskMem(ptr);
+            }
         }
 
         /// <summary>
@@ -901,9 +917,9 @@ namespace JallaVo.Logic
                         // Printer names are compared case-insensitively.
                         if (string.Compare(strPrinter, printerName, true) == 0)
                         {
-                            // Hashtable.Add throws if two jobs on this printer have the same
-                            // document name.
-                            collArr.Add(documentName, iJobId);
+                            // A later job with the same document name on this printer replaces
+                            // the earlier one.
+                            collArr[documentName] = iJobId;
                         }
                     }
                 }

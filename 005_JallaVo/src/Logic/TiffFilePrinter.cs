@@ -110,6 +110,7 @@ namespace JallaVo.Logic
         private void doc_EndPrint(object sender, PrintEventArgs e)
         {
             _TiffData?.Dispose();
+            _TiffData = null;
         }
 
         #endregion Methods

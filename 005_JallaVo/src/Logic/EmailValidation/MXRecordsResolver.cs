@@ -21,8 +21,8 @@ namespace JallaVo.Logic.EmailValidation
             
             [DllImport("dnsapi.dll", EntryPoint = "DnsQuery_A")]
             private static extern uint DnsQuery(string lpstrName, UInt16 wType,
-                                                uint fOptions, uint t1,
-                                                out IntPtr ppQueryResultsSet, uint t3);
+                                                uint fOptions, IntPtr t1,
+                                                out IntPtr ppQueryResultsSet, IntPtr t3);
  
             [DllImport("dnsapi.dll", EntryPoint = "DnsRecordListFree")]
             private static extern void DnsRecordListFree(IntPtr ppQueryResultsSet, Int32 FreeType);
@@ -68,10 +68,9 @@ namespace JallaVo.Logic.EmailValidation
             public class DNS_RECORD
             {
                 /// <summary>
-                /// Pointer to the next record, read as a 32-bit value, so the walk only follows a
-                /// full address in a 32-bit process.
+                /// Pointer to the next record, at the process's pointer size.
                 /// </summary>
-                public uint Next;
+                public IntPtr Next;
                 public string Name;
                 public Int16 Type;
                 public Int16 wDataLength;
@@ -117,7 +116,7 @@ namespace JallaVo.Logic.EmailValidation
                         CleanUp();
                     }
                     //retrieve all records
-                    DnsQuery(host, qtype, querymode, 0, out ppQueryResultsSet, 0); //( Name, type,fOptions,pExtraInfoList, ppQueryResultsSet , pReserved
+                    DnsQuery(host, qtype, querymode, IntPtr.Zero, out ppQueryResultsSet, IntPtr.Zero); //( Name, type,fOptions,pExtraInfoList, ppQueryResultsSet , pReserved
  
                     // The return code is not checked; a failed query is treated as an empty result
                     // because the walk below then finds no records.
@@ -132,7 +131,7 @@ namespace JallaVo.Logic.EmailValidation
                             // Copies the native record into a managed object, marshalling the name
                             // strings; the allocation on the line above is replaced at once.
                             dnsRecord = (DNS_RECORD)Marshal.PtrToStructure(curPtr, typeof(DNS_RECORD));
-                            curPtr = new IntPtr(dnsRecord.Next);
+                            curPtr = dnsRecord.Next;
                             m_DNSRecords.Add(dnsRecord);
                         }
                         catch
