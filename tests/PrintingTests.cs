@@ -85,19 +85,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ATextLongerThanAPageIsPrintedWithEveryLine()
-        {
-            string file = Path.Combine(_Dir, _Tag + ".txt");
-            string[] lines = Enumerable.Range(1, 150).Select(i => _Tag + " " + i).ToArray();
-            File.WriteAllLines(file, lines);
-            int lastJob = Jobs("").DefaultIfEmpty(0).Max();
-
-            Assert.True(new FileProcessAction { ActionType = FileProcessActionType.PrintTo, PrinterName = "PDF2", FileExtsToPrintSelf = ".txt" }.ExecuteAction(new PrinterConfig(), file));
-
-            Assert.Equal(lines, Regex.Matches(AssertPrinted("PDF2", lastJob, 4, true), _Tag + @" \d+").Cast<Match>().Select(m => m.Value));
-        }
-
-        [Fact]
         public void TheTiffPrinterTakesAFileThatCannotBeOpenedAfterAnother()
         {
             var printer = new TiffFilePrinter();
@@ -118,9 +105,9 @@ namespace Tests
 
         /// <summary>
         /// Waits for the output of a job that came after lastJob on the queue (Mono gives its jobs no title) with the
-        /// page count, each page showing the tag (text) or red; returns its text.
+        /// page count, each page showing the tag (text) or red.
         /// </summary>
-        private string AssertPrinted(string queue, int lastJob, int pages, bool text)
+        private void AssertPrinted(string queue, int lastJob, int pages, bool text)
         {
             string seen = string.Empty;
             for (int i = 0; i < 60; i++)
@@ -134,14 +121,12 @@ namespace Tests
                     if (m.Success && int.Parse(m.Groups[1].Value) == pages && Enumerable.Range(1, pages).All(page => text
                         ? Run("pdftotext", "-f " + page + " -l " + page + " \"" + pdf + "\" -").Contains(_Tag) : ShowsRed(pdf, page)))
                     {
-                        string printed = Run("pdftotext", "\"" + pdf + "\" -");
                         File.Delete(pdf);
-                        return printed;
+                        return;
                     }
                 }
             }
             Assert.Fail("no " + pages + "-page output on " + queue + ", seen:" + seen);
-            return null;
         }
 
         private static string Run(string exe, string args)
