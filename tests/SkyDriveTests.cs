@@ -119,6 +119,10 @@ namespace Tests
             Assert.Contains(ctrl.Controls.OfType<Label>(), l => l.Text == "5 GB free of 5 GB");
             Assert.Equal("Inbox", dst.FolderName);
             Assert.Equal("SkyDrive:Inbox", dst.GetFriendlyFullPath());
+            // The folder-ID forms of the URLs are those the folder listing asks for.
+            var session = new WLiveSession("JallaVo", dst);
+            Assert.Equal(session.GetFullUrl(null, dst.FolderId + "/files", "folders"), session.GetFoldersUrl(dst.FolderId));
+            Assert.Equal(session.GetFullUrl(null, dst.FolderId + "/files"), session.GetFolderItemsUrl(dst.FolderId));
         }
 
         [Fact]
@@ -133,6 +137,7 @@ namespace Tests
             var files = inbox.GetFiles(DestConnector.ConvertMaskToFilter("*.txt"), true);
             Assert.Equal(new[] { "a.txt" }, files.Select(f => f.FileID.Name));
             Assert.Equal(5, files[0].FileSize);
+            Assert.Equal(2, files.Concat(inbox.GetFiles(null, true)).Select(f => f.FileID).Distinct().Count());
             var read = new MemoryStream();
             inbox.CopyTo(files[0].FileID, read);
             Assert.Equal("first", System.Text.Encoding.UTF8.GetString(read.ToArray()));
@@ -141,6 +146,15 @@ namespace Tests
             using (var s = done.CreateFile(ref written, WhatToDoWhenFileExist.OverwriteFile))
                 s.Write(new byte[] { 65, 66 }, 0, 2);
             Assert.Equal("AB", File.ReadAllText(OnDisk("Done/new file.txt")));
+            // Names with characters that a URL reserves upload under their own name, in both modes.
+            written = new BasicFileID("Q&A #1.txt");
+            using (var s = done.CreateFile(ref written, WhatToDoWhenFileExist.OverwriteFile))
+                s.Write(new byte[] { 65 }, 0, 1);
+            written = new BasicFileID("why?.txt");
+            using (var s = done.CreateFile(ref written, WhatToDoWhenFileExist.CreateNewFileName))
+                s.Write(new byte[] { 66 }, 0, 1);
+            Assert.Equal("A", File.ReadAllText(OnDisk("Done/Q&A #1.txt")));
+            Assert.Equal("B", File.ReadAllText(OnDisk("Done/why?.txt")));
 
             // The post-process move: into a new name when the target exists.
             File.WriteAllText(OnDisk("Done/a.txt"), "old");

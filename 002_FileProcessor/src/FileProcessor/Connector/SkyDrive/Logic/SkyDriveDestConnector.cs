@@ -177,7 +177,8 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         protected override bool InnerDeleteFile(IFileID file)
         {
             // A file that is already gone counts as deleted, so deleting twice still returns true.
-            if (!DoesFileExist(file))
+            // A failed lookup throws to the caller rather than counting as gone.
+            if (!_SkyDriveHelper.DoesFileExists(file as SkyDriveFile))
                 return true;
 
             return _SkyDriveHelper.DeleteFile(file as SkyDriveFile);

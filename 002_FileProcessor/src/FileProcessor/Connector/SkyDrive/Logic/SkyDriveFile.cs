@@ -47,7 +47,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return FileObjectID == null ? 0 : FileObjectID.GetHashCode();
         }
         public override string ToString()
         {

@@ -180,8 +180,8 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         }
 
         /// <summary>
-        /// Opens the download URL and closes it at once. Any failure, a null URL included, counts
-        /// as not existing.
+        /// Opens the download URL and closes it at once. A 404 reply or a null URL counts as not
+        /// existing; any other failure of the request throws.
         /// </summary>
         public bool DoesFileExists(SkyDriveFile sdFile)
         {
@@ -192,6 +192,12 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 var wc = new WebClient();
                 wc.OpenRead(new Uri(sdFile.DownloadUrl)).Close();
                 return true;
+            }
+            catch (WebException ex)
+            {
+                var response = ex.Response as HttpWebResponse;
+                if (response == null || response.StatusCode != HttpStatusCode.NotFound)
+                    throw;
             }
             catch { }
             return false;
@@ -229,7 +235,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 var wc = new WebClient();
                 var url = new Uri(
                     string.Format("{0}{1}/files/{2}?access_token={3}&overwrite=true",
-                    Session.LiveAPIUrl, _SkyDriveFileDst.FolderId, file.Name,
+                    Session.LiveAPIUrl, _SkyDriveFileDst.FolderId, Uri.EscapeDataString(file.Name),
                     _SkyDriveFileDst.AccessToken.ToPlain()));
                 return wc.OpenWrite(url, "PUT");
             }
@@ -251,7 +257,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 var wc = new WebClient();
                 var url = new Uri(
                     string.Format("{0}{1}/files/{2}?access_token={3}&overwrite=ChooseNewName",
-                    Session.LiveAPIUrl, _SkyDriveFileDst.FolderId, file.Name,
+                    Session.LiveAPIUrl, _SkyDriveFileDst.FolderId, Uri.EscapeDataString(file.Name),
                     _SkyDriveFileDst.AccessToken.ToPlain()));
                 return wc.OpenWrite(url, "PUT");
             }
@@ -275,9 +281,9 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                     string.Format("{0}{1}?access_token={2}",
                     Session.LiveAPIUrl, file.FileObjectID, _SkyDriveFileDst.AccessToken.ToPlain())));
                 hwr.Method = "DELETE";
-                var response = (HttpWebResponse)hwr.GetResponse();
-                if (response.StatusCode == HttpStatusCode.NoContent || response.StatusCode == HttpStatusCode.OK)
-                    return true;
+                using (var response = (HttpWebResponse)hwr.GetResponse())
+                    if (response.StatusCode == HttpStatusCode.NoContent || response.StatusCode == HttpStatusCode.OK)
+                        return true;
                 return false;
             }
             catch { }
@@ -309,8 +315,9 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 {
                     stOut.Write(post);
                 }
-                // True means the body was written. The response is not read.
-                return true;
+                // True means the server accepted the move; a rejection throws here and gives false.
+                using (hwr.GetResponse())
+                    return true;
             }
             catch { }
             return false;

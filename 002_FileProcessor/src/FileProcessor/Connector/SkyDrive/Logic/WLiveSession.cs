@@ -164,13 +164,13 @@ namespace FileProcessor.Connector.SkyDrive.Logic
 
         public string GetFoldersUrl(string folder)
         {
-            string xtraPart = "/" + folder + "/files?filter=folders";
+            string xtraPart = folder + "/files?filter=folders";
             return GetReqUrl(xtraPart);
         }
 
         public string GetFolderItemsUrl(string folder)
         {
-            string szReq = "/" + folder + "/files";
+            string szReq = folder + "/files";
             return GetReqUrl(szReq);
         }
 
