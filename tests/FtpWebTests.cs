@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -127,6 +128,20 @@ namespace Tests
             Write(cn, "g.txt", "five", WhatToDoWhenFileExist.SkipFile, out id);
             string dir = Path.Combine(_Root, "out");
             Assert.Equal(new[] { "two", "three", "five" }, new[] { "f.txt", "f_(1).txt", "g.txt" }.Select(n => File.ReadAllText(Path.Combine(dir, n))));
+        }
+
+        [Fact]
+        public void FtpChangesIntoAnExistingFolder()
+        {
+            Directory.CreateDirectory(Path.Combine(_Root, "in", "sub"));
+            var dst = Ftp("", "in");
+            var cn = dst.CreateConnector(true);
+            var changeDir = typeof(DestConnector).GetMethod("InnerChangeDir", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.False((bool)changeDir.Invoke(cn, new object[] { "missing", false }));
+            Assert.True((bool)changeDir.Invoke(cn, new object[] { "sub", true }));
+            IFileID id;
+            Write(cn, "s.txt", "sub", WhatToDoWhenFileExist.OverwriteFile, out id);
+            Assert.Equal("sub", File.ReadAllText(Path.Combine(_Root, "in", "sub", "s.txt")));
         }
 
         [Fact]

@@ -97,7 +97,7 @@ namespace MileNex {
                        {
                            new T[0]
                        };
-            return objs.SelectMany((o, i) => IEnumerableExtensions.FindCombinations(objs.Where(x => ignoreZeroValues ? decimalPropSelector(o) > 0 : true).Skip(i + 1), decimalPropSelector, total - decimalPropSelector(o), margin, true).Select(c => (new[] {o}).Concat(c))).Distinct();
+            return objs.SelectMany((o, i) => IEnumerableExtensions.FindCombinations(objs.Where(x => ignoreZeroValues ? decimalPropSelector(o) > 0 : true).Skip(i + 1), decimalPropSelector, total - decimalPropSelector(o), margin, ignoreZeroValues).Select(c => (new[] {o}).Concat(c))).Distinct();
         }
 
         #endregion

@@ -26,7 +26,7 @@ namespace MileNex {
 
             // Make a bitmap of the appropriate size and put it on the canvas
             Bitmap i = new Bitmap(maxSize.Width, maxSize.Height, PixelFormat.Format32bppArgb);
-            i.SetResolution(img.VerticalResolution, img.HorizontalResolution);
+            i.SetResolution(img.HorizontalResolution, img.VerticalResolution);
             // Integer division: a 75-pixel image on a 100-pixel canvas gets offset 12, leaving the
             // extra pixel on the right or bottom.
             Point pctr = new Point((maxSize.Width - newSize.Width)/2, (maxSize.Height - newSize.Height)/2);

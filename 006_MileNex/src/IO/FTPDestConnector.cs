@@ -56,7 +56,17 @@ namespace MileNex.IO
         protected override bool InnerChangeDir(string subDir, bool createIfNotExist)
         {
             Connect();
-            bool ret = InnerDoesFileExist(subDir);
+            // Probed by listing it, which first changes into it, not with InnerDoesFileExist:
+            // servers may refuse SIZE for a directory.
+            bool ret = true;
+            try
+            {
+                CreateFTPWebRequest(subDir + "/", WebRequestMethods.Ftp.ListDirectory).GetResponse().Close();
+            }
+            catch (WebException)
+            {
+                ret = false;
+            }
             if (!ret && createIfNotExist)
             {
                 FtpWebResponse response = null;
@@ -159,10 +169,12 @@ namespace MileNex.IO
             List<IBasicFileInfo> ret = new List<IBasicFileInfo>();
 
             FtpWebRequest request = CreateFTPWebRequest(String.Empty, WebRequestMethods.Ftp.ListDirectory);
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
-            String result = reader.ReadToEnd();
-            response.Close();
+            String result;
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+            {
+                StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
+                result = reader.ReadToEnd();
+            }
 
             // FTP listing lines end in CRLF (some servers send LF alone), whatever the local
             // Environment.NewLine.

@@ -121,7 +121,8 @@ namespace MileNex.Imaging
         }
 
         /// <summary>
-        /// Converts the bitmap to a byte array, using the raw format of the bitmap
+        /// Converts the bitmap to a byte array, using the raw format of the bitmap, or PNG for a bitmap
+        /// built in memory, whose raw format has no encoder
         /// </summary>
         /// <param name="img">The <code>Bitmap</code> to convert</param>
         /// <returns>The resulting <code>Byte[]</code></returns>
@@ -131,7 +132,7 @@ namespace MileNex.Imaging
             // before using it.
             ImageFormat format = null;
             if (img != null)
-                format = img.RawFormat;
+                format = img.RawFormat.Equals(ImageFormat.MemoryBmp) ? ImageFormat.Png : img.RawFormat;
             return Bitmap2ByteArray(img, format);
         }
 

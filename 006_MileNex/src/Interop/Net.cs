@@ -157,6 +157,7 @@ namespace MileNex.Interop
                 if (m_PArray != IntPtr.Zero)
                 {
                     Marshal.FreeHGlobal(m_PArray);
+                    m_PArray = IntPtr.Zero;
                 }
             }
         }

@@ -85,6 +85,8 @@ namespace MileNex.Utils
             {
                 if (this.Amount == value) return;
                 _Amount = value;
+                // Set from outside, the amount in the current unit gives the byte count.
+                if (!_BusyConverting) _Bytes = (long)(value * Math.Pow(Ratio, (int)this.Code));
                 MakeDisplayTitle();
             }
         }

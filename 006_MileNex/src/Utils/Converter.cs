@@ -28,7 +28,7 @@ namespace MileNex.Utils
             try
             {
                 if (valueTypeName.IndexOf(typeof(System.Nullable).Name, StringComparison.Ordinal) > -1 ||
-                    typeof(T).BaseType.Name.IndexOf(typeof(System.Enum).Name, StringComparison.Ordinal) > -1)
+                    (typeof(T).BaseType != null && typeof(T).BaseType.Name.IndexOf(typeof(System.Enum).Name, StringComparison.Ordinal) > -1))
                 {
                     var converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(T));
                     result = (T)converter.ConvertFrom(value);

@@ -46,14 +46,14 @@ namespace MileNex.Utils
         /// </summary>
         public void Read(Byte[] pv, int cb, IntPtr pcbRead)
         {
-            long n = Read(pv, 0, cb);
-            if (pcbRead != IntPtr.Zero) Marshal.WriteInt64(pcbRead, n);
+            int n = Read(pv, 0, cb);
+            if (pcbRead != IntPtr.Zero) Marshal.WriteInt32(pcbRead, n);
         }
 
         public void Write(Byte[] pv, int cb, IntPtr pcbWritten)
         {
             Write(pv, 0, cb);
-            if (pcbWritten != IntPtr.Zero) Marshal.WriteInt64(pcbWritten, (long)cb);
+            if (pcbWritten != IntPtr.Zero) Marshal.WriteInt32(pcbWritten, cb);
         }
 
         public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition)

@@ -127,9 +127,10 @@ namespace MileNex.Utils
             object _retObj = null;
             if (IsNonSystem && value != null && destinationType == typeof(System.String))
             {
-                // A converter declared on the enum type takes priority over the resource lookup.
+                // A converter declared on the enum type takes priority over the resource lookup,
+                // unless it is this converter itself.
                 TypeConverter _subConv = GetTypeConverter(value.GetType());
-                if (_subConv != null)
+                if (_subConv != null && !(_subConv is LocalizedEnumConverter))
                     _retObj = _subConv.ConvertTo(context, culture, value, destinationType);
                 else
                     _retObj = InternalGetString(value, CheckCulture(culture), true);

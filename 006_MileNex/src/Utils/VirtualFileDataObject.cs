@@ -288,8 +288,8 @@ namespace MileNex.Utils
         }
 
         /// <summary>
-        /// An index outside the list returns an empty stream. A read failure is swallowed and
-        /// returns whatever was read so far.
+        /// An index outside the list returns an empty stream. A read failure is passed on to the
+        /// caller.
         /// </summary>
         private IMemoryStream GetFileContents(IList<IVirtualFile> files, int fileNr)
         {
@@ -313,7 +313,6 @@ namespace MileNex.Utils
                     // The stream is rewound so the CopyTo in GetData starts at the first byte.
                     ms.Position = 0;
                 }
-                catch { }
                 finally
                 {
                     if (reader != null)

@@ -135,17 +135,23 @@ namespace MileNex.ThirdParty.Microsoft.Office
 					Thread.CurrentThread.CurrentCulture =
 						new CultureInfo("en-US");
 					
-					xlWorkBook = xlApplication.Workbooks.Open(fileName, 0, true, 5, "", "", false, XlPlatform.xlWindows,
-					                                          string.Empty, false, false, 0, false, Type.Missing, Type.Missing);
-					
-					Thread.CurrentThread.CurrentCulture = originalCulture;
+					try
+					{
+						xlWorkBook = xlApplication.Workbooks.Open(fileName, 0, true, 5, "", "", false, XlPlatform.xlWindows,
+						                                          string.Empty, false, false, 0, false, Type.Missing, Type.Missing);
+					}
+					finally
+					{
+						Thread.CurrentThread.CurrentCulture = originalCulture;
+					}
 				}
 				
 				if (xlWorkBook != null)
 				{
-					// --- > Get all sheets
-					foreach (Worksheet sheet in xlWorkBook.Sheets)
-						retVal.Add(sheet.Name);
+					// --- > Get all worksheets; chart sheets are skipped
+					foreach (object sheet in xlWorkBook.Sheets)
+						if (sheet is Worksheet)
+							retVal.Add(((Worksheet)sheet).Name);
 				}
 			}
 			finally

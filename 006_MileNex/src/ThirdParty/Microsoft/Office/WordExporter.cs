@@ -81,11 +81,12 @@ namespace MileNex.ThirdParty.Microsoft.Office
                                 paraForList.Range.ListFormat.ApplyBulletDefault(ref missingObj);
                                 block.DataObjectCollection.ForEach((o) =>
                                 {
-                                  // Each item overwrites the paragraph text and then appends a new
-                                  // paragraph, so the bullet formatting carries on to the next
-                                  // item.
+                                  // Each item fills the paragraph and then appends a new one, the
+                                  // document's last, which keeps the bullet formatting and takes
+                                  // the next item.
                                   paraForList.Range.Text = block.Output2(o);
                                   paraForList.Range.InsertParagraphAfter();
+                                  paraForList = wordDoc.Paragraphs.Last;
                                 });
 
                                 _WordApp.Selection.ClearFormatting();
@@ -104,7 +105,8 @@ namespace MileNex.ThirdParty.Microsoft.Office
             }
             catch(Exception)
             {
-                // Ignore
+                // The caller learns that the export failed.
+                throw;
             }
             finally
             {
