@@ -149,6 +149,36 @@ namespace Tests
                 File.ReadAllText(shown).Trim());
         }
 
+        /// <summary>
+        /// The list lives on a thread of its own here, so a hang fails the test instead of
+        /// stopping the run.
+        /// </summary>
+        [Fact]
+        public void AWorkerAndTheWindowLoggingAtOnceAreBothListed()
+        {
+            var log = new MileNex.Logs.DummyLog();
+            string[] listed = null;
+            var ui = new Thread(() =>
+            {
+                using (var viewer = new ucLogEntriesViewer { LogFile = log })
+                {
+                    viewer.CreateControl();
+                    var worker = new Thread(() => log.WriteMessage("from the worker")) { IsBackground = true };
+                    worker.Start();
+                    // the worker now waits for this thread to add its entry
+                    Thread.Sleep(500);
+                    log.WriteMessage("from the window");
+                    while (worker.IsAlive)
+                        Application.DoEvents();
+                    Application.DoEvents();
+                    listed = ((ListView)viewer.Controls.Find("lstViewMsgs", true)[0]).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).OrderBy(t => t).ToArray();
+                }
+            }) { IsBackground = true };
+            ui.Start();
+            Assert.True(ui.Join(10000));
+            Assert.Equal(new[] { "from the window", "from the worker" }, listed);
+        }
+
         [Fact]
         public void SettingsComeBackFromTheFileOrItsNewAndOldCopies()
         {

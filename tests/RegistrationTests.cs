@@ -2,7 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using JallaVo.Logic;
 using JallaVo.UI;
@@ -111,6 +113,42 @@ namespace Tests
         {
             using (var ctrl = new UserInfoCtrl { UserInfo2Edit = User(company, mail) })
                 Assert.Equal(ResLocator.GetResStr("Res_Err_FillInAllInfo"), Assert.ThrowsAny<Exception>(() => ctrl.Register()).Message);
+        }
+
+        [Fact]
+        public void ProxyEditorRefusesAnAddressThatIsNoUri()
+        {
+            using (var editor = new HttpProxyEditor())
+            {
+                var url = (TextBox)editor.Controls.Find("txtHttpUrl", true)[0];
+                url.Text = "proxy host";
+                Assert.False(editor.IsValid());
+                editor.Save();
+                Assert.Null(editor.Proxy);
+
+                url.Text = "http://proxy.example.com";
+                editor.Save();
+                Assert.Equal("http://proxy.example.com/", editor.Proxy.Address.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The wait screen shown while registering: a pending one must not keep the program
+        /// running after its main window has closed.
+        /// </summary>
+        [Fact]
+        public void APendingWaitScreenDoesNotKeepTheProgramRunning()
+        {
+            WaitScreen.CreateDelayedWaitingScreen(null, "Please wait", 60);
+            var screen = (Thread)typeof(WaitScreen).GetField("m_ThrShowWaitScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            try
+            {
+                Assert.True(screen.IsBackground);
+            }
+            finally
+            {
+                WaitScreen.HideLoadingScreen(true);
+            }
         }
 
         /// <summary>

@@ -140,21 +140,24 @@ namespace JallaVo.Logic{
 
 			m_ImgLst.Images.Clear();
 			// Image is node width plus one indent wide, leaving room for the node icon drawn at x
-			// 0 left of the text.
-			m_ImgLst.ImageSize = new System.Drawing.Size(m_DragNode.Bounds.Size.Width + this.TreeView.Indent, m_DragNode.Bounds.Height);
+			// 0 left of the text; an image list takes at most 256 pixels each way, so a longer
+			// node is scaled down to that in the drag image.
+			m_ImgLst.ImageSize = new System.Drawing.Size(Math.Min(m_DragNode.Bounds.Size.Width + this.TreeView.Indent, 256), Math.Min(m_DragNode.Bounds.Height, 256));
 
 			// Create new bitmap
 			// This bitmap will contain the tree node image to be dragged
 			var bmp = new System.Drawing.Bitmap(m_DragNode.Bounds.Width + this.TreeView.Indent, m_DragNode.Bounds.Height);
-			// Neither the graphics, the bitmap nor the brush is disposed here; the bitmap is also
-			// passed to DoDragDrop as the drag data.
+			// The bitmap is also passed to DoDragDrop as the drag data, so it is disposed only
+			// after the drag has ended.
 			var gfx = System.Drawing.Graphics.FromImage(bmp);
 
-			// Get node image if available
-			if (this.TreeView.ImageList != null && TreeView.ImageList.Images.Count > m_DragNode.ImageIndex)
+			// Get node image if available; a node without an image of its own has index -1
+			if (this.TreeView.ImageList != null && m_DragNode.ImageIndex >= 0 && TreeView.ImageList.Images.Count > m_DragNode.ImageIndex)
 				gfx.DrawImage(this.TreeView.ImageList.Images[m_DragNode.ImageIndex], 0, 0);
 
-			gfx.DrawString(m_DragNode.Text, this.TreeView.Font, new SolidBrush(this.TreeView.ForeColor), this.TreeView.Indent, 1.0f);
+			using (var brush = new SolidBrush(this.TreeView.ForeColor))
+				gfx.DrawString(m_DragNode.Text, this.TreeView.Font, brush, this.TreeView.Indent, 1.0f);
+			gfx.Dispose();
 
 			m_ImgLst.Images.Add(bmp);
 
@@ -176,6 +179,7 @@ namespace JallaVo.Logic{
                 // End dragging image
                 if (s_DragImage) ImageList_EndDrag();
             }
+			bmp.Dispose();
 		}
 
 		/// <summary>

@@ -102,6 +102,7 @@ namespace JallaVo.Logic
             catch { }
             if (!created)
             {
+                _mutex?.Close();
                 _mutex = null;
                 throw new SingleInstanceCheckerException("Application is already running");
             }

@@ -11,6 +11,11 @@ namespace JallaVo.UI
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                m_BoldFont.Dispose();
+                m_NormalFont.Dispose();
+            }
         }
 
         private void InitializeComponent()

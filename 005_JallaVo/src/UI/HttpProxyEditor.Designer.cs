@@ -228,7 +228,7 @@ namespace JallaVo.UI
             this.errProv.SetIconAlignment(this.numHttpPort, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("numHttpPort.IconAlignment"))));
             this.errProv.SetIconPadding(this.numHttpPort, ((int)(resources.GetObject("numHttpPort.IconPadding"))));
             this.numHttpPort.Maximum = new decimal(new int[] {
-            35000,
+            65535,
             0,
             0,
             0});

@@ -241,11 +241,16 @@ namespace JallaVo.UI
             {
                 try
                 {
-                    UriBuilder ub = new UriBuilder("http", this.txtHttpUrl.Text, (int)this.numHttpPort.Value);
+                    // Built as BuildProxySettingsForUse builds it, so an address that would be saved
+                    // as no address at all is refused here.
+                    UriBuilder ub = new UriBuilder(this.txtHttpUrl.Text);
+                    ub.Port = (int)this.numHttpPort.Value;
+                    Uri uri = ub.Uri;
                 }
                 catch (Exception ex)
                 {
                     this.errProv.SetError(this.txtHttpUrl, ex.Message);
+                    e.Cancel = true;
                 }
             }
         }

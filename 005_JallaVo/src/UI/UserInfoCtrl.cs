@@ -494,7 +494,7 @@ namespace JallaVo.UI
 
         private void txtZipcode_Leave(object sender, EventArgs e)
         {
-            if (txtZipcode.Text == null) return;// if zipcode is empty nothing to check
+            if (String.IsNullOrEmpty(txtZipcode.Text)) return;// if zipcode is empty nothing to check
 
             // GetInteger yields -1 for text it cannot read as an integer, and that input is then
             // reverted with Undo.
@@ -508,7 +508,7 @@ namespace JallaVo.UI
 
         private void txtZipCodeExtra_Leave(object sender, EventArgs e)
         {
-            if (txtZipCodeExtra.Text == null) return;// if zipcode is empty nothing to check
+            if (String.IsNullOrEmpty(txtZipCodeExtra.Text)) return;// if zipcode is empty nothing to check
 
             // This check follows the same rule as the main zip code.
             int zipCodeExtra = txtZipCodeExtra.Text.GetInteger(-1);

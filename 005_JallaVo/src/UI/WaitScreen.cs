@@ -278,6 +278,9 @@ namespace JallaVo.UI
             WaitScreen.m_Msg = message;
             WaitScreen.m_StopShowing = false;
             m_ThrShowWaitScreen = new Thread(new ParameterizedThreadStart(ShowLoadingMessage));
+            // A background thread, so a screen still pending or shown does not keep the program
+            // running once its main window has closed.
+            m_ThrShowWaitScreen.IsBackground = true;
             m_ThrShowWaitScreen.Start(cancel);
         }
         /// <summary>

@@ -311,7 +311,7 @@ namespace JallaVo.UI {
 
 		static int WM_QUERYENDSESSION = 17;
 		static int WM_ENDSESSION = 22;
-		static int ENDSESSION_CRITICAL = 4;
+		static int ENDSESSION_CRITICAL = 0x40000000;
 
 		protected override void WndProc( ref Message m ) {
 			if( m.Msg == WM_SYSCOMMAND ) {
@@ -333,7 +333,7 @@ namespace JallaVo.UI {
 				// With ENDSESSION_CRITICAL in lParam the session is ending by force, and settings
 				// are not saved, so a half-written file is not left behind. On a normal logoff
 				// they are saved here, because the form may never get a closing call.
-				if( m.LParam.ToInt32() == ENDSESSION_CRITICAL ) {
+				if( (m.LParam.ToInt64() & ENDSESSION_CRITICAL) != 0 ) {
 					Logs.MainLogFile.Instance.WriteMessage("Forcefull logoff detected, saving of configuration is skipped." );
 				} else {
 					SaveForExit();

@@ -133,7 +133,7 @@ namespace JallaVo.UI
 
         void AttachImagesToImgList()
         {
-            ImageList imageList = new ImageList();
+            ImageList imageList = new ImageList(this.components);
 
             // This order fixes the indexes returned by GetImageIndexForLogEntry: 0 information, 1
             // warning, 2 error.
@@ -283,11 +283,12 @@ namespace JallaVo.UI
             {
                 lock (this.SyncAddingItems)
                 {
-                    // Entries can arrive on a non-UI thread. Invoke runs the add on the UI thread
-                    // and waits for it.
+                    // Entries can arrive on a non-UI thread. BeginInvoke queues the add on the UI
+                    // thread without waiting for it, so the lock is never held while the UI thread
+                    // may need it.
                     if (this.InvokeRequired)
                     {
-                        this.Invoke(new MethodInvoker(delegate()
+                        this.BeginInvoke(new MethodInvoker(delegate()
                         {
                             // Checked again because the control may be disposed before the queued
                             // call runs.

@@ -403,7 +403,9 @@ namespace JallaVo.UI.FilesGroups
             if (Selected)
             {
                 GraphicsPath borderPath = this.CreateBorderPath();
-                e.Graphics.FillPath(new SolidBrush(Color.FromArgb(173, 216, 235)), borderPath);
+                SolidBrush fillBrush = new SolidBrush(Color.FromArgb(173, 216, 235));
+                e.Graphics.FillPath(fillBrush, borderPath);
+                fillBrush.Dispose();
                 borderPath.Dispose();
             }
         }
