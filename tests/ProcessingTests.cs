@@ -134,32 +134,58 @@ namespace Tests
         }
 
         [Fact]
-        public void AFileWithNoPrintProgramEndsInFailedFiles()
+        public void AFileWithNoPrintProgramOrThatItsOwnPrinterCannotReadEndsInFailedFiles()
         {
             _Cfg.Action.PrintUnkownFilesSelf = false;
-            string xyz = Src(_Tag + ".xyz");
+            string xyz = Src(_Tag + ".xyz"), jpg = Src(_Tag + ".jpg", "not an image");
 
             _Fp.ProcessFiles();
 
-            Assert.True(In("Failed Files", xyz));
-            Assert.False(In("Processed Files", xyz));
+            Assert.All(new[] { xyz, jpg }, f => Assert.True(In("Failed Files", f) && !In("Processed Files", f)));
         }
 
         [Fact]
-        public void CancelStopsAfterTheCurrentFile()
+        public void CancelStopsAfterTheCurrentFileWhichStillGetsItsPostAction()
         {
-            _Cfg.Action.PrintUnkownFilesSelf = false;
-            string[] files = { Src(_Tag + "a.xyz"), Src(_Tag + "b.xyz"), Src(_Tag + "c.xyz") };
+            string[] files = { Src(_Tag + "a.txt"), Src(_Tag + "b.txt"), Src(_Tag + "c.txt") };
             DateTime? last = _Cfg.LastExecutionTime;
             _Fp.OperationObserver.OperationProgress += (s, e) => { if (e.ProgressInfo.Progress == 1) _Fp.CancelAction(); };
 
             _Fp.ProcessFiles();
 
-            // Only the first file reached the work folder; no post action ran.
+            // Only the first file was printed and moved; the others wait for the next pass.
             Assert.Single(Directory.GetFiles(_Work));
-            Assert.All(files, f => Assert.True(File.Exists(f) && !In("Failed Files", f)));
+            Assert.Single(files, f => In("Processed Files", f));
+            Assert.Equal(2, files.Count(File.Exists));
             Assert.Equal(last, _Cfg.LastExecutionTime);
             Assert.False(_Fp.IsBusy);
+        }
+
+        [Fact]
+        public void ACallWhileBusyKeepsAPendingCancel()
+        {
+            _Cfg.Action.PrintUnkownFilesSelf = false;
+            Src(_Tag + "a.xyz"); Src(_Tag + "b.xyz"); Src(_Tag + "c.xyz");
+            // The scheduler's next call comes while the pass still runs.
+            _Fp.OperationObserver.OperationProgress += (s, e) => { if (e.ProgressInfo.Progress == 1) { _Fp.CancelAction(); _Fp.ProcessFiles(); } };
+
+            _Fp.ProcessFiles();
+
+            Assert.Single(Directory.GetFiles(_Work));
+        }
+
+        [Fact]
+        public void ASubObserverReportsItsBoundAndRestartsAfterReset()
+        {
+            var owner = new OperationObserver();
+            OperationObserver sub = owner.CreateSubObserver();
+            sub.Reset(4);
+            sub.IncrementProgress("a");
+            sub.IncrementProgress("b");
+            sub.Reset(4);
+            sub.IncrementProgress("c");
+
+            Assert.Equal(new[] { 1, 4 }, new[] { owner.ProgressInfo.Progress, owner.ProgressInfo.UpperBounds });
         }
     }
 }

@@ -100,9 +100,9 @@ namespace JallaVo.Logic
 
         public override int GetHashCode()
         {
-            // Equal sorters may give different hashes, since this hash is identity-based and not
-            // derived from SortingType and SortOrder.
-            return base.GetHashCode();
+            // Derived from SortingType and SortOrder, the values Equals compares, so equal sorters
+            // give equal hashes.
+            return SortingType.GetHashCode() ^ SortOrder.GetHashCode();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

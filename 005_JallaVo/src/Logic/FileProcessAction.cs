@@ -174,8 +174,8 @@ public class FileProcessAction : ISerializable
                     }
                 }
             }
-            // Reached even when PrintFileSelf failed internally, because PrintFileSelf logs its
-            // own exceptions and never rethrows them.
+            // Not reached when printing failed: PrintFileSelf logs its exceptions and rethrows
+            // them, so the file counts as failed.
             retVal = true;
         }
         catch (Exception ex)
@@ -222,6 +222,7 @@ public class FileProcessAction : ISerializable
         catch (Exception ex)
         {
             ExceptionHandler.LogException(ex);
+            throw;
         }
     }
 

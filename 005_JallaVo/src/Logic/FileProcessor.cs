@@ -100,9 +100,6 @@ public class FileProcessor : ISchedulable
     
     public void ProcessFiles()
 	{
-        // The cancel flag is cleared before the busy check, so a call that returns early because a
-        // run is busy also clears a pending cancel.
-        _Canceled = false;
         if (Cfg == null || this.IsBusy) return;
 
         lock (SyncObj)
@@ -110,6 +107,9 @@ public class FileProcessor : ISchedulable
             // Checked a second time inside the lock, because another thread may have started a run
             // after the first check.
             if (this.IsBusy) return;
+            // The cancel flag is cleared only by the call that starts a run, so a call that returns
+            // early because a run is busy keeps a pending cancel.
+            _Canceled = false;
             this.IsBusy = true;
         
             ILog lg = MainLogFile.Instance;
@@ -168,8 +168,9 @@ public class FileProcessor : ISchedulable
                                 }
                             }
                             // Cancelling is only noticed between files, so the file that is being
-                            // printed when cancel is requested still finishes.
-                            ThrowIfCanceled();
+                            // printed when cancel is requested still finishes, and the files done so
+                            // far still get their post actions below.
+                            if (this._Canceled) break;
                         }
                         lg.WriteMessage("Finished '{0}' on all files.", actionTitle);
                         lg.WriteMessage(" Files succeeded: {0}.", succeededFiles.Count);

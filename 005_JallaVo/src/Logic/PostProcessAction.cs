@@ -83,18 +83,18 @@ namespace JallaVo.Logic
         public void ExecuteAction(DestConnector srcCn, params IFileID[] files) {
             switch (ActionType) {
                 case PostProcessActionType.MoveFile:
-                    // The target connector is disposed only after all files have moved; an
-                    // exception midway skips Dispose.
-                    var cn = CreateConnectorForMoving();
-                    foreach (var file in files) {
-                        // CreateFile takes the target by ref and may change it, so a copy is
-                        // passed to keep the source id unchanged.
-                        var target = file;
-                        srcCn.MoveTo(
-                            file,
-                            cn.CreateFile(ref target, default(WhatToDoWhenFileExist)));
+                    // The target connector is disposed after all files have moved, also when an
+                    // exception stops the move midway.
+                    using (var cn = CreateConnectorForMoving()) {
+                        foreach (var file in files) {
+                            // CreateFile takes the target by ref and may change it, so a copy is
+                            // passed to keep the source id unchanged.
+                            var target = file;
+                            srcCn.MoveTo(
+                                file,
+                                cn.CreateFile(ref target, default(WhatToDoWhenFileExist)));
+                        }
                     }
-                    cn.Dispose();
                     break;
                 // None and unknown types do nothing.
                 case PostProcessActionType.DeleteFile:

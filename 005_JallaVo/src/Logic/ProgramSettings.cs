@@ -163,7 +163,7 @@ namespace JallaVo.Logic {
                 return m_UseProxy;
             }
             set {
-                if (UseProxy == value)
+                if (m_UseProxy == value)
                     return;
                 m_UseProxy = value;
             }
@@ -255,7 +255,7 @@ namespace JallaVo.Logic {
             Type typeToDeserialize = null;
             if (typeName.StartsWith(_OldNamespace) && assemblyName == _OldAsmName) {
                 try {
-                    typeToDeserialize = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
+                    typeToDeserialize = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName), true);
                 } catch {
                     string v1TypeName = typeName.Replace(_OldNamespace, _NewNamespace);
                     typeToDeserialize = Type.GetType(String.Format("{0}, {1}", v1TypeName, _NewAsmName));

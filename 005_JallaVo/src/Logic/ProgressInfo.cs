@@ -182,7 +182,8 @@ namespace JallaVo.Logic
         #region sub classes
         /// <summary>
         /// Forwards every report to the owner, so the owner's state and event reflect the
-        /// sub-operation; the sub-observer's own ProgressInfo and event are never updated.
+        /// sub-operation; the sub-observer's own ProgressInfo follows what it forwards, its event
+        /// is never raised.
         /// </summary>
         class SubOperationObserver : OperationObserver
         {
@@ -197,6 +198,8 @@ namespace JallaVo.Logic
             #endregion
 
             protected override void Progress(int upperbounds, int curProgress, string info) {
+                ProgressInfo.Progress = curProgress;
+                ProgressInfo.UpperBounds = upperbounds;
                 m_Owner.Progress(upperbounds, curProgress, info);
             }
         }
