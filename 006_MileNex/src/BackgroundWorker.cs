@@ -192,8 +192,8 @@ namespace MileNex
                 return false;
 
             var e = new ProgressChangedEventArgs<TProgress>(pi, userState);
-            // Before the first run there is no AsyncOperation, so handlers are called directly on
-            // the reporting thread.
+            // Outside a run there is no AsyncOperation, so handlers are called directly on the
+            // reporting thread.
             if (asyncOperation != null)
                 asyncOperation.Post(progressReporter, e);
             else
@@ -280,9 +280,11 @@ namespace MileNex
 
             RunWorkerCompletedEventArgs<TResult> completedArgs = new RunWorkerCompletedEventArgs<TResult>(
                 workerResult, error, canceled);
-            // This must be the last use of asyncOperation in the run, because the operation cannot
-            // post after completion.
-            asyncOperation.PostOperationCompleted(operationCompleted, completedArgs);
+            // The field is cleared before completion is posted, because the operation cannot post
+            // after completion; later progress goes to the handlers directly.
+            AsyncOperation operation = asyncOperation;
+            asyncOperation = null;
+            operation.PostOperationCompleted(operationCompleted, completedArgs);
         }
 
         void ProgressObserver_Progress(object sender, ProgressInfoChangedEventArgs e)

@@ -41,11 +41,10 @@ namespace MileNex
 
                 if (!String.IsNullOrEmpty(companyNumber))
                 {
-                    // The patterns have no anchors, so any input that contains a matching run is
-                    // accepted. The VAT form has to be tested first because it would also match
-                    // the enterprise pattern.
-                    string vatExpression = "BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
-                    string enterpriseNumberExpression = "[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
+                    // The patterns are anchored, so only the whole input in one of the two forms
+                    // is accepted.
+                    string vatExpression = "^BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
+                    string enterpriseNumberExpression = "^[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
                     string requestFormat = "http://kbopub.economie.fgov.be/kbopub/zoekwoordenform.html?" +
                                            "ondernemingsnummer={0}&actionEntnr=Zoek+onderneming&natuurlijkPersoon=true&"+
                                            "_natuurlijkPersoon=on&rechtsPersoon=true&_rechtsPersoon=on&searchWord=&"+
@@ -58,8 +57,7 @@ namespace MileNex
                     // If its a VAT number
                     if (Regex.IsMatch(companyNumber, vatExpression))
                     {
-                        // Remove(0, 2) assumes BE sits at the very start. The unanchored match
-                        // does not guarantee this.
+                        // The anchored match puts BE at the very start, so Remove(0, 2) strips it.
                         companyNumber = companyNumber.Remove(0, 2);
                         companyNumber = companyNumber.Replace(".", String.Empty);
                         url = String.Format(requestFormat, companyNumber);
@@ -99,8 +97,8 @@ namespace MileNex
             {
                 string url = "http://bcc.nbb.be";
 
-                string vatExpression = "BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
-                string enterpriseNumberExpression = "[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
+                string vatExpression = "^BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
+                string enterpriseNumberExpression = "^[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
                 string requestFormat = "http://bcc.nbb.be/BCCIA0101/WEB/actions/startbcc?lang=N&companyNr={0}";
 
                 if (!String.IsNullOrEmpty(companyNumber))
@@ -144,8 +142,8 @@ namespace MileNex
             {
                 string url = "http://justitie.belgium.be";
 
-                string vatExpression = "BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
-                string enterpriseNumberExpression = "[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
+                string vatExpression = "^BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
+                string enterpriseNumberExpression = "^[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
                 string requestFormat = "http://www.ejustice.just.fgov.be/cgi_tsv/tsv_rech.pl?language=nl&btw={0}&liste=Liste";
 
                 if (!String.IsNullOrEmpty(companyNumber))
@@ -188,8 +186,8 @@ namespace MileNex
             {
                 string url = "https://www.socialsecurity.be/";
 
-                string vatExpression = "BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
-                string enterpriseNumberExpression = "[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}";
+                string vatExpression = "^BE[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
+                string enterpriseNumberExpression = "^[0]{0,1}[0-9]{3}\\.[0-9]{3}\\.[0-9]{3}\\z";
                 string requestFormat = "https://www.socialsecurity.be/web3/wrep/rep_gp.do?" +
                                        "language=nl&REP_KEY_VALUE={0}&ACCESS_TYPE=0&ACTION=1&REP_KEY_TYPE=12&REP_LIMIT_DATE=";
 

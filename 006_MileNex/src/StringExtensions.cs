@@ -126,7 +126,7 @@ namespace MileNex {
             try {
                 string val = s.GetStringInteger();
                 if (!string.IsNullOrEmpty(val))
-                    return int.Parse(val);
+                    return int.Parse(val, NumberStyles.Integer | NumberStyles.AllowThousands);
             }
             catch {
             }

@@ -293,8 +293,8 @@ namespace MileNex.IO
                 {
                     // File.Copy without overwrite throws if the target exists, so the original
                     // stays and later files are not processed. The replacement applies to the
-                    // whole path, not just the file name.
-                    File.Copy(file, file.Replace(searchString, replaceString));
+                    // file name only.
+                    File.Copy(file, Path.Combine(directory, fullName.Replace(searchString, replaceString)));
                     File.Delete(file);
                 }
             }

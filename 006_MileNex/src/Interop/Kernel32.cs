@@ -30,7 +30,7 @@ namespace MileNex.Interop
         [DllImport("kernel32")]
         public static extern int GetQueuedCompletionStatus(int CompletionPort,
                                                            ref int lpNumberOfBytesTransferred,
-                                                           ref int lpCompletionKey, IntPtr lpOverlapped,
+                                                           ref IntPtr lpCompletionKey, IntPtr lpOverlapped,
                                                            int dwMilliseconds);
 
         [DllImport("kernel32")]
@@ -55,7 +55,12 @@ namespace MileNex.Interop
             if (File.Exists(longPath))
             {
                 StringBuilder shortPath = new StringBuilder(256);
-                GetShortPathName(longPath, shortPath, (uint)shortPath.Capacity);
+                uint length = GetShortPathName(longPath, shortPath, (uint)shortPath.Capacity);
+                // A buffer too small gives the length needed, and 0 means the call failed.
+                if (length > shortPath.Capacity)
+                    length = GetShortPathName(longPath, shortPath = new StringBuilder((int)length), length);
+                if (length == 0)
+                    throw new Exception("Path " + longPath + " has no short path");
                 return shortPath.ToString();
             }
             else throw new Exception("Path " + longPath + "doesn't exist");

@@ -79,6 +79,8 @@ namespace MileNex.Logs
       {
          if (GenerateEvents && LogAddedEntry != null)
             LogAddedEntry(this, e);
+         if (GenerateEvents && LogEntryAdded != null)
+            LogEntryAdded(this, e);
 
          // Cached entries are added without their Owner being set.
          if (CacheEntries)

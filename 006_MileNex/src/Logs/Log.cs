@@ -363,7 +363,11 @@ namespace MileNex.Logs
         {
             if (string.IsNullOrEmpty(_Path))
                 return;
-            _SaveThread = new Thread(new ThreadStart(this.Save));
+            // A failure on the save thread ends only that thread, not the process; the lines it
+            // could not write stay in memory.
+            _SaveThread = new Thread(() => { try { this.Save(); } catch { } });
+            // A background thread does not keep the process alive when a log is not disposed.
+            _SaveThread.IsBackground = true;
             _SaveThread.Start();
             
         }
@@ -446,6 +450,8 @@ namespace MileNex.Logs
             var handler = LogAddedEntry;
             if (handler != null)
                 handler(this, e);
+            if (LogEntryAdded != null)
+                LogEntryAdded(this, e);
         }
 
         #region Overides

@@ -43,8 +43,7 @@ namespace MileNex.Security
         }
 
         /// <summary>
-        /// Returns null when either argument is null. The result keeps the input length, so padding
-        /// space is left as trailing zero bytes.
+        /// Returns null when either argument is null. The result is cut to the plaintext length.
         /// </summary>
         public static byte[] Decrypt(byte[] bytes, SymmetricAlgorithm algorithm)
         {            
@@ -61,9 +60,12 @@ namespace MileNex.Security
                         // Plaintext is never longer than the ciphertext, so the input length is
                         // enough room.
                         decrypted = new byte[bytes.Length];
-                        // A single Read call whose return count is ignored. The bytes it does not
-                        // fill stay zero.
-                        csDecrypt.Read(decrypted, 0, decrypted.Length);                        
+                        // Read returns fewer bytes than asked at times, so it is called until it
+                        // gives none, and the array is cut to the count read.
+                        int count = 0, read;
+                        while ((read = csDecrypt.Read(decrypted, count, decrypted.Length - count)) > 0)
+                            count += read;
+                        Array.Resize(ref decrypted, count);
                     }
                 }                
             }
@@ -80,8 +82,7 @@ namespace MileNex.Security
             
             if (decrypted != null && decrypted.Length > 0)
             {
-                // Strips the zero bytes left in Decrypt's oversized buffer, and also any real NUL
-                // characters in the text.
+                // Strips any NUL characters in the text.
                 return enc.GetString(decrypted).Replace("\0", "");
             }
             else

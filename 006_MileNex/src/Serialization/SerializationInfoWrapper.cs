@@ -231,7 +231,7 @@ namespace MileNex.Serialization
         /// </summary>
         public T GetValue<T>(string name)
         {
-            return GetValue<T>(name, null);
+            return GetValue<T>(name, default(T));
         }
         /// <summary>
         /// Getter for Object Generic value in SerializationInfoWrapper instance
