@@ -81,6 +81,12 @@ namespace Tests
         }
 
         [Fact]
+        public void NamelessFilesGetDifferentNames()
+        {
+            Assert.NotEqual(PathEx.MakeFileNameValid(null), PathEx.MakeFileNameValid(""));
+        }
+
+        [Fact]
         public void CompanyLookupsRefuseANumberWithTextAroundIt()
         {
             Assert.False(Internet.KBOSearchCompanyNumber("VAT BE0123.456.789"));

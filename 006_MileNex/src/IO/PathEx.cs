@@ -250,8 +250,8 @@ namespace MileNex.IO
                 }
                 else
                 {
-                    // Fixed seed 6, so an empty input always yields the same seven-digit name.
-                    var random = new Random(6);
+                    // A seed of its own each call, so two empty inputs get different seven-digit names.
+                    var random = new Random(Guid.NewGuid().GetHashCode());
                     int rnd = random.Next(1000000, 9999999);
                     result = Convert.ToString(rnd);
                 }
