@@ -58,7 +58,10 @@ namespace MileNex.Interop
                 uint length = GetShortPathName(longPath, shortPath, (uint)shortPath.Capacity);
                 // A buffer too small gives the length needed, and 0 means the call failed.
                 if (length > shortPath.Capacity)
-                    length = GetShortPathName(longPath, shortPath = new StringBuilder((int)length), length);
+                {
+                    shortPath = new StringBuilder((int)length);
+                    length = GetShortPathName(longPath, shortPath, length);
+                }
                 if (length == 0)
                     throw new Exception("Path " + longPath + " has no short path");
                 return shortPath.ToString();
