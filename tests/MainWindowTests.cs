@@ -143,7 +143,8 @@ namespace Tests
                 var list = (ListView)frm.Controls.Find("lstViewMsgs", true)[0];
                 Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.SubItems[2].Text == "Start check for new files...");
             }
-            for (int i = 0; i < 50 && !File.Exists(shown); i++)
+            // tee makes the file before it writes the line
+            for (int i = 0; i < 50 && (!File.Exists(shown) || new FileInfo(shown).Length == 0); i++)
                 Thread.Sleep(100);
             Assert.Equal("explorer: " + MileNex.Logs.MainLogFile.LogFolder + ", selected " + GlobalVariables.ProgramName + ".txt",
                 File.ReadAllText(shown).Trim());

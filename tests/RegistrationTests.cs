@@ -167,9 +167,10 @@ namespace Tests
             UsageNotifier.Instance.StartNotifying();
             try
             {
-                Assert.True(SpinWait.SpinUntil(() => !GlobalVariables.MustNotify, 15000));
+                // The timer thread clears MustNotify, then stamps the send: wait for the stamp.
+                Assert.True(SpinWait.SpinUntil(() => GlobalVariables.LastUsageNotifySend.Date == DateTime.Today, 15000));
+                Assert.False(GlobalVariables.MustNotify);
                 Assert.Single(_StandIn.Calls("NotifyUsageEx"));
-                Assert.Equal(DateTime.Today, GlobalVariables.LastUsageNotifySend.Date);
                 Assert.False(changed);
                 Assert.True(FPActivation.Instance.IsActivationActive);
 
