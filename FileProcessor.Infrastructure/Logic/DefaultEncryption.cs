@@ -54,8 +54,6 @@ namespace FileProcessor.Infrastructure.Logic
                 return new byte[0];
             }
 
-            value.ToPlain();
-
             return Encryption.Encrypt(EncryptionEncoding.GetBytes(value.ToPlain()), EncryptionAlgorithm);
         }
     }
