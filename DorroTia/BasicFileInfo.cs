@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace DorroTia
 {
@@ -125,7 +126,7 @@ namespace DorroTia
             Operation = operation;
         }
 
-        protected FileConnectionError(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        protected FileConnectionError(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
         }
@@ -149,7 +150,7 @@ namespace DorroTia
         {
         }
 
-        protected CouldNotConnectException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        protected CouldNotConnectException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
         }

@@ -56,7 +56,7 @@ namespace DorroTia
 
         public IFileDestination DeepCopy()
         {
-            return (IFileDestination)MileNex.Serialization.SerializationHelpers.DeepCopyObject(this);
+            return (IFileDestination)SerializationHelpers.DeepCopyObject(this);
         }
 
         public abstract string GetFriendlyFullPath();
