@@ -175,8 +175,7 @@ namespace JallaVo.UI
 
         ListViewItem CreateListViewItemForLogEntry(LogEntry logEntry)
         {
-            ListViewItem itemToReturn = new LogEntryListViewItem(logEntry, GetImageIndexForLogEntry(logEntry));
-            return itemToReturn;
+            return new LogEntryListViewItem(logEntry, GetImageIndexForLogEntry(logEntry));
         }
 
         const int MAX_ITEMS_TO_SHOW = 100;
@@ -335,10 +334,10 @@ namespace JallaVo.UI
                 StringBuilder textToCopyToClipboard = new StringBuilder();
                 for (int i = 0; i < this.lstViewMsgs.SelectedItems.Count; i++)
                 {
-                    ListViewItem listView = this.lstViewMsgs.SelectedItems[i];
-                    if (listView.SubItems.Count >= 2)
+                    ListViewItem item = this.lstViewMsgs.SelectedItems[i];
+                    if (item.SubItems.Count >= 2)
                     {
-                        textToCopyToClipboard.Append(listView.SubItems[2].Text);
+                        textToCopyToClipboard.Append(item.SubItems[2].Text);
                     }
                 }
                 // Rows are joined with no separator; true keeps the text on the clipboard after
