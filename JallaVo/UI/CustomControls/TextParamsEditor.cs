@@ -306,7 +306,7 @@ namespace JallaVo.UI.CustomControls
 			this.mnuFileDestination.Visible = TextParamsAvailable.HasFlag(TextParamsAvailable.FileDestination);
         }
 
-		private void EditOrAddDataParam()
+		private void EditOrAddDateParam()
 		{
 			using (DateTimeFieldFormat dtFormatField = new DateTimeFieldFormat(dtFormatField_CheckDateFormat))
 			{
@@ -332,7 +332,7 @@ namespace JallaVo.UI.CustomControls
 				return;
 
 			if ( param is DateTextParams )
-				EditOrAddDataParam();
+				EditOrAddDateParam();
 		}
 
 		private bool IsMouseAboveParam()
@@ -466,7 +466,7 @@ namespace JallaVo.UI.CustomControls
 
 		private void mnuItemDate_Click(object sender, EventArgs e)
 		{
-			EditOrAddDataParam();
+			EditOrAddDateParam();
 		}
 
 		void dtFormatField_CheckDateFormat(object sender, CheckDateFormatEventArgs e)
