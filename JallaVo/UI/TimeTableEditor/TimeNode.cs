@@ -29,13 +29,13 @@ namespace JallaVo.UI.TimeTableEditor
                 if (m_Time == value) return;
                 if (m_Time != null)
                 {
-                    m_Time.StartTimeChanged -= Time_TotalMinutesChanged;
+                    m_Time.StartTimeChanged -= Time_StartTimeChanged;
                     m_Time.DurationChanged -= Time_DurationChanged;
                 }
                 m_Time = value;
                 if (m_Time != null)
                 {
-                    m_Time.StartTimeChanged += Time_TotalMinutesChanged;
+                    m_Time.StartTimeChanged += Time_StartTimeChanged;
                     m_Time.DurationChanged += Time_DurationChanged;
                 }
             }
@@ -90,7 +90,7 @@ namespace JallaVo.UI.TimeTableEditor
             }
         }
 
-        private void Time_TotalMinutesChanged(object sender, EventArgs e)
+        private void Time_StartTimeChanged(object sender, EventArgs e)
         {
             UpdateTitle();
         }
