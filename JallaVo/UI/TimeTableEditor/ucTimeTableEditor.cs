@@ -208,18 +208,18 @@ namespace JallaVo.UI.TimeTableEditor
 
             // Any node that provides a day is a valid drop target, so dropping onto a time lands
             // on that time's day.
-            IDayNodeProvider sourceNode = tv.GetNodeAt(targetPoint) as IDayNodeProvider;
+            IDayNodeProvider targetNode = tv.GetNodeAt(targetPoint) as IDayNodeProvider;
 
             TimeNode draggedTimeNode = m_DragHelper.DragNode as TimeNode;
 
-            if (sourceNode != null && draggedTimeNode != null)
+            if (targetNode != null && draggedTimeNode != null)
             {
                 // Copy first and delete the dragged node only if the target day accepts the copy,
                 // so a refused add leaves the time on its original day. The copy keeps the target
                 // from holding the same instance the source day removes.
                 FixedTime copiedTime = (FixedTime)SerializationHelpers.DeepCopyObject(draggedTimeNode.Time);
 
-                if (sourceNode.DayNode.FixedTimes.Add(copiedTime))
+                if (targetNode.DayNode.FixedTimes.Add(copiedTime))
                 {
                     draggedTimeNode.Delete();
                 }
