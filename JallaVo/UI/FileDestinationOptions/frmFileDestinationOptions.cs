@@ -19,12 +19,12 @@ namespace JallaVo.UI.FileDestinationOptions
             // Places the destination control at the top-left and adds its height to the existing
             // client height. For example, a 300x200 control with a 60 px client height gives
             // 300x260. The cast throws unless the control is a UserControl.
-            if (!ControlExtensions.IsRealDesignerMode(this))
+            if (!this.IsRealDesignerMode())
             {
-                UserControl fileDestFrm = (UserControl)fileDestinationCtrl;
-                this.ClientSize = new System.Drawing.Size(fileDestFrm.Width, (fileDestFrm.Height + ClientSize.Height));
-                fileDestFrm.Location = System.Drawing.Point.Empty;
-                this.Controls.Add(fileDestFrm);
+                UserControl fileDestUserCtrl = (UserControl)fileDestinationCtrl;
+                this.ClientSize = new System.Drawing.Size(fileDestUserCtrl.Width, (fileDestUserCtrl.Height + ClientSize.Height));
+                fileDestUserCtrl.Location = System.Drawing.Point.Empty;
+                this.Controls.Add(fileDestUserCtrl);
 
                 this.Text = fileDestinationCtrl.Title; 
             }
