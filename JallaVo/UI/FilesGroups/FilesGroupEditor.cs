@@ -145,7 +145,6 @@ namespace JallaVo.UI.FilesGroups
         #region Private Instance Methods
         void SaveToCpy()
         {
-            var cpyOfFilesGroup = CpyOfFilesGroup;
         }
 
         /// <summary>
