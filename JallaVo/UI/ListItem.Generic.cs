@@ -13,8 +13,7 @@ namespace JallaVo.UI
         /// </summary>
         public static T ExtractValue(object listItemObj)
         {
-            ListItem<T> listItem = (ListItem<T>)listItemObj;
-            return listItem.Value;
+            return ((ListItem<T>)listItemObj).Value;
         }
 
 		// The text content of the item
