@@ -68,7 +68,7 @@ namespace JallaVo.UI
         /// </summary>
         private void ShowFileLocation()
         {
-            tbCtrlMain.Enabled = (FileLocation != null) ? true : false;
+            tbCtrlMain.Enabled = (FileLocation != null);
             if (FileLocation == null)
             {
                 return;
