@@ -149,7 +149,7 @@ namespace JallaVo.UI
             this.txtProxyExceptions.Text = string.Empty;
         }
 
-        private void ShowProxySettingsForUse(WebProxy wProxy, bool escapeException)
+        private void ShowProxySettingsForUse(WebProxy wProxy, bool unescapeException)
         {
             // Clearing first means fields the new proxy lacks do not keep old values; a null proxy
             // leaves everything cleared.
@@ -178,8 +178,8 @@ namespace JallaVo.UI
             string sep = GlobalVariables.ListSeperator;
             foreach (string s in wProxy.BypassList)
             {
-                if (escapeException)
-                    BypassList += this.EscapeException(s) + sep;
+                if (unescapeException)
+                    BypassList += this.UnescapeException(s) + sep;
                 else
                     BypassList += s + sep;
             }
@@ -190,7 +190,7 @@ namespace JallaVo.UI
             this.txtProxyExceptions.Text = BypassList;
         }
 
-        private string EscapeException(string exception)
+        private string UnescapeException(string exception)
         {
             if (exception == null)
                 return null;
