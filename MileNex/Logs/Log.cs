@@ -218,7 +218,7 @@ namespace MileNex.Logs
         /// </summary>
         protected virtual void InitLog(bool writeStartMsg)
         {
-            StartSaveSthread();
+            StartSaveThread();
 
             if (writeStartMsg)
             {
@@ -332,7 +332,6 @@ namespace MileNex.Logs
         /// </summary>
         private void Save()
         {
-            TextWriter textWriter;
             do
             {
                 lock (((ICollection)_MsgsToWrite).SyncRoot)
@@ -341,7 +340,7 @@ namespace MileNex.Logs
                     {
                         // The file is opened only when something is queued and closed after each
                         // batch, so other processes can read or roll it between batches.
-                        using (textWriter = OpenLog())
+                        using (TextWriter textWriter = OpenLog())
                         {
                             while (_MsgsToWrite.Any())
                             {
@@ -359,7 +358,7 @@ namespace MileNex.Logs
             } while (!_Disposed && (!_Disposing || _Disposing && _MsgsToWrite.Any()));
         }
 
-        private void StartSaveSthread()
+        private void StartSaveThread()
         {
             if (string.IsNullOrEmpty(_Path))
                 return;
@@ -405,10 +404,10 @@ namespace MileNex.Logs
                 {
                     if (System.IO.File.Exists(_Path))
                     {
-                        FileInfo ifo = new FileInfo(_Path);
+                        FileInfo fileInfo = new FileInfo(_Path);
                         // MaxFileSize counts kilobytes and uses integer division. With the default
                         // of 1024, the file rolls over once it reaches 1025 KB.
-                        if ((ifo.Length / 1024) > MaxFileSize)
+                        if ((fileInfo.Length / 1024) > MaxFileSize)
                         {
                             // The copy name carries minute precision, and Copy overwrites, so two
                             // rollovers in the same minute keep only the later copy.

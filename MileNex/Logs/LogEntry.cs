@@ -33,10 +33,9 @@ namespace MileNex.Logs
             {
                tag = uint.Parse(txtParts[1]);
             }
-            CultureInfo ci = CultureInfo.InvariantCulture;
             // The date and time parts are joined without their space, so the format has none.
             // Sub-second precision is lost, and the year has two digits.
-            DateTime createDate = DateTime.ParseExact(txtParts[2] + txtParts[3], "dd/MM/yyHH:mm:ss", ci);
+            DateTime createDate = DateTime.ParseExact(txtParts[2] + txtParts[3], "dd/MM/yyHH:mm:ss", CultureInfo.InvariantCulture);
             string message = txtParts[4];
             // Trailing line breaks are stripped so that a line read with its terminator gives back
             // the same message.
