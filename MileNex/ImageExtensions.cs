@@ -63,7 +63,7 @@ namespace MileNex {
             int destHeight = (int) (sourceHeight*nPercent);
 
             Bitmap b = new Bitmap(destWidth, destHeight);
-            using (Graphics g = Graphics.FromImage((Image) b)) {
+            using (Graphics g = Graphics.FromImage(b)) {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
                 g.Dispose();

@@ -359,7 +359,7 @@ namespace MileNex.IO
                 }
 
                 //Last value is the hostname of the target server
-                username = username + "@" + uri.Host.ToString();
+                username = username + "@" + uri.Host;
 
                 // This one credential carries both the destination and proxy logins in the
                 // user@host form built above.

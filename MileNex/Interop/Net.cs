@@ -139,7 +139,7 @@ namespace MileNex.Interop
                     // buffer, which Dispose frees.
                     _Next = pAdapterInfo.Next;
                     pAdapterInfo.Next = IntPtr.Zero;
-                    List.Add((object)pAdapterInfo);
+                    List.Add(pAdapterInfo);
                 }
             }
 

@@ -118,7 +118,7 @@ namespace MileNex.Serialization
             }
             catch
             {
-                return (float)defaultValue;
+                return defaultValue;
             }
         }
         /// <summary>

@@ -40,7 +40,7 @@ namespace MileNex.Utils
         private bool _BusyConverting = false;
 
         public ByteUnit(long bytes)
-            : this((double)bytes, ByteUnitCode.B, true)
+            : this(bytes, ByteUnitCode.B, true)
         {
 
         }

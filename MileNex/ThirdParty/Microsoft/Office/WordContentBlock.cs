@@ -68,7 +68,7 @@ namespace MileNex.ThirdParty.Microsoft.Office
                 wordContentBlock.DataObjectCollection = this.DataObjectCollection.ToList();
             if (this.DataString != null)
                 wordContentBlock.DataString = (string)this.DataString.Clone();
-            return (object)wordContentBlock;
+            return wordContentBlock;
         }
     }
 }
