@@ -58,13 +58,13 @@ namespace MileNex.Interop
             /// <summary>
             /// MAX_ADAPTER_NAME_LENGTH + 4: 256 + 4 = 260 chars.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_ADAPTER_NAME_LENGTH + 4)]
             public string AdapterName;
 
             /// <summary>
             /// MAX_ADAPTER_DESCRIPTION_LENGTH + 4: 128 + 4 = 132 chars.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_ADAPTER_DESCRIPTION_LENGTH + 4)]
             public string AdapterDescription;
 
             public uint AddressLength;
@@ -73,7 +73,7 @@ namespace MileNex.Interop
             /// Fixed at MAX_ADAPTER_ADDRESS_LENGTH bytes; only the first AddressLength bytes are
             /// meaningful.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_ADAPTER_ADDRESS_LENGTH)]
             public byte[] Address;
 
             public int Index;

@@ -106,7 +106,7 @@ namespace MileNex.Utils
         {
             double amount = Math.Round(this.Amount, 3);
 
-            if ((int)this.Code <= 1)
+            if (this.Code <= ByteUnitCode.KB)
                 DisplayValue = string.Format("{0} {1}", (long)amount, this.Code);
             else
             {

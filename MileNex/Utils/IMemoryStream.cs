@@ -81,7 +81,7 @@ namespace MileNex.Utils
         /// </summary>
         public void CopyTo(IStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten)
         {
-            Byte[] buffer = new Byte[4096];
+            Byte[] buffer = new Byte[BufferLength];
             long totalcopied = 0;
 
             if (cb != 0)
