@@ -121,8 +121,7 @@ namespace MileNex
             }
             catch (Exception e)
             {
-                var ex = "Could not set language.";
-                ExceptionHandler.LogException(new Exception(ex, e));
+                ExceptionHandler.LogException(new Exception("Could not set language.", e));
             }
         }
 

@@ -30,12 +30,11 @@ namespace MileNex.IO
         }     
       
         /// <summary>
-        /// Restores state through the base class; the wrapper built here is never used.
+        /// Restores state through the base class.
         /// </summary>
         public FTPDestConnector(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            SerializationInfoWrapper w = new SerializationInfoWrapper(info);
         }
 
         protected override void InnerConnect()

@@ -42,7 +42,7 @@ namespace MileNex.Imaging
             // Each output channel is half the sum of R, G and B, clamped to 255. For example,
             // (100, 100, 100) becomes 150 and (200, 200, 200) becomes 255. Alpha is passed
             // through.
-            ColorMatrix ret = new ColorMatrix(new float[][]
+            return new ColorMatrix(new float[][]
             {								 
                         new float[] {.5f, .5f, .5f, .0f, .0f},
                         new float[] {.5f, .5f, .5f, .0f, .0f},
@@ -51,7 +51,6 @@ namespace MileNex.Imaging
                         new float[] {0f, 0f, 0f, 0f, 1f, 0f},				   
                         new float[] {0f, 0f, 0f, 0f, 0f, 1f}
             });
-            return ret;
         }
 
         /// <summary>

@@ -50,7 +50,6 @@ namespace MileNex.Utils
 			// This is the size limit for a section read, counted in bytes.
 			uint MAX_BUFFER = 32767;
 
-			StringBuilder strBuff = new StringBuilder((int)MAX_BUFFER);
 			byte[] buff = new byte[MAX_BUFFER];
 			uint bytesReturned = (uint)GetPrivateProfileSection(section, buff, (int)MAX_BUFFER, _IniFile);
 			// GetPrivateProfileSection returns size minus 2 when the buffer is too small, so a
@@ -62,8 +61,7 @@ namespace MileNex.Utils
 			string strTmp = enc.GetString(buff);
 			// The whole buffer is decoded, so trailing nulls are trimmed. Entries stay separated
 			// by single '\0' characters.
-			string strValue = strTmp.Trim(new char[] { '\0' });
-			return strValue;
+			return strTmp.Trim(new char[] { '\0' });
 		}
 
 		public Dictionary<string, string> GetSectionEx(string section)

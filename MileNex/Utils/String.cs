@@ -54,8 +54,7 @@ namespace MileNex.Utils
         public static string GetVarFieldCaptionAdjustedToSize(string captionText, Graphics graphics, Font font, int controlWidth, int divideSizeByX = 2)
         {
             int maxWidth = divideSizeByX == 0 ? controlWidth / 2 : controlWidth / divideSizeByX;
-            SizeF textSize = new SizeF();
-            textSize = graphics.MeasureString(captionText, font);
+            SizeF textSize = graphics.MeasureString(captionText, font);
             if (textSize.Width > maxWidth)
             {
                 do

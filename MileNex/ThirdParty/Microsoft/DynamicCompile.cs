@@ -45,15 +45,13 @@ namespace MileNex.ThirdParty.Microsoft
         /// </summary>
         public static object GetProperty(string className, string propName, Assembly asm)
         {
-            object type_intance = null;
             Type type = null;
             object instance = null;
             try
             {
                 type = asm.GetType(className);
                 instance = asm.CreateInstance(className);
-                type_intance = type.InvokeMember(propName, BindingFlags.Instance | BindingFlags.GetProperty | BindingFlags.Public, null, instance, null);
-                return type_intance;
+                return type.InvokeMember(propName, BindingFlags.Instance | BindingFlags.GetProperty | BindingFlags.Public, null, instance, null);
             }
             catch (Exception)
             {
@@ -67,7 +65,6 @@ namespace MileNex.ThirdParty.Microsoft
         /// </summary>
         public static object CallMethod(string className, string methodName, Assembly asm, object[] args)
         {
-            object type_intance = null;
             Type type = null;
             object instance = null;
 
@@ -75,8 +72,7 @@ namespace MileNex.ThirdParty.Microsoft
             {
                 type = asm.GetType(className);
                 instance = asm.CreateInstance(className);
-                type_intance = type.InvokeMember(methodName, BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public, null, instance, args);
-                return type_intance;
+                return type.InvokeMember(methodName, BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public, null, instance, args);
             }
             catch (Exception)
             {
