@@ -90,13 +90,13 @@ namespace MileNex.Imaging
 
             // Alpha is forced to 255, so pixels differing only in transparency count as the same
             // colour.
-            var motorolaDefRed = new Color() { A = 255, R = r, G = g, B = b };
+            var roundedColor = new Color() { A = 255, R = r, G = g, B = b };
 
             // store the value of the used colors in a dictionary
-            if (colorsUsed.ContainsKey(motorolaDefRed))
-                colorsUsed[motorolaDefRed]++;
+            if (colorsUsed.ContainsKey(roundedColor))
+                colorsUsed[roundedColor]++;
             else
-                colorsUsed.Add(motorolaDefRed, 1);
+                colorsUsed.Add(roundedColor, 1);
         }
 
         /// <summary>

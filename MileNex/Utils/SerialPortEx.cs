@@ -130,14 +130,14 @@ namespace MileNex.Utils
 
                         if (subKeys.Contains("Device Parameters") && startKeyPath != RegEnumPath)
                         {
-                            var object1 = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\" + startKeyPath + "\\Device Parameters", "PortName", null);
+                            var portName = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\" + startKeyPath + "\\Device Parameters", "PortName", null);
 
                             //Not serial port. 
-                            if (object1 == null || !portsToMap.Contains(object1.ToString())) return;
+                            if (portName == null || !portsToMap.Contains(portName.ToString())) return;
 
-                            var object2 = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\" + startKeyPath, "FriendlyName", null);
+                            var friendlyName = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\" + startKeyPath, "FriendlyName", null);
 
-                            targetMap[object1.ToString()] = object2.ToString();
+                            targetMap[portName.ToString()] = friendlyName.ToString();
                         }
                         else
                         {
