@@ -29,7 +29,7 @@ namespace MileNex.Utils
         Assembly _OwnAssembly;
 
         static Dictionary<Type, TypeConverter> _KnownConverters = new Dictionary<Type, TypeConverter>();
-        private static string GetNamespace(System.Type type)
+        private static string GetAssemblyTitle(System.Type type)
         {
             // Uses the title of the type's assembly, not its namespace, and returns an empty
             // string for a null type.
@@ -42,7 +42,7 @@ namespace MileNex.Utils
             _OwnAssembly = Assembly.GetAssembly(this.GetType());
             // Enums whose assembly title is "System" skip the localized path and use plain
             // EnumConverter behaviour.
-            IsNonSystem = !string.Equals(GetNamespace(type), "System");
+            IsNonSystem = !string.Equals(GetAssemblyTitle(type), "System");
         }
 
         bool _isNonSystem;
@@ -199,19 +199,19 @@ namespace MileNex.Utils
         {
             string _loc = null;
             Type enumType = value.GetType();
-            string _ns = GetNamespace(enumType);
-            if (!string.Equals(_ns, "System"))
+            string _title = GetAssemblyTitle(enumType);
+            if (!string.Equals(_title, "System"))
             {
                 ResourceManager _mgr = null;
-                if (_CachedResourcesManagers.ContainsKey(_ns))
-                    _mgr = _CachedResourcesManagers[_ns];
+                if (_CachedResourcesManagers.ContainsKey(_title))
+                    _mgr = _CachedResourcesManagers[_title];
                 else
                 {
                     // Resources are looked up as "<title>.Properties.Resources" in the enum's
                     // assembly. Each manager is cached per title.
-                    string _resourceName = string.Format("{0}.Properties.Resources", _ns);
+                    string _resourceName = string.Format("{0}.Properties.Resources", _title);
                     _mgr = new ResourceManager(_resourceName, Assembly.GetAssembly(enumType));
-                    _CachedResourcesManagers.Add(_ns, _mgr);
+                    _CachedResourcesManagers.Add(_title, _mgr);
                 }
 
                 if (_mgr != null)
