@@ -22,29 +22,29 @@ namespace MileNex.Utils
             //Get stack
             System.Diagnostics.StackFrame stackFrame = null;
             System.Reflection.MethodBase method = null;
-            int framCount = 0;
-            string format;
+            int frameCount = 0;
+            string typeName;
             do
             {
                 //Get first
-                stackFrame = stackTrace.GetFrame(framCount);
+                stackFrame = stackTrace.GetFrame(frameCount);
                 method = stackFrame.GetMethod();
-                format = method.ReflectedType.FullName;
-                framCount += 1;
-            } while (format.EndsWith("Helpers"));
+                typeName = method.ReflectedType.FullName;
+                frameCount += 1;
+            } while (typeName.EndsWith("Helpers"));
             do
             {
                 method = stackFrame.GetMethod();
                 //Get object type
                 if (method.ReflectedType != null)
                 {
-                    format = method.ReflectedType.FullName;
+                    typeName = method.ReflectedType.FullName;
                 }
-                else format = string.Empty;
-                retVal.Add(format + " -> " + method.Name);
+                else typeName = string.Empty;
+                retVal.Add(typeName + " -> " + method.Name);
                 //Get next
-                stackFrame = stackTrace.GetFrame(framCount);
-                framCount += 1;
+                stackFrame = stackTrace.GetFrame(frameCount);
+                frameCount += 1;
             } while (stackFrame != null);
             return retVal;
         }
