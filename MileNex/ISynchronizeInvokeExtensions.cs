@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace MileNex {
 
-    public static class ISynchronizeInvokeExtenstions {
+    public static class ISynchronizeInvokeExtensions {
         /// <summary>
         /// Runs action on the object's thread and passes the object to it. Invoke blocks the caller
         /// until action completes.
