@@ -22,7 +22,7 @@ namespace MileNex.Logs
 		}
 		public static LogReader Load(Stream iStream)
 		{
-			LogReader rtn=new LogReader((String)null);
+			LogReader rtn=new LogReader(null);
 			String text=String.Empty;
 			using(StreamReader sr=new StreamReader(iStream))
 			{
