@@ -30,12 +30,11 @@ namespace MileNex.IO
         }     
       
         /// <summary>
-        /// Restores state through the base class; the wrapper built here is never used.
+        /// Restores state through the base class.
         /// </summary>
         public FTPDestConnector(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            SerializationInfoWrapper w = new SerializationInfoWrapper(info);
         }
 
         protected override void InnerConnect()
@@ -359,7 +358,7 @@ namespace MileNex.IO
                 }
 
                 //Last value is the hostname of the target server
-                username = username + "@" + uri.Host.ToString();
+                username = username + "@" + uri.Host;
 
                 // This one credential carries both the destination and proxy logins in the
                 // user@host form built above.

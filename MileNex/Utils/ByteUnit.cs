@@ -40,7 +40,7 @@ namespace MileNex.Utils
         private bool _BusyConverting = false;
 
         public ByteUnit(long bytes)
-            : this((double)bytes, ByteUnitCode.B, true)
+            : this(bytes, ByteUnitCode.B, true)
         {
 
         }
@@ -106,7 +106,7 @@ namespace MileNex.Utils
         {
             double amount = Math.Round(this.Amount, 3);
 
-            if ((int)this.Code <= 1)
+            if (this.Code <= ByteUnitCode.KB)
                 DisplayValue = string.Format("{0} {1}", (long)amount, this.Code);
             else
             {
