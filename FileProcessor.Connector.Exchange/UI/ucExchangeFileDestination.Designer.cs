@@ -19,13 +19,13 @@ namespace FileProcessor.Connector.Exchange.UI
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucExchangeFileDestination));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.txtImpersonatedUserSMTPAddress = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblImpersonatedUser = new System.Windows.Forms.Label();
             this.cmbExchangeFolder = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblExchangeFolder = new System.Windows.Forms.Label();
             this.txtEmailAddress = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.lblEmailAddress = new System.Windows.Forms.Label();
             this.txtAutodiscoverUrl = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblAutodiscoverUrl = new System.Windows.Forms.Label();
             this.txtDomain = new System.Windows.Forms.TextBox();
             this.lblDomain = new System.Windows.Forms.Label();
             this.cmbExchangeVersion = new System.Windows.Forms.ComboBox();
@@ -52,13 +52,13 @@ namespace FileProcessor.Connector.Exchange.UI
             // 
             resources.ApplyResources(this.groupBox1, "groupBox1");
             this.groupBox1.Controls.Add(this.txtImpersonatedUserSMTPAddress);
-            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.lblImpersonatedUser);
             this.groupBox1.Controls.Add(this.cmbExchangeFolder);
-            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.lblExchangeFolder);
             this.groupBox1.Controls.Add(this.txtEmailAddress);
-            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.lblEmailAddress);
             this.groupBox1.Controls.Add(this.txtAutodiscoverUrl);
-            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.lblAutodiscoverUrl);
             this.groupBox1.Controls.Add(this.txtDomain);
             this.groupBox1.Controls.Add(this.lblDomain);
             this.groupBox1.Controls.Add(this.cmbExchangeVersion);
@@ -77,11 +77,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtImpersonatedUserSMTPAddress.Name = "txtImpersonatedUserSMTPAddress";
             this.toolTipInfo.SetToolTip(this.txtImpersonatedUserSMTPAddress, resources.GetString("txtImpersonatedUserSMTPAddress.ToolTip"));
             // 
-            // label3
+            // lblImpersonatedUser
             // 
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Name = "label3";
-            this.toolTipInfo.SetToolTip(this.label3, resources.GetString("label3.ToolTip"));
+            resources.ApplyResources(this.lblImpersonatedUser, "lblImpersonatedUser");
+            this.lblImpersonatedUser.Name = "lblImpersonatedUser";
+            this.toolTipInfo.SetToolTip(this.lblImpersonatedUser, resources.GetString("lblImpersonatedUser.ToolTip"));
             // 
             // cmbExchangeFolder
             // 
@@ -91,11 +91,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.cmbExchangeFolder.Name = "cmbExchangeFolder";
             this.toolTipInfo.SetToolTip(this.cmbExchangeFolder, resources.GetString("cmbExchangeFolder.ToolTip"));
             // 
-            // label2
+            // lblExchangeFolder
             // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
-            this.toolTipInfo.SetToolTip(this.label2, resources.GetString("label2.ToolTip"));
+            resources.ApplyResources(this.lblExchangeFolder, "lblExchangeFolder");
+            this.lblExchangeFolder.Name = "lblExchangeFolder";
+            this.toolTipInfo.SetToolTip(this.lblExchangeFolder, resources.GetString("lblExchangeFolder.ToolTip"));
             // 
             // txtEmailAddress
             // 
@@ -103,11 +103,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtEmailAddress.Name = "txtEmailAddress";
             this.toolTipInfo.SetToolTip(this.txtEmailAddress, resources.GetString("txtEmailAddress.ToolTip"));
             // 
-            // label4
+            // lblEmailAddress
             // 
-            resources.ApplyResources(this.label4, "label4");
-            this.label4.Name = "label4";
-            this.toolTipInfo.SetToolTip(this.label4, resources.GetString("label4.ToolTip"));
+            resources.ApplyResources(this.lblEmailAddress, "lblEmailAddress");
+            this.lblEmailAddress.Name = "lblEmailAddress";
+            this.toolTipInfo.SetToolTip(this.lblEmailAddress, resources.GetString("lblEmailAddress.ToolTip"));
             // 
             // txtAutodiscoverUrl
             // 
@@ -115,11 +115,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtAutodiscoverUrl.Name = "txtAutodiscoverUrl";
             this.toolTipInfo.SetToolTip(this.txtAutodiscoverUrl, resources.GetString("txtAutodiscoverUrl.ToolTip"));
             // 
-            // label1
+            // lblAutodiscoverUrl
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
-            this.toolTipInfo.SetToolTip(this.label1, resources.GetString("label1.ToolTip"));
+            resources.ApplyResources(this.lblAutodiscoverUrl, "lblAutodiscoverUrl");
+            this.lblAutodiscoverUrl.Name = "lblAutodiscoverUrl";
+            this.toolTipInfo.SetToolTip(this.lblAutodiscoverUrl, resources.GetString("lblAutodiscoverUrl.ToolTip"));
             // 
             // txtDomain
             // 
@@ -266,9 +266,9 @@ namespace FileProcessor.Connector.Exchange.UI
         private System.Windows.Forms.TextBox txtDomain;
         private System.Windows.Forms.Label lblDomain;
         private System.Windows.Forms.TextBox txtAutodiscoverUrl;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblAutodiscoverUrl;
         private System.Windows.Forms.TextBox txtEmailAddress;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lblEmailAddress;
         private ucSearchFilterSettings ucSearchFilterSettings1;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Label lblAttFilterRegex;
@@ -277,9 +277,9 @@ namespace FileProcessor.Connector.Exchange.UI
         private System.Windows.Forms.CheckBox chkFilterAttachments;
         private System.Windows.Forms.CheckBox chkGetAttachments;
         private System.Windows.Forms.ComboBox cmbExchangeFolder;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblExchangeFolder;
         private System.Windows.Forms.ToolTip toolTipInfo;
         private System.Windows.Forms.TextBox txtImpersonatedUserSMTPAddress;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblImpersonatedUser;
     }
 }

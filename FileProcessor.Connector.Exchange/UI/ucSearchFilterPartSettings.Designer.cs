@@ -31,11 +31,11 @@ namespace FileProcessor.Connector.Exchange.UI
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucSearchFilterPartSettings));
             this.chkNotInverse = new System.Windows.Forms.CheckBox();
             this.txtFilterText = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblFilterProperty = new System.Windows.Forms.Label();
+            this.lblFilterType = new System.Windows.Forms.Label();
             this.lblInverseInfo = new System.Windows.Forms.Label();
             this.cmbFilterType = new System.Windows.Forms.ComboBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblFilterText = new System.Windows.Forms.Label();
             this.cmbFilterProperty = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
@@ -51,15 +51,15 @@ namespace FileProcessor.Connector.Exchange.UI
             resources.ApplyResources(this.txtFilterText, "txtFilterText");
             this.txtFilterText.Name = "txtFilterText";
             // 
-            // label1
+            // lblFilterProperty
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
+            resources.ApplyResources(this.lblFilterProperty, "lblFilterProperty");
+            this.lblFilterProperty.Name = "lblFilterProperty";
             // 
-            // label2
+            // lblFilterType
             // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
+            resources.ApplyResources(this.lblFilterType, "lblFilterType");
+            this.lblFilterType.Name = "lblFilterType";
             // 
             // lblInverseInfo
             // 
@@ -74,10 +74,10 @@ namespace FileProcessor.Connector.Exchange.UI
             this.cmbFilterType.Name = "cmbFilterType";
             this.cmbFilterType.SelectedValueChanged += new System.EventHandler(this.cmbFilterType_SelectedValueChanged);
             // 
-            // label3
+            // lblFilterText
             // 
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Name = "label3";
+            resources.ApplyResources(this.lblFilterText, "lblFilterText");
+            this.lblFilterText.Name = "lblFilterText";
             // 
             // cmbFilterProperty
             // 
@@ -92,10 +92,10 @@ namespace FileProcessor.Connector.Exchange.UI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.cmbFilterProperty);
             this.Controls.Add(this.cmbFilterType);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.lblFilterText);
             this.Controls.Add(this.lblInverseInfo);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblFilterType);
+            this.Controls.Add(this.lblFilterProperty);
             this.Controls.Add(this.txtFilterText);
             this.Controls.Add(this.chkNotInverse);
             this.Name = "ucSearchFilterPartSettings";
@@ -108,11 +108,11 @@ namespace FileProcessor.Connector.Exchange.UI
 
         private System.Windows.Forms.CheckBox chkNotInverse;
         private System.Windows.Forms.TextBox txtFilterText;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblFilterProperty;
+        private System.Windows.Forms.Label lblFilterType;
         private System.Windows.Forms.Label lblInverseInfo;
         private System.Windows.Forms.ComboBox cmbFilterType;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblFilterText;
         private System.Windows.Forms.ComboBox cmbFilterProperty;
     }
 }
