@@ -17,7 +17,7 @@ namespace FileProcessor.Connector.Exchange.UI
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucExchangeFileDestination));
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxAccount = new System.Windows.Forms.GroupBox();
             this.txtImpersonatedUserSMTPAddress = new System.Windows.Forms.TextBox();
             this.lblImpersonatedUser = new System.Windows.Forms.Label();
             this.cmbExchangeFolder = new System.Windows.Forms.ComboBox();
@@ -34,42 +34,42 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtUserName = new System.Windows.Forms.TextBox();
             this.lblPassword = new System.Windows.Forms.Label();
             this.lblUsername = new System.Windows.Forms.Label();
-            this.groupBoxAttachments = new System.Windows.Forms.GroupBox();
+            this.groupBoxMailFilter = new System.Windows.Forms.GroupBox();
             this.ucSearchFilterSettings1 = new ucSearchFilterSettings();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.groupBoxAttachments = new System.Windows.Forms.GroupBox();
             this.chkGetAttachments = new System.Windows.Forms.CheckBox();
             this.lblAttFilterRegex = new System.Windows.Forms.Label();
             this.chkGetOnlyAttachments = new System.Windows.Forms.CheckBox();
             this.txtAttachmentsFilter = new System.Windows.Forms.TextBox();
             this.chkFilterAttachments = new System.Windows.Forms.CheckBox();
             this.toolTipInfo = new System.Windows.Forms.ToolTip(this.components);
-            this.groupBox1.SuspendLayout();
+            this.groupBoxAccount.SuspendLayout();
+            this.groupBoxMailFilter.SuspendLayout();
             this.groupBoxAttachments.SuspendLayout();
-            this.groupBox2.SuspendLayout();
             this.SuspendLayout();
             // 
-            // groupBox1
+            // groupBoxAccount
             // 
-            resources.ApplyResources(this.groupBox1, "groupBox1");
-            this.groupBox1.Controls.Add(this.txtImpersonatedUserSMTPAddress);
-            this.groupBox1.Controls.Add(this.lblImpersonatedUser);
-            this.groupBox1.Controls.Add(this.cmbExchangeFolder);
-            this.groupBox1.Controls.Add(this.lblExchangeFolder);
-            this.groupBox1.Controls.Add(this.txtEmailAddress);
-            this.groupBox1.Controls.Add(this.lblEmailAddress);
-            this.groupBox1.Controls.Add(this.txtAutodiscoverUrl);
-            this.groupBox1.Controls.Add(this.lblAutodiscoverUrl);
-            this.groupBox1.Controls.Add(this.txtDomain);
-            this.groupBox1.Controls.Add(this.lblDomain);
-            this.groupBox1.Controls.Add(this.cmbExchangeVersion);
-            this.groupBox1.Controls.Add(this.lblExchangeVersion);
-            this.groupBox1.Controls.Add(this.txtPassword);
-            this.groupBox1.Controls.Add(this.txtUserName);
-            this.groupBox1.Controls.Add(this.lblPassword);
-            this.groupBox1.Controls.Add(this.lblUsername);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.TabStop = false;
-            this.toolTipInfo.SetToolTip(this.groupBox1, resources.GetString("groupBox1.ToolTip"));
+            resources.ApplyResources(this.groupBoxAccount, "groupBoxAccount");
+            this.groupBoxAccount.Controls.Add(this.txtImpersonatedUserSMTPAddress);
+            this.groupBoxAccount.Controls.Add(this.lblImpersonatedUser);
+            this.groupBoxAccount.Controls.Add(this.cmbExchangeFolder);
+            this.groupBoxAccount.Controls.Add(this.lblExchangeFolder);
+            this.groupBoxAccount.Controls.Add(this.txtEmailAddress);
+            this.groupBoxAccount.Controls.Add(this.lblEmailAddress);
+            this.groupBoxAccount.Controls.Add(this.txtAutodiscoverUrl);
+            this.groupBoxAccount.Controls.Add(this.lblAutodiscoverUrl);
+            this.groupBoxAccount.Controls.Add(this.txtDomain);
+            this.groupBoxAccount.Controls.Add(this.lblDomain);
+            this.groupBoxAccount.Controls.Add(this.cmbExchangeVersion);
+            this.groupBoxAccount.Controls.Add(this.lblExchangeVersion);
+            this.groupBoxAccount.Controls.Add(this.txtPassword);
+            this.groupBoxAccount.Controls.Add(this.txtUserName);
+            this.groupBoxAccount.Controls.Add(this.lblPassword);
+            this.groupBoxAccount.Controls.Add(this.lblUsername);
+            this.groupBoxAccount.Name = "groupBoxAccount";
+            this.groupBoxAccount.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxAccount, resources.GetString("groupBoxAccount.ToolTip"));
             // 
             // txtImpersonatedUserSMTPAddress
             // 
@@ -171,13 +171,13 @@ namespace FileProcessor.Connector.Exchange.UI
             this.lblUsername.Name = "lblUsername";
             this.toolTipInfo.SetToolTip(this.lblUsername, resources.GetString("lblUsername.ToolTip"));
             // 
-            // groupBoxAttachments
+            // groupBoxMailFilter
             // 
-            resources.ApplyResources(this.groupBoxAttachments, "groupBoxAttachments");
-            this.groupBoxAttachments.Controls.Add(this.ucSearchFilterSettings1);
-            this.groupBoxAttachments.Name = "groupBoxAttachments";
-            this.groupBoxAttachments.TabStop = false;
-            this.toolTipInfo.SetToolTip(this.groupBoxAttachments, resources.GetString("groupBoxAttachments.ToolTip"));
+            resources.ApplyResources(this.groupBoxMailFilter, "groupBoxMailFilter");
+            this.groupBoxMailFilter.Controls.Add(this.ucSearchFilterSettings1);
+            this.groupBoxMailFilter.Name = "groupBoxMailFilter";
+            this.groupBoxMailFilter.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxMailFilter, resources.GetString("groupBoxMailFilter.ToolTip"));
             // 
             // ucSearchFilterSettings1
             // 
@@ -185,17 +185,17 @@ namespace FileProcessor.Connector.Exchange.UI
             this.ucSearchFilterSettings1.Name = "ucSearchFilterSettings1";
             this.toolTipInfo.SetToolTip(this.ucSearchFilterSettings1, resources.GetString("ucSearchFilterSettings1.ToolTip"));
             // 
-            // groupBox2
+            // groupBoxAttachments
             // 
-            resources.ApplyResources(this.groupBox2, "groupBox2");
-            this.groupBox2.Controls.Add(this.chkGetAttachments);
-            this.groupBox2.Controls.Add(this.lblAttFilterRegex);
-            this.groupBox2.Controls.Add(this.chkGetOnlyAttachments);
-            this.groupBox2.Controls.Add(this.txtAttachmentsFilter);
-            this.groupBox2.Controls.Add(this.chkFilterAttachments);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.TabStop = false;
-            this.toolTipInfo.SetToolTip(this.groupBox2, resources.GetString("groupBox2.ToolTip"));
+            resources.ApplyResources(this.groupBoxAttachments, "groupBoxAttachments");
+            this.groupBoxAttachments.Controls.Add(this.chkGetAttachments);
+            this.groupBoxAttachments.Controls.Add(this.lblAttFilterRegex);
+            this.groupBoxAttachments.Controls.Add(this.chkGetOnlyAttachments);
+            this.groupBoxAttachments.Controls.Add(this.txtAttachmentsFilter);
+            this.groupBoxAttachments.Controls.Add(this.chkFilterAttachments);
+            this.groupBoxAttachments.Name = "groupBoxAttachments";
+            this.groupBoxAttachments.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxAttachments, resources.GetString("groupBoxAttachments.ToolTip"));
             // 
             // chkGetAttachments
             // 
@@ -241,28 +241,28 @@ namespace FileProcessor.Connector.Exchange.UI
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBoxAttachments);
+            this.Controls.Add(this.groupBoxAccount);
+            this.Controls.Add(this.groupBoxMailFilter);
             this.Name = "ucExchangeFileDestination";
             this.Title = "Microsoft Exchange Options";
             this.toolTipInfo.SetToolTip(this, resources.GetString("$this.ToolTip"));
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupBoxAccount.ResumeLayout(false);
+            this.groupBoxAccount.PerformLayout();
+            this.groupBoxMailFilter.ResumeLayout(false);
             this.groupBoxAttachments.ResumeLayout(false);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.groupBoxAttachments.PerformLayout();
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBoxAccount;
         private System.Windows.Forms.ComboBox cmbExchangeVersion;
         private System.Windows.Forms.Label lblExchangeVersion;
         private System.Windows.Forms.TextBox txtPassword;
         private System.Windows.Forms.TextBox txtUserName;
         private System.Windows.Forms.Label lblPassword;
         private System.Windows.Forms.Label lblUsername;
-        private System.Windows.Forms.GroupBox groupBoxAttachments;
+        private System.Windows.Forms.GroupBox groupBoxMailFilter;
         private System.Windows.Forms.TextBox txtDomain;
         private System.Windows.Forms.Label lblDomain;
         private System.Windows.Forms.TextBox txtAutodiscoverUrl;
@@ -270,7 +270,7 @@ namespace FileProcessor.Connector.Exchange.UI
         private System.Windows.Forms.TextBox txtEmailAddress;
         private System.Windows.Forms.Label lblEmailAddress;
         private ucSearchFilterSettings ucSearchFilterSettings1;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox groupBoxAttachments;
         private System.Windows.Forms.Label lblAttFilterRegex;
         private System.Windows.Forms.CheckBox chkGetOnlyAttachments;
         private System.Windows.Forms.TextBox txtAttachmentsFilter;
