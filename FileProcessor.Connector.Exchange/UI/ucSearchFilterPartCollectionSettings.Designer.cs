@@ -29,14 +29,14 @@ namespace FileProcessor.Connector.Exchange.UI
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucSearchFilterPartCollectionSettings));
-            this.lblLogicalOpeator = new System.Windows.Forms.Label();
+            this.lblLogicalOperator = new System.Windows.Forms.Label();
             this.cmbLogicalOperator = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
-            // lblLogicalOpeator
+            // lblLogicalOperator
             // 
-            resources.ApplyResources(this.lblLogicalOpeator, "lblLogicalOpeator");
-            this.lblLogicalOpeator.Name = "lblLogicalOpeator";
+            resources.ApplyResources(this.lblLogicalOperator, "lblLogicalOperator");
+            this.lblLogicalOperator.Name = "lblLogicalOperator";
             // 
             // cmbLogicalOperator
             // 
@@ -50,7 +50,7 @@ namespace FileProcessor.Connector.Exchange.UI
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.cmbLogicalOperator);
-            this.Controls.Add(this.lblLogicalOpeator);
+            this.Controls.Add(this.lblLogicalOperator);
             this.Name = "ucSearchFilterPartCollectionSettings";
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -58,7 +58,7 @@ namespace FileProcessor.Connector.Exchange.UI
 
         #endregion
 
-        private System.Windows.Forms.Label lblLogicalOpeator;
+        private System.Windows.Forms.Label lblLogicalOperator;
         private System.Windows.Forms.ComboBox cmbLogicalOperator;
     }
 }
