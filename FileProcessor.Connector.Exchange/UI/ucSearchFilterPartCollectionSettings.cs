@@ -32,7 +32,7 @@ namespace FileProcessor.Connector.Exchange.UI
         {
             // The enum values must be the data source before SelectedItem is bound, or the bound
             // value has no item to select.
-            this.cmbLogicalOperator.DataSource = Enum.GetValues(typeof(ExchangeSearchFilterLogicalOperator)); ;
+            this.cmbLogicalOperator.DataSource = Enum.GetValues(typeof(ExchangeSearchFilterLogicalOperator));
             // This is the default shown until a collection is bound. Binding then replaces it with
             // the collection's value.
             this.cmbLogicalOperator.SelectedItem = ExchangeSearchFilterLogicalOperator.And;
