@@ -203,7 +203,7 @@ namespace FileProcessor.Connector.Exchange.UI
             this.chkGetAttachments.Name = "chkGetAttachments";
             this.toolTipInfo.SetToolTip(this.chkGetAttachments, resources.GetString("chkGetAttachments.ToolTip"));
             this.chkGetAttachments.UseVisualStyleBackColor = true;
-            this.chkGetAttachments.CheckedChanged += new System.EventHandler(this.chkPrintAttachments_CheckedChanged);
+            this.chkGetAttachments.CheckedChanged += new System.EventHandler(this.chkGetAttachments_CheckedChanged);
             // 
             // lblAttFilterRegex
             // 

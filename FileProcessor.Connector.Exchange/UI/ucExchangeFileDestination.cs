@@ -139,7 +139,7 @@ namespace FileProcessor.Connector.Exchange.UI
         /// <summary>
         /// This handler is wired to chkGetAttachments.CheckedChanged.
         /// </summary>
-        private void chkPrintAttachments_CheckedChanged(object sender, EventArgs e)
+        private void chkGetAttachments_CheckedChanged(object sender, EventArgs e)
         {
             UpdateUI();
         }
