@@ -93,13 +93,13 @@ namespace FileProcessor.Connector.SkyDrive.Logic
             return StandInUrl(url, "https://login.live.com", "JALLAVO_LIVE_LOGIN_URL");
         }
 
-        public WLiveSession(string appName, IWLiveSessionStore store)
+        public WLiveSession(string clientId, IWLiveSessionStore store)
         {
             _Store = store;
-            AppName = appName;
+            ClientId = clientId;
         }
 
-        public string AppName { get; private set; }
+        public string ClientId { get; private set; }
 
         public IWLiveSessionStore SessionInfo { get { return _Store; } }
 
@@ -108,12 +108,12 @@ namespace FileProcessor.Connector.SkyDrive.Logic
         public Uri GetSignInUri(string scope = null)
         {
             // A null scope leaves the scope parameter empty.
-            return new Uri(LoginUrl(string.Format(SignInUrl, AppName, scope)));
+            return new Uri(LoginUrl(string.Format(SignInUrl, ClientId, scope)));
         }
 
         public Uri GetSignOutUri()
         {
-            return new Uri(LoginUrl(string.Format(SignOutUrl, AppName)));
+            return new Uri(LoginUrl(string.Format(SignOutUrl, ClientId)));
         }
 
         public string GetFullUrl(WLiveResource? resource, string xtraPart = null, string filter = null, string forUser = null)
@@ -198,7 +198,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
             {
                 var resParams = ExtractQueryParams(
                     MakePostRequest(LoginUrl("https://login.live.com/oauth20_token.srf"),
-                    LoginUrl(string.Format(RefreshTokenForm, AppName, ClientSecret, SessionInfo.RefreshToken.ToPlain()))));
+                    LoginUrl(string.Format(RefreshTokenForm, ClientId, ClientSecret, SessionInfo.RefreshToken.ToPlain()))));
                 if (resParams != null)
                 {
                     // Both tokens must come back. The refresh token is replaced too.
@@ -256,7 +256,7 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                 _Store.AuthorizationCode = resParams["code"].ToSecure(true);
                 var resNewParams = ExtractQueryParams(
                     MakePostRequest(LoginUrl("https://login.live.com/oauth20_token.srf"),
-                    LoginUrl(string.Format(GetAccessTokenForm, AppName,
+                    LoginUrl(string.Format(GetAccessTokenForm, ClientId,
                     _Store.AuthorizationCode.ToPlain(), ClientSecret))));
                 // If the reply has neither tokens nor an error_description, the result is
                 // Connected false with no Error.
