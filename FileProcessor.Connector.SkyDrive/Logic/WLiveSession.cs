@@ -118,28 +118,27 @@ namespace FileProcessor.Connector.SkyDrive.Logic
 
         public string GetFullUrl(WLiveResource? resource, string xtraPart = null, string filter = null, string forUser = null)
         {
-            // This local hides the UserInfo property and holds only the user path segment.
-            var UserInfo = forUser ?? UserID;
+            var user = forUser ?? UserID;
             var szResource = string.Empty;
             switch (resource)
             {
                 case WLiveResource.UserInfo:
-                    szResource = UserInfo;
+                    szResource = user;
                     break;
                 case WLiveResource.Images:
-                    szResource = UserInfo + "/picture";
+                    szResource = user + "/picture";
                     break;
                 case WLiveResource.Albums:
-                    szResource = UserInfo + "/albums";
+                    szResource = user + "/albums";
                     break;
                 case WLiveResource.Contacts:
-                    szResource = UserInfo + "/contacts";
+                    szResource = user + "/contacts";
                     break;
                 case WLiveResource.Friends:
-                    szResource = UserInfo + "/friends";
+                    szResource = user + "/friends";
                     break;
                 case WLiveResource.SkyDrive:
-                    szResource = UserInfo + "/skydrive";
+                    szResource = user + "/skydrive";
                     break;
             }
 
