@@ -163,14 +163,12 @@ namespace FileProcessor.Connector.SkyDrive.Logic
 
         public string GetFoldersUrl(string folder)
         {
-            string xtraPart = folder + "/files?filter=folders";
-            return GetReqUrl(xtraPart);
+            return GetReqUrl(folder + "/files?filter=folders");
         }
 
         public string GetFolderItemsUrl(string folder)
         {
-            string szReq = folder + "/files";
-            return GetReqUrl(szReq);
+            return GetReqUrl(folder + "/files");
         }
 
         /// <summary>
