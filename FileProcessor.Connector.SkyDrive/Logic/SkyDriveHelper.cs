@@ -336,15 +336,15 @@ namespace FileProcessor.Connector.SkyDrive.Logic
                     Session.GetFullUrl(WLiveResource.SkyDrive, "/quota")));
                 if (dat != null && dat.ContainsKey("quota") && dat.ContainsKey("available"))
                 {
-                    long q = 0;
-                    long a = 0;
+                    long quota = 0;
+                    long available = 0;
                     try
                     {
-                        q = Convert.ToInt64(dat["quota"]);
-                        a = Convert.ToInt64(dat["available"]);
+                        quota = Convert.ToInt64(dat["quota"]);
+                        available = Convert.ToInt64(dat["available"]);
                     }
                     catch { }
-                    return new Tuple<long, long>(q, a);
+                    return new Tuple<long, long>(quota, available);
                 }
             }
             catch { }
