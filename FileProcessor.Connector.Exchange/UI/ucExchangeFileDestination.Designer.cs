@@ -17,15 +17,15 @@ namespace FileProcessor.Connector.Exchange.UI
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucExchangeFileDestination));
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxAccount = new System.Windows.Forms.GroupBox();
             this.txtImpersonatedUserSMTPAddress = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblImpersonatedUser = new System.Windows.Forms.Label();
             this.cmbExchangeFolder = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblExchangeFolder = new System.Windows.Forms.Label();
             this.txtEmailAddress = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.lblEmailAddress = new System.Windows.Forms.Label();
             this.txtAutodiscoverUrl = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblAutodiscoverUrl = new System.Windows.Forms.Label();
             this.txtDomain = new System.Windows.Forms.TextBox();
             this.lblDomain = new System.Windows.Forms.Label();
             this.cmbExchangeVersion = new System.Windows.Forms.ComboBox();
@@ -34,42 +34,42 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtUserName = new System.Windows.Forms.TextBox();
             this.lblPassword = new System.Windows.Forms.Label();
             this.lblUsername = new System.Windows.Forms.Label();
-            this.groupBoxAttachments = new System.Windows.Forms.GroupBox();
+            this.groupBoxMailFilter = new System.Windows.Forms.GroupBox();
             this.ucSearchFilterSettings1 = new ucSearchFilterSettings();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.groupBoxAttachments = new System.Windows.Forms.GroupBox();
             this.chkGetAttachments = new System.Windows.Forms.CheckBox();
             this.lblAttFilterRegex = new System.Windows.Forms.Label();
             this.chkGetOnlyAttachments = new System.Windows.Forms.CheckBox();
             this.txtAttachmentsFilter = new System.Windows.Forms.TextBox();
             this.chkFilterAttachments = new System.Windows.Forms.CheckBox();
             this.toolTipInfo = new System.Windows.Forms.ToolTip(this.components);
-            this.groupBox1.SuspendLayout();
+            this.groupBoxAccount.SuspendLayout();
+            this.groupBoxMailFilter.SuspendLayout();
             this.groupBoxAttachments.SuspendLayout();
-            this.groupBox2.SuspendLayout();
             this.SuspendLayout();
             // 
-            // groupBox1
+            // groupBoxAccount
             // 
-            resources.ApplyResources(this.groupBox1, "groupBox1");
-            this.groupBox1.Controls.Add(this.txtImpersonatedUserSMTPAddress);
-            this.groupBox1.Controls.Add(this.label3);
-            this.groupBox1.Controls.Add(this.cmbExchangeFolder);
-            this.groupBox1.Controls.Add(this.label2);
-            this.groupBox1.Controls.Add(this.txtEmailAddress);
-            this.groupBox1.Controls.Add(this.label4);
-            this.groupBox1.Controls.Add(this.txtAutodiscoverUrl);
-            this.groupBox1.Controls.Add(this.label1);
-            this.groupBox1.Controls.Add(this.txtDomain);
-            this.groupBox1.Controls.Add(this.lblDomain);
-            this.groupBox1.Controls.Add(this.cmbExchangeVersion);
-            this.groupBox1.Controls.Add(this.lblExchangeVersion);
-            this.groupBox1.Controls.Add(this.txtPassword);
-            this.groupBox1.Controls.Add(this.txtUserName);
-            this.groupBox1.Controls.Add(this.lblPassword);
-            this.groupBox1.Controls.Add(this.lblUsername);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.TabStop = false;
-            this.toolTipInfo.SetToolTip(this.groupBox1, resources.GetString("groupBox1.ToolTip"));
+            resources.ApplyResources(this.groupBoxAccount, "groupBoxAccount");
+            this.groupBoxAccount.Controls.Add(this.txtImpersonatedUserSMTPAddress);
+            this.groupBoxAccount.Controls.Add(this.lblImpersonatedUser);
+            this.groupBoxAccount.Controls.Add(this.cmbExchangeFolder);
+            this.groupBoxAccount.Controls.Add(this.lblExchangeFolder);
+            this.groupBoxAccount.Controls.Add(this.txtEmailAddress);
+            this.groupBoxAccount.Controls.Add(this.lblEmailAddress);
+            this.groupBoxAccount.Controls.Add(this.txtAutodiscoverUrl);
+            this.groupBoxAccount.Controls.Add(this.lblAutodiscoverUrl);
+            this.groupBoxAccount.Controls.Add(this.txtDomain);
+            this.groupBoxAccount.Controls.Add(this.lblDomain);
+            this.groupBoxAccount.Controls.Add(this.cmbExchangeVersion);
+            this.groupBoxAccount.Controls.Add(this.lblExchangeVersion);
+            this.groupBoxAccount.Controls.Add(this.txtPassword);
+            this.groupBoxAccount.Controls.Add(this.txtUserName);
+            this.groupBoxAccount.Controls.Add(this.lblPassword);
+            this.groupBoxAccount.Controls.Add(this.lblUsername);
+            this.groupBoxAccount.Name = "groupBoxAccount";
+            this.groupBoxAccount.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxAccount, resources.GetString("groupBoxAccount.ToolTip"));
             // 
             // txtImpersonatedUserSMTPAddress
             // 
@@ -77,11 +77,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtImpersonatedUserSMTPAddress.Name = "txtImpersonatedUserSMTPAddress";
             this.toolTipInfo.SetToolTip(this.txtImpersonatedUserSMTPAddress, resources.GetString("txtImpersonatedUserSMTPAddress.ToolTip"));
             // 
-            // label3
+            // lblImpersonatedUser
             // 
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Name = "label3";
-            this.toolTipInfo.SetToolTip(this.label3, resources.GetString("label3.ToolTip"));
+            resources.ApplyResources(this.lblImpersonatedUser, "lblImpersonatedUser");
+            this.lblImpersonatedUser.Name = "lblImpersonatedUser";
+            this.toolTipInfo.SetToolTip(this.lblImpersonatedUser, resources.GetString("lblImpersonatedUser.ToolTip"));
             // 
             // cmbExchangeFolder
             // 
@@ -91,11 +91,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.cmbExchangeFolder.Name = "cmbExchangeFolder";
             this.toolTipInfo.SetToolTip(this.cmbExchangeFolder, resources.GetString("cmbExchangeFolder.ToolTip"));
             // 
-            // label2
+            // lblExchangeFolder
             // 
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Name = "label2";
-            this.toolTipInfo.SetToolTip(this.label2, resources.GetString("label2.ToolTip"));
+            resources.ApplyResources(this.lblExchangeFolder, "lblExchangeFolder");
+            this.lblExchangeFolder.Name = "lblExchangeFolder";
+            this.toolTipInfo.SetToolTip(this.lblExchangeFolder, resources.GetString("lblExchangeFolder.ToolTip"));
             // 
             // txtEmailAddress
             // 
@@ -103,11 +103,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtEmailAddress.Name = "txtEmailAddress";
             this.toolTipInfo.SetToolTip(this.txtEmailAddress, resources.GetString("txtEmailAddress.ToolTip"));
             // 
-            // label4
+            // lblEmailAddress
             // 
-            resources.ApplyResources(this.label4, "label4");
-            this.label4.Name = "label4";
-            this.toolTipInfo.SetToolTip(this.label4, resources.GetString("label4.ToolTip"));
+            resources.ApplyResources(this.lblEmailAddress, "lblEmailAddress");
+            this.lblEmailAddress.Name = "lblEmailAddress";
+            this.toolTipInfo.SetToolTip(this.lblEmailAddress, resources.GetString("lblEmailAddress.ToolTip"));
             // 
             // txtAutodiscoverUrl
             // 
@@ -115,11 +115,11 @@ namespace FileProcessor.Connector.Exchange.UI
             this.txtAutodiscoverUrl.Name = "txtAutodiscoverUrl";
             this.toolTipInfo.SetToolTip(this.txtAutodiscoverUrl, resources.GetString("txtAutodiscoverUrl.ToolTip"));
             // 
-            // label1
+            // lblAutodiscoverUrl
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
-            this.toolTipInfo.SetToolTip(this.label1, resources.GetString("label1.ToolTip"));
+            resources.ApplyResources(this.lblAutodiscoverUrl, "lblAutodiscoverUrl");
+            this.lblAutodiscoverUrl.Name = "lblAutodiscoverUrl";
+            this.toolTipInfo.SetToolTip(this.lblAutodiscoverUrl, resources.GetString("lblAutodiscoverUrl.ToolTip"));
             // 
             // txtDomain
             // 
@@ -171,13 +171,13 @@ namespace FileProcessor.Connector.Exchange.UI
             this.lblUsername.Name = "lblUsername";
             this.toolTipInfo.SetToolTip(this.lblUsername, resources.GetString("lblUsername.ToolTip"));
             // 
-            // groupBoxAttachments
+            // groupBoxMailFilter
             // 
-            resources.ApplyResources(this.groupBoxAttachments, "groupBoxAttachments");
-            this.groupBoxAttachments.Controls.Add(this.ucSearchFilterSettings1);
-            this.groupBoxAttachments.Name = "groupBoxAttachments";
-            this.groupBoxAttachments.TabStop = false;
-            this.toolTipInfo.SetToolTip(this.groupBoxAttachments, resources.GetString("groupBoxAttachments.ToolTip"));
+            resources.ApplyResources(this.groupBoxMailFilter, "groupBoxMailFilter");
+            this.groupBoxMailFilter.Controls.Add(this.ucSearchFilterSettings1);
+            this.groupBoxMailFilter.Name = "groupBoxMailFilter";
+            this.groupBoxMailFilter.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxMailFilter, resources.GetString("groupBoxMailFilter.ToolTip"));
             // 
             // ucSearchFilterSettings1
             // 
@@ -185,17 +185,17 @@ namespace FileProcessor.Connector.Exchange.UI
             this.ucSearchFilterSettings1.Name = "ucSearchFilterSettings1";
             this.toolTipInfo.SetToolTip(this.ucSearchFilterSettings1, resources.GetString("ucSearchFilterSettings1.ToolTip"));
             // 
-            // groupBox2
+            // groupBoxAttachments
             // 
-            resources.ApplyResources(this.groupBox2, "groupBox2");
-            this.groupBox2.Controls.Add(this.chkGetAttachments);
-            this.groupBox2.Controls.Add(this.lblAttFilterRegex);
-            this.groupBox2.Controls.Add(this.chkGetOnlyAttachments);
-            this.groupBox2.Controls.Add(this.txtAttachmentsFilter);
-            this.groupBox2.Controls.Add(this.chkFilterAttachments);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.TabStop = false;
-            this.toolTipInfo.SetToolTip(this.groupBox2, resources.GetString("groupBox2.ToolTip"));
+            resources.ApplyResources(this.groupBoxAttachments, "groupBoxAttachments");
+            this.groupBoxAttachments.Controls.Add(this.chkGetAttachments);
+            this.groupBoxAttachments.Controls.Add(this.lblAttFilterRegex);
+            this.groupBoxAttachments.Controls.Add(this.chkGetOnlyAttachments);
+            this.groupBoxAttachments.Controls.Add(this.txtAttachmentsFilter);
+            this.groupBoxAttachments.Controls.Add(this.chkFilterAttachments);
+            this.groupBoxAttachments.Name = "groupBoxAttachments";
+            this.groupBoxAttachments.TabStop = false;
+            this.toolTipInfo.SetToolTip(this.groupBoxAttachments, resources.GetString("groupBoxAttachments.ToolTip"));
             // 
             // chkGetAttachments
             // 
@@ -203,7 +203,7 @@ namespace FileProcessor.Connector.Exchange.UI
             this.chkGetAttachments.Name = "chkGetAttachments";
             this.toolTipInfo.SetToolTip(this.chkGetAttachments, resources.GetString("chkGetAttachments.ToolTip"));
             this.chkGetAttachments.UseVisualStyleBackColor = true;
-            this.chkGetAttachments.CheckedChanged += new System.EventHandler(this.chkPrintAttachments_CheckedChanged);
+            this.chkGetAttachments.CheckedChanged += new System.EventHandler(this.chkGetAttachments_CheckedChanged);
             // 
             // lblAttFilterRegex
             // 
@@ -241,45 +241,45 @@ namespace FileProcessor.Connector.Exchange.UI
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBoxAttachments);
+            this.Controls.Add(this.groupBoxAccount);
+            this.Controls.Add(this.groupBoxMailFilter);
             this.Name = "ucExchangeFileDestination";
             this.Title = "Microsoft Exchange Options";
             this.toolTipInfo.SetToolTip(this, resources.GetString("$this.ToolTip"));
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupBoxAccount.ResumeLayout(false);
+            this.groupBoxAccount.PerformLayout();
+            this.groupBoxMailFilter.ResumeLayout(false);
             this.groupBoxAttachments.ResumeLayout(false);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.groupBoxAttachments.PerformLayout();
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBoxAccount;
         private System.Windows.Forms.ComboBox cmbExchangeVersion;
         private System.Windows.Forms.Label lblExchangeVersion;
         private System.Windows.Forms.TextBox txtPassword;
         private System.Windows.Forms.TextBox txtUserName;
         private System.Windows.Forms.Label lblPassword;
         private System.Windows.Forms.Label lblUsername;
-        private System.Windows.Forms.GroupBox groupBoxAttachments;
+        private System.Windows.Forms.GroupBox groupBoxMailFilter;
         private System.Windows.Forms.TextBox txtDomain;
         private System.Windows.Forms.Label lblDomain;
         private System.Windows.Forms.TextBox txtAutodiscoverUrl;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblAutodiscoverUrl;
         private System.Windows.Forms.TextBox txtEmailAddress;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lblEmailAddress;
         private ucSearchFilterSettings ucSearchFilterSettings1;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox groupBoxAttachments;
         private System.Windows.Forms.Label lblAttFilterRegex;
         private System.Windows.Forms.CheckBox chkGetOnlyAttachments;
         private System.Windows.Forms.TextBox txtAttachmentsFilter;
         private System.Windows.Forms.CheckBox chkFilterAttachments;
         private System.Windows.Forms.CheckBox chkGetAttachments;
         private System.Windows.Forms.ComboBox cmbExchangeFolder;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblExchangeFolder;
         private System.Windows.Forms.ToolTip toolTipInfo;
         private System.Windows.Forms.TextBox txtImpersonatedUserSMTPAddress;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblImpersonatedUser;
     }
 }
