@@ -164,7 +164,7 @@ public class FileProcessAction : ISerializable
                     // printing, but only when PrintUnkownFilesSelf is set. Every other Win32
                     // error, and this one with the flag off, is logged by the outer catch and the
                     // file counts as failed.
-                    if (ex.NativeErrorCode == 0x483 && PrintUnkownFilesSelf)
+                    if (ex.NativeErrorCode == ExternalFilePrinters.ErrorNoAssociation && PrintUnkownFilesSelf)
                     {
                         PrintFileSelf(filePath);
                     }

@@ -160,7 +160,7 @@ namespace JallaVo.Logic {
             // Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds; the loop runs until
             // at least one second has passed.
             long now = DateTime.Now.Ticks;
-            while ((DateTime.Now.Ticks - now) / (10000000) <= 0) {
+            while ((DateTime.Now.Ticks - now) / TimeSpan.TicksPerSecond <= 0) {
                 System.Windows.Forms.Application.DoEvents();
             }
             #endregion

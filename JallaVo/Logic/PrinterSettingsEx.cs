@@ -598,7 +598,7 @@ namespace JallaVo.Logic
                                           , printerName//printer ID that you can find out from Win32_Printer
                                           , ptrPrinterConfig//Since we just want the data, we need a memory buffer for the file attributes
                                           , IntPtr.Zero//Don't want anything other than the devmode structure
-                                          , 2);//We want the resulting structure filled
+                                          , DM_OUT_BUFFER);//We want the resulting structure filled
 
                     if (iRet < 0)
                         throw new ApplicationException("Cannot get the DEVMODE structure.");
