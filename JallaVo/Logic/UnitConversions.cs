@@ -10,93 +10,93 @@ namespace JallaVo.Logic
 		public static float FromPixelToDisplayUnit(float pixel, float dpi)
 		{
 			// Example: 96 px at 96 dpi is one inch, so 75 display units.
-			return (float)(pixel / dpi * 75);
+			return pixel / dpi * 75;
 		}
 
 		// FromDisplayToPixelUnit
 		public static float FromDisplayToPixelUnit(float displayUnits, float dpi)
 		{
-			return (float)(displayUnits / 75 * dpi);
+			return displayUnits / 75 * dpi;
 		}
 
 		// FromPointToPrintUnit
 		public static float FromPointToPrintUnit(float points)
 		{
 			// Example: 72 pt is one inch, so 100 print units.
-			return (float)FromPointToInch(points) * 100;
+			return FromPointToInch(points) * 100;
 		}
 
 		// FromPixelToPrintUnit
 		public static float FromPixelToPrintUnit(float pixel, float dpi)
 		{
-			return (float)(pixel / dpi * 100);
+			return pixel / dpi * 100;
 		}
 
 		// FromPrintUnitToPoint
 		public static float FromPrintUnitToPoint(float printUnit)
 		{
-			return (float)FromInchToPoint(printUnit / 100);
+			return FromInchToPoint(printUnit / 100);
 		}
 
 		// FromPrintUnitToCm
 		public static float FromPrintUnitToCm(float printUnit)
 		{
-			return (float)FromInchToCm(printUnit / 100);
+			return FromInchToCm(printUnit / 100);
 		}
 
 		// FromPrintUnitToPixel
 		public static float FromPrintUnitToPixel(float printUnit, float dpi)
 		{
-			return (float)(printUnit / 100 * dpi);
+			return printUnit / 100 * dpi;
 		}
 
 		// FromPointToInch
 		public static float FromPointToInch(float points)
 		{
-			return (float)(points / 72);
+			return points / 72;
 		}
 
 		// FromInchToPoint
 		public static float FromInchToPoint(float inch)
 		{
-			return (float)(inch * 72);
+			return inch * 72;
 		}
 
 		// FromCmToInch
 		public static float FromCmToInch(float cm)
 		{
-			return (float)(cm / 2.54f);
+			return cm / 2.54f;
 		}
 
 		// FromInchToCm
 		public static float FromInchToCm(float inches)
 		{
-			return (float)(inches * 2.54f);
+			return inches * 2.54f;
 		}
 
 		// FromCmToPoint
 		public static float FromCmToPoint(float cm)
 		{
-			return (float)(FromInchToPoint(FromCmToInch(cm)));
+			return FromInchToPoint(FromCmToInch(cm));
 		}
 
 		// FromCmToPrintUnit
 		public static float FromCmToPrintUnit(float cm)
 		{
 			// Example: 2.54 cm is one inch, so 100 print units.
-			return (float)FromCmToInch(cm) * 100;
+			return FromCmToInch(cm) * 100;
 		}
 
 		// FromPointToCm
 		public static float FromPointToCm(float points)
 		{
-			return (float)(FromInchToCm(FromPointToInch(points)));
+			return FromInchToCm(FromPointToInch(points));
 		}
 
 		// FromCmToPixel
 		public static float FromCmToPixel(float cm, float dpi)
 		{
-			return (float)FromCmToInch(cm) * dpi;
+			return FromCmToInch(cm) * dpi;
 		}
 
 		// FromPixelToCm
@@ -126,12 +126,12 @@ namespace JallaVo.Logic
 		public static float FromTwipToPixel(float twips, float dpi)
 		{
 			// Example: 1440 twips at 96 dpi is one inch, so 96 px.
-			return (float)(twips / 1440) * dpi;
+			return twips / 1440 * dpi;
 		}
 
 		public static float FromPixelToTwip(float pixels, float dpi)
 		{
-			return (float)(pixels / dpi) * 1440;
+			return pixels / dpi * 1440;
 		}
 	}
 }
