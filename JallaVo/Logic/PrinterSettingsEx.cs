@@ -266,7 +266,6 @@ namespace JallaVo.Logic
         /// <returns></returns>
         public static byte[] CreateDevModeForPrinter(string printerName)
         {
-            const int PRINTER_ACCESS_USE = 8;
             PRINTER_DEFAULTS printer_Defaults;
             printer_Defaults = new PRINTER_DEFAULTS();
 
@@ -399,7 +398,6 @@ namespace JallaVo.Logic
         /// <returns></returns>
         public static byte[] ChangePrinterSetting(string printerName, byte[] devmode)
         {
-            const int PRINTER_ACCESS_USE = 8;
             PRINTER_DEFAULTS printer_Defaults;
             printer_Defaults = new PRINTER_DEFAULTS();
             IntPtr hPrinter = new IntPtr(0);
@@ -507,7 +505,6 @@ namespace JallaVo.Logic
         /// </summary>
         public static void SetDevMode(string printerName, IntPtr devMode)
         {
-            const int PRINTER_ACCESS_USE = 8;
             PRINTER_DEFAULTS printer_Defaults;
             printer_Defaults = new PRINTER_DEFAULTS();
 
@@ -570,7 +567,6 @@ namespace JallaVo.Logic
             printer_Defaults.pDevMode = IntPtr.Zero;
 
             // Open the current printer for PRINTER_ACCESS_USE.
-            const int PRINTER_ACCESS_USE = 8;
             printer_Defaults.DesiredAccess = PRINTER_ACCESS_USE;
 
             // Open the printer.
