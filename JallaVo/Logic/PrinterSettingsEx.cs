@@ -272,7 +272,7 @@ namespace JallaVo.Logic
             var arrDevMode = new byte[0];
             IntPtr hPrinter = new IntPtr(0);
             IntPtr pDevMode = new IntPtr(0);
-            bool flag = false;
+            bool ownsDevMode = false;
 
             //initialize the structure and set values
             printer_Defaults.pDatatype = IntPtr.Zero;
@@ -299,7 +299,7 @@ namespace JallaVo.Logic
                 }
 
                 // When no per-user DEVMODE exists, the driver's default DEVMODE is fetched
-                // instead. flag records that this method allocated pDevMode and must free it. A
+                // instead. ownsDevMode records that this method allocated pDevMode and must free it. A
                 // pointer taken from pi9 lives inside hDevMode and is released with that buffer.
                 if (hDevMode.Equals(IntPtr.Zero) || pi9.pDevMode.Equals(IntPtr.Zero))
                 {
@@ -313,7 +313,7 @@ namespace JallaVo.Logic
                     DocumentProperties(IntPtr.Zero, hPrinter,
                                     printerName,
                                     pDevMode, pDevMode, DM_OUT_BUFFER);
-                    flag = true;
+                    ownsDevMode = true;
                 }
                 else
                 {
@@ -334,7 +334,7 @@ namespace JallaVo.Logic
                 Marshal.DestroyStructure(pDevMode, typeof(User32.DEVMODE));
 
                 //free the allocated buffer
-                if (flag)
+                if (ownsDevMode)
                     Marshal.FreeCoTaskMem(pDevMode);
 
                 //free the printer memory
@@ -639,7 +639,7 @@ namespace JallaVo.Logic
         public static string GetPrinterDriverName(string printerName)
         {
             // Stays null when the printer cannot be opened.
-            string strDrverName = null;
+            string strDriverName = null;
             PRINTER_DEFAULTS printer_Defaults;
             printer_Defaults = new PRINTER_DEFAULTS();
             IntPtr hPrinter = new IntPtr(0);
@@ -662,12 +662,12 @@ namespace JallaVo.Logic
                 GetPrinterDriver(hPrinter, null, 1, pDriverInfo, 0, out pcbNeeded);//determine buffer size
                 pDriverInfo = Marshal.AllocCoTaskMem(pcbNeeded);//allocate
                 GetPrinterDriver(hPrinter, null, 1, pDriverInfo, pcbNeeded, out pcbNeeded);
-                strDrverName = ((DRIVER_INFO_1)Marshal.PtrToStructure(pDriverInfo, typeof(DRIVER_INFO_1))).pName;
+                strDriverName = ((DRIVER_INFO_1)Marshal.PtrToStructure(pDriverInfo, typeof(DRIVER_INFO_1))).pName;
                 ClosePrinter(hPrinter);
                 Marshal.FreeCoTaskMem(pDriverInfo);
             }
 
-            return strDrverName;
+            return strDriverName;
         }
 
         /// <summary>
@@ -693,18 +693,18 @@ namespace JallaVo.Logic
             // Open the printer.
             if (OpenPrinter(printerName, out hPrinter, ref printer_Defaults))
             {
-                IntPtr pDriverInfo = IntPtr.Zero;//allocated below
+                IntPtr pPrinterInfo = IntPtr.Zero;//allocated below
                 int pcbNeeded = 0;
 
                 // The size query with no buffer fills pcbNeeded. The strings in PRINTER_INFO_2
                 // point into this buffer and are marshalled to managed strings before it is freed.
-                GetPrinter(hPrinter, 2, pDriverInfo, 0, out pcbNeeded);//determine buffer size
+                GetPrinter(hPrinter, 2, pPrinterInfo, 0, out pcbNeeded);//determine buffer size
                 if (pcbNeeded > 0)
                 {
-                    pDriverInfo = Marshal.AllocHGlobal(pcbNeeded);//allocate
-                    if (GetPrinter(hPrinter, 2, pDriverInfo, pcbNeeded, out pcbNeeded))
-                        pri2 = (PRINTER_INFO_2)Marshal.PtrToStructure(pDriverInfo, typeof(PRINTER_INFO_2));
-                    Marshal.FreeHGlobal(pDriverInfo);
+                    pPrinterInfo = Marshal.AllocHGlobal(pcbNeeded);//allocate
+                    if (GetPrinter(hPrinter, 2, pPrinterInfo, pcbNeeded, out pcbNeeded))
+                        pri2 = (PRINTER_INFO_2)Marshal.PtrToStructure(pPrinterInfo, typeof(PRINTER_INFO_2));
+                    Marshal.FreeHGlobal(pPrinterInfo);
                 }
                 ClosePrinter(hPrinter);
             }
