@@ -204,8 +204,8 @@ public class FileProcessAction : ISerializable
                 // WaitPeriodAfterAction counts seconds, split into 100 ms steps that keep the UI
                 // pumping. For example, a value of 3 gives 30 steps, about 3 seconds. Zero or a
                 // negative value means no wait.
-                int milisecsToWait = WaitPeriodAfterAction * 10;
-                for (int i = 0; i < milisecsToWait; i++)
+                int stepsToWait = WaitPeriodAfterAction * 10;
+                for (int i = 0; i < stepsToWait; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
