@@ -107,17 +107,17 @@ public class FileLocation : ISerializable
         if (this.Destination == null) return retVal;
         try
         {
-            bool sortResult = true;
+            bool allowSort = true;
 
             // srcCn receives the connector that is disposed at the end of this block, so callers
             // get back an already disposed instance.
             using (DestConnector tsCn = srcCn = this.Destination.CreateConnector(true))
             {
                 retVal = tsCn.GetFiles(DestConnector.ConvertMaskToFilter(Mask), true);
-                sortResult = tsCn.AllowSort;
+                allowSort = tsCn.AllowSort;
             }
 
-            if (sortResult && retVal.Count > 0)
+            if (allowSort && retVal.Count > 0)
             {
                 // First we sort on creation time, because user probably expects to receive the files in the order they are created.
                 // They will only remain in this order if the sort algorithm is stable. To be sure to have a sort agorithm which is stable
