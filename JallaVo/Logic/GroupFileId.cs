@@ -316,13 +316,13 @@ namespace JallaVo.Logic
 
             foreach (IBasicFileInfo file in foundFiles)
             {
-                string theGroupRegex = ExtractGroup(file.FileID.Name);
+                string fileGroup = ExtractGroup(file.FileID.Name);
 
                 // Files whose name does not contain GroupRegex are skipped, even when they match
                 // RecognitionRegex.
-                if (theGroupRegex != null)
+                if (fileGroup != null)
                 {
-                    group.Add(new GroupedFile(file, theGroupRegex));
+                    group.Add(new GroupedFile(file, fileGroup));
                 }
             }
 
