@@ -41,14 +41,14 @@ namespace JallaVo.Logic
         private Mutex _mutex = null;
         private FileStream _LockFile = null;
         private string _InstanceName;
-        private string _MutextName;
+        private string _MutexName;
         private bool _Global;
 
         public SingleInstanceChecker(bool global, string instanceName, bool setActive)
         {
             _InstanceName = instanceName;
             _Global = global;
-            _MutextName = CreateMutexName();
+            _MutexName = CreateMutexName();
 
             if (setActive)
             {
@@ -66,7 +66,7 @@ namespace JallaVo.Logic
             try
             {
                 bool createdNew = false;
-                Mutex mutex = new Mutex(true, _MutextName, out createdNew);
+                Mutex mutex = new Mutex(true, _MutexName, out createdNew);
                 ret = !createdNew;
 
                 if (createdNew)
@@ -96,7 +96,7 @@ namespace JallaVo.Logic
             bool created = false;
             try
             {
-                _mutex = new Mutex(true, _MutextName, out created);
+                _mutex = new Mutex(true, _MutexName, out created);
                 created = created && LockInstanceFile();
             }
             catch { }
