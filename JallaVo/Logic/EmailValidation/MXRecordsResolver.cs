@@ -107,7 +107,7 @@ namespace JallaVo.Logic.EmailValidation
             {
                 try
                 {
-                    List<DNS_RECORD> m_DNSRecords = new List<DNS_RECORD>();
+                    List<DNS_RECORD> dnsRecords = new List<DNS_RECORD>();
                     
                     // Frees the list from an earlier call so repeated lookups on one instance do
                     // not leak native memory.
@@ -132,7 +132,7 @@ namespace JallaVo.Logic.EmailValidation
                             // strings; the allocation on the line above is replaced at once.
                             dnsRecord = (DNS_RECORD)Marshal.PtrToStructure(curPtr, typeof(DNS_RECORD));
                             curPtr = dnsRecord.Next;
-                            m_DNSRecords.Add(dnsRecord);
+                            dnsRecords.Add(dnsRecord);
                         }
                         catch
                         {
@@ -142,7 +142,7 @@ namespace JallaVo.Logic.EmailValidation
                         }
                     }
  
-                    return m_DNSRecords.ToArray();
+                    return dnsRecords.ToArray();
                 }
                 catch (Exception exp)
                 {
