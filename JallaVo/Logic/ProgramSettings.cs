@@ -24,27 +24,27 @@ namespace JallaVo.Logic {
 
             try {
                 var path = Path.GetDirectoryName(FilePath);
-                var noExt = Path.GetFileName(FilePath);
-                var setNew = FilePath;
-                var newPath = Path.Combine(path, noExt + ".new");
-                var oldPath = Path.Combine(path, noExt + ".old");
+                var fileName = Path.GetFileName(FilePath);
+                var settingsPath = FilePath;
+                var newPath = Path.Combine(path, fileName + ".new");
+                var oldPath = Path.Combine(path, fileName + ".old");
 
-                var existsInitial = File.Exists(setNew);
+                var existsInitial = File.Exists(settingsPath);
                 var existsNewBackup = File.Exists(newPath);
                 var existsOldBackup = File.Exists(oldPath);
 
                 if (existsInitial && existsNewBackup) {
                     //normal, last save successful
-                    res = OpenRead(setNew, FilePath);
+                    res = OpenRead(settingsPath, FilePath);
                 } else if (existsOldBackup && existsNewBackup) {
                     //last save not successful
                     res = OpenRead(oldPath, FilePath);
                 } else if (existsInitial && existsOldBackup) {
                     //normal, last save was successful, or last save failed without no effects
-                    res = OpenRead(setNew, FilePath);
+                    res = OpenRead(settingsPath, FilePath);
                 } else if (existsInitial) {
                     //normal, no saving attempt before
-                    res = OpenRead(setNew, FilePath);
+                    res = OpenRead(settingsPath, FilePath);
                 } else if (existsNewBackup && !existsInitial) {
                     //initial not found, recover from backup
                     try {
@@ -210,21 +210,21 @@ namespace JallaVo.Logic {
             MainLogFile.Instance.WriteMessage("Saving configuration...");
             try {
                 var path = Path.GetDirectoryName(FilePath);
-                var noExt = Path.GetFileName(FilePath);
-                var newPath = Path.Combine(path, noExt + ".new");
+                var fileName = Path.GetFileName(FilePath);
+                var newPath = Path.Combine(path, fileName + ".new");
                 //first write new file
                 using (var fileAccess = new FileStream(newPath, FileMode.Create, FileAccess.ReadWrite)) {
                     var binFormater = new BinaryFormatter();
                     //write changes
                     binFormater.Serialize(fileAccess, this);
                 }
-                var setNew = FilePath;
-                var oldPath = Path.Combine(path, noExt + ".old");
+                var settingsPath = FilePath;
+                var oldPath = Path.Combine(path, fileName + ".old");
                 // The first save has no file to replace yet.
-                if (File.Exists(setNew))
-                    File.Replace(newPath, setNew, oldPath);
+                if (File.Exists(settingsPath))
+                    File.Replace(newPath, settingsPath, oldPath);
                 else
-                    File.Move(newPath, setNew);
+                    File.Move(newPath, settingsPath);
                 MainLogFile.Instance.WriteMessage("Configuration saved");
             } catch (Exception ex) {
                 ExceptionHandler.LogException(ex);
