@@ -67,9 +67,9 @@ namespace JallaVo.Connectors
                 isDesignMode = p.ProcessName.ToLower().Trim() == "devenv";
             }
 
-            bool isRegAssDesigner = (LicenseManager.UsageMode == LicenseUsageMode.Designtime);
+            bool isDesignTime = (LicenseManager.UsageMode == LicenseUsageMode.Designtime);
 
-            return (isDesignMode || isRegAssDesigner);
+            return (isDesignMode || isDesignTime);
         }
 
         /// <summary>
