@@ -126,10 +126,10 @@ public class FileProcessAction : ISerializable
         // The external printer is only given the target explicitly when PrintTo names an existing
         // printer that is not the default. In every other case the plain Print call prints to the
         // default printer.
-        bool printersHadSwitched = false;
+        bool printToOtherPrinter = false;
         if (ActionType == FileProcessActionType.PrintTo && PrinterSettingsEx.DoesPrinterExist(PrinterName) && PrinterSettingsEx.GetDefaultPrinter() != PrinterName)
         {
-            printersHadSwitched = true;
+            printToOtherPrinter = true;
         }
         
         PrinterConfig prnCfgResetInfo = null;
@@ -149,7 +149,7 @@ public class FileProcessAction : ISerializable
                 IExternalFilePrinter ptr = ExternalFilePrinters.GetPrinter(filePath, this);
                 try
                 {
-                    if (printersHadSwitched)
+                    if (printToOtherPrinter)
                     {
                         ptr.PrintTo(GetPrinterThatWillBeUsed(), filePath, WaitPeriodAfterAction);
                     }
