@@ -126,10 +126,10 @@ public class FileProcessAction : ISerializable
         // The external printer is only given the target explicitly when PrintTo names an existing
         // printer that is not the default. In every other case the plain Print call prints to the
         // default printer.
-        bool printersHadSwitched = false;
+        bool printToOtherPrinter = false;
         if (ActionType == FileProcessActionType.PrintTo && PrinterSettingsEx.DoesPrinterExist(PrinterName) && PrinterSettingsEx.GetDefaultPrinter() != PrinterName)
         {
-            printersHadSwitched = true;
+            printToOtherPrinter = true;
         }
         
         PrinterConfig prnCfgResetInfo = null;
@@ -149,7 +149,7 @@ public class FileProcessAction : ISerializable
                 IExternalFilePrinter ptr = ExternalFilePrinters.GetPrinter(filePath, this);
                 try
                 {
-                    if (printersHadSwitched)
+                    if (printToOtherPrinter)
                     {
                         ptr.PrintTo(GetPrinterThatWillBeUsed(), filePath, WaitPeriodAfterAction);
                     }
@@ -164,7 +164,7 @@ public class FileProcessAction : ISerializable
                     // printing, but only when PrintUnkownFilesSelf is set. Every other Win32
                     // error, and this one with the flag off, is logged by the outer catch and the
                     // file counts as failed.
-                    if (ex.NativeErrorCode == 0x483 && PrintUnkownFilesSelf)
+                    if (ex.NativeErrorCode == ExternalFilePrinters.ErrorNoAssociation && PrintUnkownFilesSelf)
                     {
                         PrintFileSelf(filePath);
                     }
@@ -204,8 +204,8 @@ public class FileProcessAction : ISerializable
                 // WaitPeriodAfterAction counts seconds, split into 100 ms steps that keep the UI
                 // pumping. For example, a value of 3 gives 30 steps, about 3 seconds. Zero or a
                 // negative value means no wait.
-                int milisecsToWait = WaitPeriodAfterAction * 10;
-                for (int i = 0; i < milisecsToWait; i++)
+                int stepsToWait = WaitPeriodAfterAction * 10;
+                for (int i = 0; i < stepsToWait; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
