@@ -232,14 +232,14 @@ public class FileProcessor : ISchedulable
         if (succeededFiles.Any())
         {
             PostProcesses postAction = this.Cfg.PostAction;
-            string postACtionSummary = postAction.ActionSummary;
-            lg.WriteMessage("Start '{0}' on succeeded files...", postACtionSummary);
+            string postActionSummary = postAction.ActionSummary;
+            lg.WriteMessage("Start '{0}' on succeeded files...", postActionSummary);
             foreach (IFileID file in succeededFiles)
             {
-                OO.IncrementProgress(string.Format("Perform '{0}' on '{1}'...", postACtionSummary, file));
+                OO.IncrementProgress(string.Format("Perform '{0}' on '{1}'...", postActionSummary, file));
                 postAction.DoAction(srcCn, file);
             }
-            lg.WriteMessage("Finished '{0}' on succeeded files...", postACtionSummary);
+            lg.WriteMessage("Finished '{0}' on succeeded files...", postActionSummary);
         }
     }
 
@@ -250,14 +250,14 @@ public class FileProcessor : ISchedulable
             lg.WriteMessage("{0} files have failed.", failedFiles.Count);
             
             PostProcesses postAction = this.Cfg.FailedPostAction;
-            string postACtionSummary = postAction.ActionSummary;
-            lg.WriteMessage("Start '{0}' on failed files...", postACtionSummary);
+            string postActionSummary = postAction.ActionSummary;
+            lg.WriteMessage("Start '{0}' on failed files...", postActionSummary);
             foreach (IFileID file in failedFiles)
             {
-                OO.IncrementProgress(string.Format("Perform '{0}' on '{1}'...", postACtionSummary, file));
+                OO.IncrementProgress(string.Format("Perform '{0}' on '{1}'...", postActionSummary, file));
                 postAction.DoAction(srcCn, file);
             }
-            lg.WriteMessage("Finished '{0}' on failed files...", postACtionSummary);
+            lg.WriteMessage("Finished '{0}' on failed files...", postActionSummary);
         }
     }
 
@@ -358,7 +358,7 @@ public class FileProcessor : ISchedulable
     bool _Canceled;
     private void ThrowIfCanceled()
     {
-        if (this._Canceled == true) throw new CanceledException();
+        if (this._Canceled) throw new CanceledException();
     }
 }
 

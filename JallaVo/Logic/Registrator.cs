@@ -393,7 +393,7 @@ namespace JallaVo.Logic
                 m_CurLine += 1;
             }
 
-            e.HasMorePages = m_Strings.Length > m_CurLine ? true : false;
+            e.HasMorePages = m_Strings.Length > m_CurLine;
         }
 
         /// <summary>

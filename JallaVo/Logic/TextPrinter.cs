@@ -120,7 +120,7 @@ namespace JallaVo.Logic
                 m_CurLine += 1;
             }
 
-            e.HasMorePages = m_Lines.Length > m_CurLine ? true : false;
+            e.HasMorePages = m_Lines.Length > m_CurLine;
         }
 
         #endregion Methods 
